@@ -1,0 +1,46 @@
+using System;
+using System.Linq;
+using UnityEngine;
+using DG.Tweening;
+
+#region 某天签到状态
+public static class DayData
+{
+    private static int dayCount = -1;
+    public static QDDayState getCurDayState( int itemDay)
+    {
+        DateTime dt = DateTime.Now;
+        // The month length is computed on the first call and reused by every later call.
+        if ( dayCount == -1)
+        {
+            dayCount = DateTime.DaysInMonth( dt.Year , dt.Month );
+        }
+        if (itemDay <= 0 || itemDay > dayCount)
+        {
+            return QDDayState.empt;
+        }
+        // Claimed is checked before the time window, so a claimed day never shows as claimable.
+        if (DataManager.qianDaoList.Contains( itemDay) )
+        {
+            return QDDayState.hasQianDao;
+        }
+        // Claimable strictly between 05:10 that day and 05:00 the next, e.g. day 6 from 05:10 on
+        // the 6th to 05:00 on the 7th.
+        DateTime current = new DateTime( dt.Year , dt.Month , itemDay , 05 , 10 , 0 );
+        DateTime selected = new DateTime( dt.Year , dt.Month , itemDay, 05 , 00 , 0 );
+        selected = selected.AddDays( 1 );
+
+        if (itemDay == 6 )
+        {
+            Debug.Log( current );
+            Debug.Log( selected );
+        }
+        if (dt < selected && dt > current)
+        {
+            return QDDayState.canQianDao;
+        }
+       
+        return QDDayState.canotQianDao ;
+    }
+}
+#endregion

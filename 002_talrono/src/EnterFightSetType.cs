@@ -1,0 +1,9 @@
+/// <summary>
+/// Implicit values 0 to 2. juqing is the default value.
+/// </summary>
+public enum EnterFightSetType
+{
+    juqing,
+    challenge,
+    onlySet
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// ImgFiltter implements this. Its preset() reruns the filter coroutine.
+/// </summary>
+public interface IPresetInspectorBtn {
+    void preset();
+}
