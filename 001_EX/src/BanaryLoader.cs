@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Text;
 
-public delegate T deser<T>(BinaryReader br);
 
 /// <summary>
 /// Loads a whole binary file asynchronously into a keyed dictionary; DATA must expose a public
