@@ -1,0 +1,284 @@
+// Stand-in for the game's servers, which are not part of the checkout and are not rebuilt: the update
+// server (HTTP) and the login and game servers (TCP, MultiThreadNet's frame: 8 zero bytes, command and
+// body length as big-endian int32, protobuf body), all on 127.0.0.1, answering each request of the
+// start path from a small in-memory store of accounts and players.
+using System;
+using System.Buffers.Binary;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using System.Xml.Serialization;
+using ProtoBuf;
+using talrono.evderex;
+
+public class Servers
+{
+    /// <summary>The game server's port; the update and login ports come from the client's &lt;appChild&gt;.xml.</summary>
+    public const int GamePort = 18302;
+    const string ProtoVersionNo = "2018511";
+    const int ServerID = 1;
+
+    public readonly GameVersionInfo app;
+    readonly string web, www;
+    readonly Dictionary<string, string> accounts = new Dictionary<string, string>();   // name -> password
+    readonly Dictionary<string, string> passes = new Dictionary<string, string>();     // game-server pass -> account
+    readonly Dictionary<string, Player> players = new Dictionary<string, Player>();    // account -> player
+    int nextID = 1000;
+    HttpListener http;
+    TcpListener login, game;
+
+    class Player { public GameInitInfo data; public ResTollgateInfo tollgates = new ResTollgateInfo(); }
+
+    public static void Main(string[] args)
+    {
+        Servers s = Start(args.Length > 0 ? args[0] : DataDir());
+        Console.WriteLine("update " + s.app.updateUrl + ", login 127.0.0.1:" + s.app.loginPort + ", game 127.0.0.1:" + GamePort + " (type quit to stop)");
+        string line;
+        while ((line = Console.ReadLine()) != null && line != "quit") { }
+        s.Stop();
+    }
+
+    /// <summary>The data folder shipped with the game (002_talrono/data), found upwards from this program.</summary>
+    public static string DataDir()
+    {
+        for (var d = new DirectoryInfo(AppContext.BaseDirectory); d != null; d = d.Parent)
+            if (Directory.Exists(Path.Combine(d.FullName, "002_talrono/data")))
+                return Path.Combine(d.FullName, "002_talrono/data");
+        throw new DirectoryNotFoundException("002_talrono/data");
+    }
+
+    Servers(string data)
+    {
+        string useapp = File.ReadAllText(Path.Combine(data, "StreamingAssets/useappchild.xml"));
+        string child = ((UseAppChild)new XmlSerializer(typeof(UseAppChild)).Deserialize(new StringReader(useapp))).appChild;
+        using (var f = File.OpenRead(Path.Combine(data, "StreamingAssets", child + ".xml")))
+            app = (GameVersionInfo)new XmlSerializer(typeof(GameVersionInfo)).Deserialize(f);
+        web = Path.Combine(AppContext.BaseDirectory, "web");
+        www = Path.Combine(AppContext.BaseDirectory, "www");
+        Bundles.Publish(Path.Combine(data, "res"), Path.Combine(www, "res", app.resChild));
+    }
+
+    public static Servers Start(string data)
+    {
+        var s = new Servers(data);
+        s.http = new HttpListener();
+        s.http.Prefixes.Add(s.app.updateUrl.TrimEnd('/') + "/");
+        s.http.Start();
+        Run(() => { while (true) s.Serve(s.http.GetContext()); });
+        s.login = s.Listen(s.app.loginPort, s.OnLogin);
+        s.game = s.Listen(GamePort, s.OnGame);
+        return s;
+    }
+
+    public void Stop()
+    {
+        http.Close();
+        login.Stop();
+        game.Stop();
+    }
+
+    static void Run(Action a)
+    {
+        new Thread(() => { try { a(); } catch (Exception e) when (e is SocketException || e is HttpListenerException || e is ObjectDisposedException || e is IOException) { } }) { IsBackground = true }.Start();
+    }
+
+    // ---- update server: the static web files, the published bundles with resversion.txt
+
+    void Serve(HttpListenerContext c)
+    {
+        string path = Uri.UnescapeDataString(c.Request.Url.AbsolutePath).TrimStart('/');
+        string file = File.Exists(Path.Combine(www, path)) ? Path.Combine(www, path) : Path.Combine(web, path);
+        Console.WriteLine("[update] GET /" + path + (File.Exists(file) ? string.Empty : " 404"));
+        if (!File.Exists(file) || path.Contains(".."))
+        {
+            c.Response.StatusCode = 404;
+            c.Response.Close();
+            return;
+        }
+        byte[] b = File.ReadAllBytes(file);
+        if (path == "share/string.xml")
+            b = System.Text.Encoding.UTF8.GetBytes(File.ReadAllText(file).Replace("{updateUrl}", app.updateUrl));
+        c.Response.Close(b, false);
+    }
+
+    // ---- login and game servers
+
+    class Link
+    {
+        public readonly TcpClient client;
+        public string account;
+        public Link(TcpClient c) { client = c; }
+
+        public void Send<T>(eCommand cmd, T msg)
+        {
+            var ms = new MemoryStream();
+            ms.Write(new byte[16], 0, 16);
+            Serializer.Serialize(ms, msg);
+            byte[] b = ms.ToArray();
+            BinaryPrimitives.WriteInt32BigEndian(b.AsSpan(8), (int)cmd);
+            BinaryPrimitives.WriteInt32BigEndian(b.AsSpan(12), b.Length - 16);
+            client.GetStream().Write(b, 0, b.Length);
+        }
+    }
+
+    TcpListener Listen(int port, Action<Link, eCommand, MemoryStream> handle)
+    {
+        var l = new TcpListener(IPAddress.Loopback, port);
+        l.Start();
+        Run(() =>
+        {
+            while (true)
+            {
+                var k = new Link(l.AcceptTcpClient());
+                Run(() => { using (k.client) Receive(k, handle); });
+            }
+        });
+        return l;
+    }
+
+    void Receive(Link k, Action<Link, eCommand, MemoryStream> handle)
+    {
+        Stream s = k.client.GetStream();
+        var head = new byte[16];
+        while (ReadFull(s, head))
+        {
+            var body = new byte[BinaryPrimitives.ReadInt32BigEndian(head.AsSpan(12))];
+            if (!ReadFull(s, body))
+                return;
+            var cmd = (eCommand)BinaryPrimitives.ReadInt32BigEndian(head.AsSpan(8));
+            Console.WriteLine("[" + ((IPEndPoint)k.client.Client.LocalEndPoint).Port + "] " + cmd);
+            lock (this)
+                handle(k, cmd, new MemoryStream(body));
+        }
+    }
+
+    static bool ReadFull(Stream s, byte[] b)
+    {
+        for (int n = 0, r; n < b.Length; n += r)
+            if ((r = s.Read(b, n, b.Length - n)) == 0)
+                return false;
+        return true;
+    }
+
+    void OnLogin(Link k, eCommand cmd, MemoryStream body)
+    {
+        switch (cmd)
+        {
+            case eCommand.reqProtoVersion:
+                k.Send(eCommand.resProtoVersion, new ProtoVersion { oporatype = app.protoType, version = ProtoVersionNo, isBaiMingDan = false });
+                break;
+            case eCommand.reqServerList:
+                var list = new ResServerList();
+                list.list.Add(new ServerInfo { name = "本机", isHuobao = false, serverip = "127.0.0.1", serverPort = GamePort, serverID = ServerID, isDefault = true });
+                k.Send(eCommand.resServerList, list);
+                break;
+            case eCommand.REGISTER:
+            {
+                var a = Serializer.Deserialize<Account>(body);
+                bool taken = accounts.ContainsKey(a.name);
+                if (!taken)
+                    accounts.Add(a.name, a.password);
+                k.Send(eCommand.REGISTER, new CommonCMD { err_code = taken ? eErrorCode.USERNAME_REPEAT : eErrorCode.OK, attachInfo = taken ? "账号已存在" : "OK" });
+                break;
+            }
+            case eCommand.LOGIN:
+            {
+                var a = Serializer.Deserialize<Account>(body);
+                string pw;
+                string re = !accounts.TryGetValue(a.name, out pw) ? "registUserInfo" : pw != a.password ? "密码错误" : "OK";
+                k.account = re == "OK" ? a.name : null;
+                k.Send(eCommand.LOGIN, new ResLogin { errorInfo = re });
+                break;
+            }
+            case eCommand.QuickLogin:
+            {
+                string name = "guest" + nextID++, pw = new Random().Next(100000, 999999).ToString();
+                accounts.Add(name, pw);
+                k.Send(eCommand.LOGIN, new ResLogin { errorInfo = "quick", name = name, password = pw });
+                break;
+            }
+            case eCommand.reqSelectServer:
+            {
+                var r = Serializer.Deserialize<ReqSelectServer>(body);
+                string pass = "error";
+                if (k.account != null && r.serverID == ServerID)
+                    passes[pass = Guid.NewGuid().ToString("N")] = k.account;
+                k.Send(eCommand.resSelectServer, new ResSelectServer { pass = pass });
+                break;
+            }
+        }
+    }
+
+    void OnGame(Link k, eCommand cmd, MemoryStream body)
+    {
+        Player p = null;
+        if (k.account != null)
+            players.TryGetValue(k.account, out p);
+        switch (cmd)
+        {
+            case eCommand.reqGameServerPass:
+            {
+                var r = Serializer.Deserialize<ReqGameServerPass>(body);
+                if (!passes.Remove(r.pass ?? string.Empty, out k.account))
+                {
+                    k.client.Close();
+                    return;
+                }
+                k.Send(eCommand.resGameServerPass, new ResGameServerPass { isFristEnter = !players.ContainsKey(k.account) });
+                break;
+            }
+            case eCommand.reqCreatePlayer:
+            {
+                var r = Serializer.Deserialize<ReqCreatePlayer>(body);
+                bool taken = false;
+                foreach (Player o in players.Values)
+                    taken |= o.data.playerinfo.name == r.name;
+                if (k.account == null || p != null || taken)
+                {
+                    k.Send(eCommand.resCreatePlayer, new ResCreatePlayer { isReapeate = taken, isFeifa = false, otherErrorInfo = taken ? "名字重复" : "角色已存在" });
+                    break;
+                }
+                p = new Player { data = NewPlayer(r, (nextID++).ToString()) };
+                players.Add(k.account, p);
+                var pi = p.data.playerinfo;
+                k.Send(eCommand.resCreatePlayer, new ResCreatePlayer { isReapeate = false, isFeifa = false, otherErrorInfo = string.Empty, roleID = pi.roleID, createTime = pi.createTime, playerName = pi.name });
+                break;
+            }
+            case eCommand.reqGameInit:
+                if (p != null)
+                    k.Send(eCommand.resgameInit, p.data);
+                break;
+            case eCommand.reqTollgateInfo:
+                if (p != null)
+                    k.Send(eCommand.resTollgateInfo, p.tollgates);
+                break;
+        }
+    }
+
+    /// <summary>A new player's stored data, in the form the init reply carries it.</summary>
+    static GameInitInfo NewPlayer(ReqCreatePlayer r, string roleID)
+    {
+        var d = new GameInitInfo
+        {
+            playerinfo = new talrono.evderex.PlayerInfo { name = r.name, roleID = roleID, iconres = r.iconres, tili = 60, jingli = 60, tiaoZhanJuan = 5, createTime = DateTimeOffset.Now.ToUnixTimeMilliseconds() },
+            rolelist = new RoleList(),
+            pack = new MyPack(),
+            selNvPu = r.selNvPu,
+            duanwei = 1,
+            vipinfo = new ResVipInfo { vipkey = 1, remainDays = 0 },
+        };
+        for (int i = 0; i < 11; i++)
+        {
+            var nan = new ZhaungbeiSPGroup();
+            var nv = new ZhaungbeiSPGroup();
+            nan.numberList.AddRange(new int[6]);
+            nv.numberList.AddRange(new int[6]);
+            d.zhuangbeiDataNan.Add(nan);
+            d.zhuangbeiDataNv.Add(nv);
+        }
+        d.qiandaoBaoXiangStates.AddRange(new bool[3]);
+        return d;
+    }
+}
