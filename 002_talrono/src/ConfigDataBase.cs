@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Reflection;
 using LitJson;
 using UnityEngine;
+using ConfigDataExt;
 
 /// <summary>
 /// Base for table rows. Each public field is filled from the JSON key with the same name.

@@ -1,0 +1,7 @@
+/// <summary>
+/// Commodity keys of the commodity table. Negative keys are currencies, see Pack.addCommodity.
+/// </summary>
+public enum eCommodityType
+{
+    TILI = -4,
+}
