@@ -35,7 +35,7 @@ public class BackGroundDown
         Debug.Log("后台更新:" + up.delayUpdate.Count);
     }
 
-    public void add(string resPath,bool reDown)
+    public void add(string resPath,bool reDown = true)
     {
         if (update == null) { return; }
         resPath = resPath.ToLower( );

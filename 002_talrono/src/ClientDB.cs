@@ -13,6 +13,14 @@ public class ClientDB
     public bool isInSteam = false;
 
     /// <summary>
+    /// Only keeps the name; the data comes from one of the open calls.
+    /// </summary>
+    public ClientDB(string dbName = null)
+    {
+        this.dbName = dbName;
+    }
+
+    /// <summary>
     /// 在以下运行
     /// 编辑器(非steam)-->从streaming里面读取
     /// steam 从content, streaming读取

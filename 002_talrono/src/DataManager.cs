@@ -31,7 +31,7 @@ public class PlayerInfo
 
     public long crateTime;
 
-    static public void loadPlayerIcon(Image img,string res, Action ac) 
+    static public void loadPlayerIcon(Image img,string res, Action ac = null) 
     {
         // A null or empty icon name falls back to the fixed default key, so the load never asks
         // for a bare "icon/" path.

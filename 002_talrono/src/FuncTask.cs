@@ -75,7 +75,7 @@ public class FuncTask : MonoBehaviour
 	/// Runs ac on the main thread after delay seconds. A delay of 0 or less queues it at once, with
 	/// no timer.
 	/// </summary>
-	public static void queuedToFrameTask(Action ac, float delay){
+	public static void queuedToFrameTask(Action ac, float delay = 0){
 		if (delay > 0) {
 			// The timer fires on a thread-pool thread, which is why it only enqueues and never
 			// calls ac itself.

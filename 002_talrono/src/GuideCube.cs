@@ -73,7 +73,7 @@ public class CubeTransparent : MonoBehaviour {
     /// Resets every input mode first, so a setBtnModel or setStopInput call from a previous step
     /// does not carry over into this one.
     /// </summary>
-    public void show(string key,Action ac) {
+    public void show(string key,Action ac = null) {
         UnityEngine.Debug.Log("showYD:" + key);
         this.key = key;
         endac = ac;

@@ -90,7 +90,7 @@ public class Pack : MonoBehaviour
 	/// Fills the first slot that accepts data, column by column when scrolling horizontally and row
 	/// by row otherwise; returns false when the grid is full.
 	/// </summary>
-	public bool addData ( object data  , Action<PackElement,object> ac ) 
+	public bool addData ( object data  , Action<PackElement,object> ac = null ) 
 	{
 		if ( hasInit == false )
 		{
@@ -139,7 +139,7 @@ public class Pack : MonoBehaviour
 	/// <summary>
 	/// p is passed unchanged to each slot's clear and then to clearView.
 	/// </summary>
-	public void clear ( object p )
+	public void clear ( object p = null )
 	{
 		if ( hasInit == false )
 			return;

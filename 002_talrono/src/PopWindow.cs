@@ -131,7 +131,7 @@ public class PopWindow : MonoBehaviour
 
     #region Ok window
 	/// <summary> 显示ok弹出框 显示完毕 执行ok 回调函数 </summary>
-    public static void showOKWindow(string descript, UnityEngine.Events.UnityAction ok)
+    public static void showOKWindow(string descript, UnityEngine.Events.UnityAction ok = null)
     {
 	    self.StartCoroutine(self.showOkWindow1(descript, ok));
     }

@@ -27,7 +27,7 @@ static public class RectFuncs
         r.sizeDelta = new Vector2(r.sizeDelta.x, desy);
     }
 
-    static public IEnumerator moveTo( RectTransform rect , Vector2 despos , float speed )
+    static public IEnumerator moveTo( this RectTransform rect , Vector2 despos , float speed )
     {
         // Stops at 1% of the starting distance, clamped between 0.001 and 10, then snaps to
         // despos.

@@ -5,7 +5,7 @@ using System.Collections;
 
 public static class ResExtern
 {
-    public static void setIMG(Image img, string res, UnityEngine.Events.UnityAction endac)
+    public static void setIMG(this Image img, string res, UnityEngine.Events.UnityAction endac = null)
     {
         FuncTask.self.StartCoroutine(loadSP(img, res, endac));
     }
@@ -28,7 +28,7 @@ public static class ResExtern
     /// <summary>
     /// 异步加载spine动画黄，时间上不能立即获得结果
     /// </summary>
-    public static void setSpine(SkeletonGraphic rolespine, string res, UnityEngine.Events.UnityAction endac)
+    public static void setSpine(SkeletonGraphic rolespine, string res, UnityEngine.Events.UnityAction endac = null)
     {
         // Hidden until the new skeleton is built, so the old one is not shown mid-swap.
         rolespine.gameObject.SetActive(false);

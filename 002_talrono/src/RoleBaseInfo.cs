@@ -21,7 +21,7 @@ public class RoleBaseInfo : MonoBehaviour
 		setinfo();
 		pinzhi.text = " 品质      ：        " + ri.pinjie.ToString();
 		p.init(ri);
-		star.setStar((int)ri.roleStar, (int)ConfigExtern.getMaxCharmT(ri.config));
+		star.setStar((int)ri.roleStar, ConfigExtern.getMaxCharmT(ri.config));
 		lv.text = "等级." + ri.lv.ToString();
 		zhanli.text = ri.zhandouli.ToString();
 		// The ratio of overflow exp to the exp needed for this level, e.g. 30 of 120 gives 0.25.

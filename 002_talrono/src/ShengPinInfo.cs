@@ -123,7 +123,7 @@ public void shengPinBtn() {
 	Main.self.rc.ri.resetRoleNameView();
 	// The jinjie window gets a copy of the role at the previous rank (pinjie - 1) alongside the
 	// updated role, to compare before and after.
-	Main.self.rc.ri.jinjieWindow.show(new RoleInfo(ri.config.key, ri.lv, 0, ri.roleStar, 0, ri.pinjie - 1), ri);
+	Main.self.rc.ri.jinjieWindow.show(new RoleInfo(ri.config.key, ri.lv, 0, ri.roleStar, 0, ri.pinjie - 1), ri, false);
 }
 
 }

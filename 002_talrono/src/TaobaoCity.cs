@@ -466,7 +466,7 @@ public class TaobaoCity : MonoBehaviour {
 
     
 
-    public void onItemSel(commodityConfig info,PackElement_PiFuTB selpf)
+    public void onItemSel(commodityConfig info,PackElement_PiFuTB selpf = null)
     {
         selpifu = selpf;
         buyinfo.set(info);

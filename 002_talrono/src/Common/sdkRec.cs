@@ -780,7 +780,7 @@ public class SDKRec:MonoBehaviour
 				
 			}else
 			{
-				PopWindow.showString("分享出错:" + arg.Error.ToString());
+				PopWindow.showString("分享出错:" + arg.Error.ToString(), 2f);
 			}
 		};
 		
