@@ -1,15 +1,6 @@
 using System;
 using UnityEngine;
 
-public enum s_Coorder3Side
-{
-    left = 0,
-    right,
-    forward,
-    back,
-    top,
-    down,
-}
 /// <summary>
 /// Grid cell on the x/z plane, where forward is +z and back is -z.
 /// </summary>

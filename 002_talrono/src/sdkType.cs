@@ -1,7 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Implicit 0 to 6. yijie is the default value.
+/// Implicit 0 to 6. yijie is the default value. This value picks the branch that every SDKRec
+/// method takes.
 /// </summary>
 public enum sdkType {
     yijie,

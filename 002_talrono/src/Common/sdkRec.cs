@@ -8,28 +8,6 @@ using System.Xml;
 using talrono.evderex;
 using UnityEngine.SceneManagement;
 
-/// <summary>
-/// This value picks the branch that every SDKRec method takes.
-/// </summary>
-public enum sdkType
-{
-	yijie,
-	huawei,
-	uc,
-	u8,
-	u8jh,
-	caohua,
-	self
-}
-
-public enum playerDataType
-{
-	createPlayer,
-	levelUp,
-	enterGame,
-	exitGame
-}
-
 public class SDKRec:MonoBehaviour
 {
 	AndroidJavaClass androidClass;
