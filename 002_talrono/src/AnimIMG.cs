@@ -1,7 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using lorvilor.ResUp;
-using DG.Tweening;
 using Spine.Unity;
 
 /// <summary>

@@ -1,5 +1,4 @@
 using UnityEngine;
-using talrono.exe;
 using UnityEngine.UI;
 
 public class BoliXinEff : MonoBehaviour

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using UnityEngine;
-using DG.Tweening;
 
 #region 某天签到状态
 public static class DayData

@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections;
 using System;
 using talrono.evderex;
-using talrono.iphone;
 using UnityEngine.UI;
 using System.Collections.Generic;
 

@@ -3,7 +3,6 @@ using UnityEngine.UI;
 using System;
 using System.Collections.Generic;
 using talrono.evderex;
-using talrono.iphone;
 using UnityEngine.SceneManagement;
 using protomsg;
 

@@ -1,13 +1,10 @@
-using RoleInfos;
 using UnityEngine;
 using UnityEngine.UI;
 using System.Collections;
 using System.Collections.Generic;
 using System;
 using UnityEngine.Events;
-using SevenZip.Compression.LZMA;
 using talrono.evderex;
-using AssemblyCSharp.ExMG;
 using LuaInterface;
 using UnityEngine.SceneManagement;
 using Spine.Unity;

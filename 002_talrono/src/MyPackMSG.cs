@@ -1,6 +1,5 @@
 using UnityEngine;
 
-using talrono.exe;
 using talrono.evderex;
 
 public static class MyPackMSG {

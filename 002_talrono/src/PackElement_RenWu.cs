@@ -2,7 +2,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using System.Collections;
 using talrono.evderex;
-using talrono.exen;
 using System.Collections.Generic;
 
 public class RenWuData

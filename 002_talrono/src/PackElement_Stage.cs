@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using talrono.exen;
 using talrono.evderex;
 using UnityEngine.EventSystems;
 

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using CSharpTools.Tools;
 
 public class QianDaoItem : MonoBehaviour {
 	public GameObject ok;

@@ -1,8 +1,6 @@
 using UnityEngine;
 using System;
 using UnityEngine.UI;
-using DG.Tweening;
-using CSharpTools.Tools;
 using talrono.evderex;
 
 /// <summary>

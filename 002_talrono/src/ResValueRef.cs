@@ -1,5 +1,4 @@
 using System;
-using Debugger;
 
 //绑定值类
 public class ResValueRef {

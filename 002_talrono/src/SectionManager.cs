@@ -3,7 +3,6 @@ using System.Collections;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
 using talrono.evderex;
-using talrono.exe;
 
 /// <summary>
 /// Toggles a panel between startpos and endpos by easing its anchoredPosition, and reorders bgimg

@@ -2,12 +2,10 @@ using System;
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using DG.Tweening;
 using talrono.evderex;
 using UnityEngine.UI;
 using UnityEngine.Events;
 using Spine.Unity;
-using Npc;
 
 /// <summary>
 /// Shop screen with three lists: quest exchange (shenMiPack), refreshable daily offers

@@ -1,4 +1,3 @@
-using GameFramework.Part.ItemPart;
 using UnityEngine;
 
 /// <summary>

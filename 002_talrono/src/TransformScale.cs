@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using ClassLibrary;
 
 /// <summary>
 /// Animates one axis of localScale from start toward end, easing a fixed fraction of the remaining

@@ -10,7 +10,6 @@ using System.Net;
 using System;
 using System.Xml.Serialization;
 using LitJson;
-using Debugger;
 using ICSharpCode.SharpZipLib.Zip.Compression.Streams;
 
 /// <summary>

@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.Networking;
 using talrono.evderex;
-using AssemblyCSharp.ExMG;
 
 public static class app {
 	public static bool isInTestContext() {

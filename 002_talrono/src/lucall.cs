@@ -1,6 +1,4 @@
-using RoleInfos;
 using talrono.evderex;
-using AssemblyCSharp.ExMG;
 using System.Collections.Generic;
 using LuaInterface;
 using UnityEngine;
@@ -8,22 +6,15 @@ using UnityEngine.UI;
 using System;
 using System.Collections;
 using System.Reflection;
-using talrono.tms;
 using UnityEngine.EventSystems;
 using UnityEngine.Events;
-using AssemblyCSharp;
 using Spine.Unity;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Text;
-using SevenZip.Compression.LZMA;
 using ICSharpCode.SharpZipLib.Zip;
 using UnityEngine.Networking;
 using UnityEngine.SceneManagement;
-using HS_LUA_SYSDICTIONARY;
 using Spine;
-using AssemblyCSharp.RunTime;
-using AssemblyCSharp.TimedHuoDong;
-using talrono.errcode;
 
 // 注册lua调用cs的代码
 public static class lucall

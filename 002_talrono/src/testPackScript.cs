@@ -1,4 +1,3 @@
-using Game;
 using UnityEngine.EventSystems;
 using ProtoBuf;
 using ProtoBuf.Meta;
