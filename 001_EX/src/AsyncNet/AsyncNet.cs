@@ -376,9 +376,8 @@ namespace AsyncNet
             IOContext ioc = (IOContext)arg.UserToken;
             ioc.readBuff = netReadBuffPool.safepop();
             arg.AcceptSocket = null;
-            // Gives the accept a full buffer, so data that arrives with the accept lands here for
-            // recLinkAcion to check.
-            arg.SetBuffer(ioc.readBuff.bts, 0, msgManager.maxsize);
+            // The accept takes no buffer (not every platform receives with an accept); acceptProc
+            // reads the first bytes into readBuff for recLinkAcion to check.
 
             bool pending;
             try
@@ -417,6 +416,7 @@ namespace AsyncNet
                 bool connected = true;
                 try
                 {
+                    ioc.socket.Receive(acceptBuff.bts, 0, msgManager.maxsize, SocketFlags.None);
                     // The callback decides whether to keep the link; an exception counts as a
                     // refusal.
                     connected = recLinkAcion(ioc.readBuff, ioc);

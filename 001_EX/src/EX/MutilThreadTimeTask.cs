@@ -89,9 +89,8 @@ namespace EX
                 {
                     if (eventlist.Count > 0)
                     {
-                        // Linq Min over key-value pairs; the sorted dictionary's first entry is
-                        // the earliest key.
-                        KeyValuePair<long, TimeEventFunc> kv = eventlist.Min();
+                        // The sorted dictionary's first entry is the earliest key.
+                        KeyValuePair<long, TimeEventFunc> kv = eventlist.First();
 
                         // Ticks / 10000 converts 100-ns ticks to milliseconds.
                         if (kv.Key < (DateTime.Now.Ticks / 10000))

@@ -18,8 +18,7 @@ namespace EX
             EX.StringJoiner sj = (EX.StringJoiner)"";
             for (int i = 0; i < len; i++)
             {
-                // Next(9) gives 0 to 8, so the digit 9 never appears.
-                sj += self.Next(9);
+                sj += self.Next(10);
             }
             return (string)sj;
         }
