@@ -1,0 +1,266 @@
+// Stands in for UnityEngine.GameObject: a named node that owns a Transform and a list of components, with
+// activation (SetActive / activeSelf / activeInHierarchy driving Awake / OnEnable / OnDisable), component
+// lookup, GameObject.Find by name or "a/b" path, CreatePrimitive and the copy made by Instantiate.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using UnityEngine.SceneManagement;
+
+namespace UnityEngine
+{
+    public enum PrimitiveType { Sphere, Capsule, Cylinder, Cube, Plane, Quad }
+
+    public sealed class GameObject : Object
+    {
+        // Every GameObject not yet destroyed, in creation order (FindObjectsOfType and the frame loop walk it).
+        internal static readonly List<GameObject> live = new List<GameObject>();
+        internal readonly List<Component> components = new List<Component>();
+        internal SceneData sceneData;
+        bool selfActive = true;
+
+        public GameObject() : this("New Game Object") { }
+        public GameObject(string name) : this(name, false) { }
+        internal GameObject(string name, bool rect)
+        {
+            this.name = name;
+            sceneData = SceneManager.activeData;
+            live.Add(this);
+            Transform t = rect ? new RectTransform() : new Transform();
+            t.gameObject = this;
+            components.Add(t);
+        }
+
+        public Transform transform { get { return (Transform)components[0]; } }
+        public GameObject gameObject { get { return this; } }
+        public string tag { get; set; } = "Untagged";
+        public Scene scene
+        {
+            get { return new Scene(transform.root.gameObject.sceneData); }
+            internal set { sceneData = value.data; }
+        }
+
+        public bool activeSelf { get { return selfActive; } }
+        public bool activeInHierarchy
+        {
+            get
+            {
+                for (Transform t = transform; t != null; t = t.parent)
+                    if (!t.gameObject.selfActive) return false;
+                return true;
+            }
+        }
+
+        public void SetActive(bool value)
+        {
+            if (selfActive == value || destroyed) return;
+            bool was = activeInHierarchy;
+            selfActive = value;
+            if (was != activeInHierarchy) PropagateActive(value);
+        }
+
+        // Sends Awake / OnEnable (or OnDisable) down the part of the tree whose activeInHierarchy just changed.
+        internal void PropagateActive(bool active)
+        {
+            foreach (Component c in components.ToArray())
+                if (c is MonoBehaviour mb && !mb.destroyed)
+                {
+                    if (active) mb.Activate(); else mb.Deactivate();
+                }
+            foreach (Transform child in transform.children.ToArray())
+                if (child.gameObject.selfActive) child.gameObject.PropagateActive(active);
+        }
+
+        public static GameObject CreatePrimitive(PrimitiveType type)
+        {
+            var go = new GameObject(type.ToString());
+            go.AddComponent<MeshFilter>().mesh = new Mesh();
+            go.AddComponent<MeshRenderer>();
+            return go;
+        }
+
+        public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
+        public Component AddComponent(Type type)
+        {
+            foreach (RequireComponent rc in type.GetCustomAttributes(typeof(RequireComponent), true))
+                if (rc.m_Type0 != null && GetComponent(rc.m_Type0) == null) AddComponent(rc.m_Type0);
+            if (type == typeof(RectTransform))
+            {
+                if (transform is RectTransform) return transform;
+                var rt = new RectTransform();
+                rt.gameObject = this;
+                rt.TakePlaceOf(transform);
+                components[0] = rt;
+                return rt;
+            }
+            // The object exists (and knows its GameObject) before its constructor and field initialisers run.
+            var c = (Component)RuntimeHelpers.GetUninitializedObject(type);
+            c.gameObject = this;
+            ConstructorInfo ctor = type.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
+            if (ctor == null) throw new MissingMethodException(type.FullName + " has no parameterless constructor");
+            ctor.Invoke(c, null);
+            components.Add(c);
+            if (c is MonoBehaviour mb)
+            {
+                HeadlessLoop.Register(mb);
+                if (activeInHierarchy) mb.Activate();
+            }
+            return c;
+        }
+
+        internal void RemoveComponent(Component c)
+        {
+            if (!components.Remove(c)) return;
+            c.OnRemoved();
+        }
+
+        public T GetComponent<T>()
+        {
+            foreach (Component c in components)
+                if (c is T t && !c.destroyed) return t;
+            return default(T);
+        }
+        public Component GetComponent(Type type)
+        {
+            foreach (Component c in components)
+                if (type.IsInstanceOfType(c) && !c.destroyed) return c;
+            return null;
+        }
+        public T[] GetComponents<T>()
+        {
+            var list = new List<T>();
+            foreach (Component c in components)
+                if (c is T t && !c.destroyed) list.Add(t);
+            return list.ToArray();
+        }
+        public T GetComponentInChildren<T>() { return GetComponentInChildren<T>(false); }
+        public T GetComponentInChildren<T>(bool includeInactive)
+        {
+            T[] all = GetComponentsInChildren<T>(includeInactive);
+            return all.Length > 0 ? all[0] : default(T);
+        }
+        public T[] GetComponentsInChildren<T>() { return GetComponentsInChildren<T>(false); }
+        public T[] GetComponentsInChildren<T>(bool includeInactive)
+        {
+            var list = new List<T>();
+            Collect(this, includeInactive, list);
+            return list.ToArray();
+        }
+        static void Collect<T>(GameObject go, bool includeInactive, List<T> list)
+        {
+            if (!includeInactive && !go.activeInHierarchy) return;
+            foreach (Component c in go.components)
+                if (c is T t && !c.destroyed) list.Add(t);
+            foreach (Transform child in go.transform.children) Collect(child.gameObject, includeInactive, list);
+        }
+        public T GetComponentInParent<T>()
+        {
+            for (Transform t = transform; t != null; t = t.parent)
+            {
+                T c = t.gameObject.GetComponent<T>();
+                if (c != null) return c;
+            }
+            return default(T);
+        }
+
+        // By name, or by path "a/b/c" ("/a/b" starts at a root object); active objects only.
+        public static GameObject Find(string name)
+        {
+            string[] parts = name.Split('/');
+            bool fromRoot = name.StartsWith("/");
+            string first = fromRoot ? parts[1] : parts[0];
+            string rest = string.Join("/", parts, fromRoot ? 2 : 1, parts.Length - (fromRoot ? 2 : 1));
+            foreach (GameObject go in live.ToArray())
+            {
+                if (go.destroyed || go.name != first || !go.activeInHierarchy) continue;
+                if (fromRoot && go.transform.parent != null) continue;
+                Transform hit = rest.Length == 0 ? go.transform : go.transform.Find(rest);
+                if (hit != null && hit.gameObject.activeInHierarchy) return hit.gameObject;
+            }
+            return null;
+        }
+
+        internal override void DestroyNow()
+        {
+            if (destroyed) return;
+            bool wasActive = activeInHierarchy;
+            // Children go first; then the behaviours of this object get OnDisable and OnDestroy.
+            foreach (Transform child in transform.children.ToArray()) child.gameObject.DestroyNow();
+            for (int i = components.Count - 1; i >= 1; i--)
+            {
+                Component c = components[i];
+                if (c is MonoBehaviour mb) mb.Teardown(wasActive);
+                else c.destroyed = true;
+            }
+            transform.DetachFromParent();
+            components[0].destroyed = true;
+            destroyed = true;
+            live.Remove(this);
+        }
+
+        // The copy Instantiate makes: same tree, components copied memberwise, references that point inside
+        // the original tree re-pointed at the matching copies, then Awake / OnEnable for the active part.
+        internal static GameObject CloneTree(GameObject original, Transform parent, bool worldPositionStays)
+        {
+            var map = new Dictionary<Object, Object>(ReferenceEqualityComparer.Instance);
+            GameObject copy = CopyNode(original, map);
+            copy.name = original.name + "(Clone)";
+            foreach (KeyValuePair<Object, Object> pair in map)
+                if (pair.Value is Component c && !(c is Transform)) Remap(c, map);
+            if (parent != null) copy.transform.SetParentSilently(parent, worldPositionStays);
+            foreach (Object o in map.Values)
+                if (o is MonoBehaviour mb) HeadlessLoop.Register(mb);
+            if (copy.activeInHierarchy) copy.PropagateActive(true);
+            return copy;
+        }
+        static GameObject CopyNode(GameObject src, Dictionary<Object, Object> map)
+        {
+            var go = new GameObject(src.name, src.transform is RectTransform);
+            go.selfActive = src.selfActive;
+            go.tag = src.tag;
+            map[src] = go;
+            go.transform.CopyPlacement(src.transform);
+            map[src.transform] = go.transform;
+            for (int i = 1; i < src.components.Count; i++)
+            {
+                Component c = src.components[i].CloneComponent();
+                c.gameObject = go;
+                go.components.Add(c);
+                map[src.components[i]] = c;
+            }
+            foreach (Transform child in src.transform.children)
+            {
+                GameObject cc = CopyNode(child.gameObject, map);
+                cc.transform.parentT = go.transform;
+                go.transform.children.Add(cc.transform);
+            }
+            return go;
+        }
+        static void Remap(Component c, Dictionary<Object, Object> map)
+        {
+            for (Type t = c.GetType(); t != typeof(Component); t = t.BaseType)
+                foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                {
+                    object v = f.GetValue(c);
+                    if (v == null || f.IsInitOnly) continue;
+                    if (v is Object o) { if (map.TryGetValue(o, out Object n)) f.SetValue(c, n); }
+                    else if (v is Events.UnityEventBase) f.SetValue(c, Activator.CreateInstance(v.GetType()));
+                    else if (v is Array arr && typeof(Object).IsAssignableFrom(arr.GetType().GetElementType()))
+                    {
+                        var na = (Array)arr.Clone();
+                        for (int i = 0; i < na.Length; i++)
+                            if (na.GetValue(i) is Object e && map.TryGetValue(e, out Object n)) na.SetValue(n, i);
+                        f.SetValue(c, na);
+                    }
+                    else if (v is IList list && v.GetType().IsGenericType && v.GetType().GetGenericTypeDefinition() == typeof(List<>)
+                             && typeof(Object).IsAssignableFrom(v.GetType().GetGenericArguments()[0]))
+                    {
+                        var nl = (IList)Activator.CreateInstance(v.GetType());
+                        foreach (object e in list) nl.Add(e is Object eo && map.TryGetValue(eo, out Object n) ? n : e);
+                        f.SetValue(c, nl);
+                    }
+                }
+        }
+    }
+}

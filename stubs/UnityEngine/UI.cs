@@ -1,0 +1,252 @@
+// Stands in for UnityEngine.UI, headless: the widgets are the data the scripts read and set (text,
+// sprite, colour, fill, interactable, scroll position, slider value…). Button.onClick fires on a pointer
+// click (ExecuteEvents); ScrollRect moves its content from the normalized positions; Slider raises
+// onValueChanged; ContentSizeFitter resizes its rect to the preferred size of its Text or Image once a
+// frame after it was marked dirty (enabled, or the Text changed). Text measures itself without a font:
+// full-width characters take fontSize, others half of it; lines wrap at the rect's width.
+using System;
+using System.Collections.Generic;
+using System.Text;
+using UnityEngine.EventSystems;
+using UnityEngine.Events;
+
+namespace UnityEngine.EventSystems
+{
+    public abstract class UIBehaviour : MonoBehaviour
+    {
+        protected virtual void Awake() { }
+        protected virtual void OnEnable() { }
+        protected virtual void Start() { }
+        protected virtual void OnDisable() { }
+        protected virtual void OnDestroy() { }
+        public virtual bool IsActive() { return isActiveAndEnabled; }
+    }
+}
+
+namespace UnityEngine.UI
+{
+    public abstract class Graphic : UIBehaviour
+    {
+        static Material defaultMat;
+        Material mat;
+        public Color color { get; set; } = Color.white;
+        public bool raycastTarget { get; set; } = true;
+        public virtual Material material { get { return mat ?? (defaultMat ?? (defaultMat = new Material((Shader)null) { name = "Default UI Material" })); } set { mat = value; } }
+        public RectTransform rectTransform { get { return transform as RectTransform; } }
+        public virtual void SetNativeSize() { }
+    }
+    public abstract class MaskableGraphic : Graphic { }
+
+    public class Text : MaskableGraphic
+    {
+        string content = "";
+        public int fontSize { get; set; } = 14;
+        public string text
+        {
+            get { return content; }
+            set
+            {
+                content = value ?? "";
+                foreach (ContentSizeFitter f in GetComponents<ContentSizeFitter>()) f.MarkDirty();
+            }
+        }
+        public float preferredWidth
+        {
+            get
+            {
+                float widest = 0f;
+                foreach (string line in content.Split('\n')) widest = Math.Max(widest, Measure(line));
+                return widest;
+            }
+        }
+        public float preferredHeight
+        {
+            get
+            {
+                float limit = rectTransform != null ? rectTransform.rect.width : 0f;
+                int lines = 0;
+                foreach (string line in content.Split('\n'))
+                {
+                    float w = Measure(line);
+                    lines += limit > 0f && w > limit ? (int)Math.Ceiling(w / limit) : 1;
+                }
+                return lines * fontSize;
+            }
+        }
+        float Measure(string line)
+        {
+            float w = 0f;
+            foreach (char c in line) w += c < 0x2E80 ? fontSize * 0.5f : fontSize;
+            return w;
+        }
+    }
+
+    public class Image : MaskableGraphic
+    {
+        public Sprite sprite { get; set; }
+        public float fillAmount { get { return fill; } set { fill = Mathf.Clamp01(value); } }
+        float fill = 1f;
+        public bool preserveAspect { get; set; }
+        // The sprite's pixel size, when its texture has one.
+        public override void SetNativeSize()
+        {
+            Texture2D tex = sprite != null ? sprite.texture : null;
+            if (tex != null && tex.width > 0 && rectTransform != null) rectTransform.sizeDelta = new Vector2(tex.width, tex.height);
+        }
+    }
+
+    public class RawImage : MaskableGraphic
+    {
+        public Texture2D texture { get; set; }
+    }
+
+    public class Selectable : UIBehaviour, IPointerDownHandler, IPointerUpHandler, IPointerExitHandler
+    {
+        public bool interactable { get; set; } = true;
+        public Graphic targetGraphic { get; set; }
+        internal bool pressed;
+        protected override void Awake() { if (targetGraphic == null) targetGraphic = GetComponent<Graphic>(); }
+        protected override void OnDisable() { pressed = false; }
+        public virtual bool IsInteractable() { return interactable; }
+        public virtual void OnPointerDown(PointerEventData eventData) { if (IsActive() && IsInteractable()) pressed = true; }
+        public virtual void OnPointerUp(PointerEventData eventData) { pressed = false; }
+        public virtual void OnPointerExit(PointerEventData eventData) { }
+    }
+
+    public class Button : Selectable, IPointerClickHandler, ISubmitHandler
+    {
+        [Serializable] public class ButtonClickedEvent : UnityEvent { }
+        public ButtonClickedEvent onClick { get; set; } = new ButtonClickedEvent();
+        public virtual void OnPointerClick(PointerEventData eventData) { Press(); }
+        public virtual void OnSubmit(BaseEventData eventData) { Press(); }
+        void Press()
+        {
+            if (IsActive() && IsInteractable()) onClick.Invoke();
+        }
+    }
+
+    public class InputField : Selectable
+    {
+        public enum ContentType { Standard, Autocorrected, IntegerNumber, DecimalNumber, Alphanumeric, Name, EmailAddress, Password, Pin, Custom }
+        public ContentType contentType { get; set; }
+        public Text textComponent { get; set; }
+        string value = "";
+        public string text
+        {
+            get { return value; }
+            set { this.value = value ?? ""; ForceLabelUpdate(); }
+        }
+        // The label shows the text, masked for passwords and pins.
+        public void ForceLabelUpdate()
+        {
+            if (textComponent == null) return;
+            bool masked = contentType == ContentType.Password || contentType == ContentType.Pin;
+            textComponent.text = masked ? new string('*', value.Length) : value;
+        }
+    }
+
+    public class ScrollRect : UIBehaviour, IBeginDragHandler, IDragHandler, IEndDragHandler
+    {
+        [Serializable] public class ScrollRectEvent : UnityEvent<Vector2> { }
+        public RectTransform content { get; set; }
+        public RectTransform viewport { get; set; }
+        public bool horizontal { get; set; } = true;
+        public bool vertical { get; set; } = true;
+        public ScrollRectEvent onValueChanged { get; set; } = new ScrollRectEvent();
+        internal bool dragging;
+
+        public virtual void OnBeginDrag(PointerEventData eventData) { dragging = IsActive(); }
+        public virtual void OnDrag(PointerEventData eventData) { }
+        public virtual void OnEndDrag(PointerEventData eventData) { dragging = false; }
+
+        // 0 = content's left edge at the view's left edge, 1 = right edges together.
+        public float horizontalNormalizedPosition
+        {
+            get { float hidden = Hidden(0); return hidden <= 0f ? 0f : -content.anchoredPosition.x / hidden; }
+            set { SetNormalized(0, value); }
+        }
+        // 0 = bottom edges together, 1 = top edges together.
+        public float verticalNormalizedPosition
+        {
+            get { float hidden = Hidden(1); return hidden <= 0f ? 0f : 1f + content.anchoredPosition.y / -hidden; }
+            set { SetNormalized(1, value); }
+        }
+        float Hidden(int axis)
+        {
+            if (content == null) return 0f;
+            RectTransform view = viewport != null ? viewport : (RectTransform)transform;
+            return axis == 0 ? content.rect.width - view.rect.width : content.rect.height - view.rect.height;
+        }
+        void SetNormalized(int axis, float value)
+        {
+            if (content == null) return;
+            float hidden = Math.Max(0f, Hidden(axis));
+            Vector2 p = content.anchoredPosition;
+            if (axis == 0) p.x = -value * hidden; else p.y = (1f - value) * hidden;
+            if (p == content.anchoredPosition) return;
+            content.anchoredPosition = p;
+            onValueChanged.Invoke(new Vector2(horizontalNormalizedPosition, verticalNormalizedPosition));
+        }
+    }
+
+    public class Slider : Selectable
+    {
+        [Serializable] public class SliderEvent : UnityEvent<float> { }
+        public float minValue { get; set; }
+        public float maxValue { get; set; } = 1f;
+        public SliderEvent onValueChanged { get; set; } = new SliderEvent();
+        float current;
+        public float value
+        {
+            get { return current; }
+            set
+            {
+                float v = Mathf.Clamp(value, minValue, maxValue);
+                if (v == current) return;
+                current = v;
+                onValueChanged.Invoke(v);
+            }
+        }
+    }
+
+    public class ContentSizeFitter : UIBehaviour
+    {
+        public enum FitMode { Unconstrained, MinSize, PreferredSize }
+        static readonly List<ContentSizeFitter> dirty = new List<ContentSizeFitter>();
+        public FitMode horizontalFit { get; set; }
+        public FitMode verticalFit { get; set; }
+
+        protected override void OnEnable() { MarkDirty(); }
+        internal void MarkDirty() { if (!dirty.Contains(this)) dirty.Add(this); }
+
+        public virtual void SetLayoutHorizontal() { Fit(0, horizontalFit); }
+        public virtual void SetLayoutVertical() { Fit(1, verticalFit); }
+        void Fit(int axis, FitMode mode)
+        {
+            var rt = transform as RectTransform;
+            if (mode == FitMode.Unconstrained || rt == null) return;
+            float size;
+            Text t = GetComponent<Text>();
+            Image img = GetComponent<Image>();
+            if (t != null) size = axis == 0 ? t.preferredWidth : t.preferredHeight;
+            else if (img != null && img.sprite != null && img.sprite.texture != null) size = axis == 0 ? img.sprite.texture.width : img.sprite.texture.height;
+            else return;
+            Vector2 s = rt.sizeDelta;
+            if (axis == 0) s.x = size; else s.y = size;
+            rt.sizeDelta = s;
+        }
+
+        // The layout pass HeadlessLoop runs once a frame, after LateUpdate.
+        internal static void RunLayout()
+        {
+            ContentSizeFitter[] now = dirty.ToArray();
+            dirty.Clear();
+            foreach (ContentSizeFitter f in now)
+            {
+                if (!f || !f.isActiveAndEnabled) continue;
+                try { f.SetLayoutHorizontal(); f.SetLayoutVertical(); }
+                catch (Exception e) { Debug.LogException(e); }
+            }
+        }
+    }
+}
