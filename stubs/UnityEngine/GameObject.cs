@@ -181,22 +181,29 @@ namespace UnityEngine
             return null;
         }
 
+        // The whole tree goes: first OnDisable down the tree (as on deactivation), then OnDestroy, parents
+        // before children.
         internal override void DestroyNow()
         {
             if (destroyed) return;
-            bool wasActive = activeInHierarchy;
-            // Children go first; then the behaviours of this object get OnDisable and OnDestroy.
-            foreach (Transform child in transform.children.ToArray()) child.gameObject.DestroyNow();
-            for (int i = components.Count - 1; i >= 1; i--)
+            var tree = new List<GameObject>();
+            CollectTree(this, tree);
+            foreach (GameObject go in tree)
+                foreach (Component c in go.components.ToArray())
+                    if (c is MonoBehaviour mb && !mb.destroyed) mb.Deactivate();
+            foreach (GameObject go in tree)
             {
-                Component c = components[i];
-                if (c is MonoBehaviour mb) mb.Teardown(wasActive);
-                else c.destroyed = true;
+                foreach (Component c in go.components.ToArray())
+                    if (c is MonoBehaviour mb) mb.Teardown(); else c.destroyed = true;
+                go.destroyed = true;
+                live.Remove(go);
             }
             transform.DetachFromParent();
-            components[0].destroyed = true;
-            destroyed = true;
-            live.Remove(this);
+        }
+        static void CollectTree(GameObject go, List<GameObject> tree)
+        {
+            tree.Add(go);
+            foreach (Transform child in go.transform.children) CollectTree(child.gameObject, tree);
         }
 
         // The copy Instantiate makes: same tree, components copied memberwise, references that point inside

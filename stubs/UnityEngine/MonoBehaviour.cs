@@ -66,7 +66,7 @@ namespace UnityEngine
             if (enabled && !enableSent) { enableSent = true; Send(Msg.OnEnable); }
             else if (!enabled && enableSent) { enableSent = false; Send(Msg.OnDisable); }
         }
-        internal void Teardown(bool wasActive)
+        internal void Teardown()
         {
             if (destroyed) return;
             if (enableSent) { enableSent = false; Send(Msg.OnDisable); }
@@ -74,7 +74,7 @@ namespace UnityEngine
             StopAllCoroutines();
             destroyed = true;
         }
-        internal override void OnRemoved() { Teardown(gameObject.activeInHierarchy); }
+        internal override void OnRemoved() { Teardown(); }
         internal override Component CloneComponent()
         {
             var c = (MonoBehaviour)base.CloneComponent();

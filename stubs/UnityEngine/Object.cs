@@ -69,7 +69,7 @@ namespace UnityEngine
             T[] all = FindObjectsOfType<T>();
             return all.Length > 0 ? all[0] : null;
         }
-        // Active objects only, as the engine does.
+        // Objects on active GameObjects only, as the engine does (disabled behaviours included).
         public static T[] FindObjectsOfType<T>() where T : Object
         {
             var found = new List<T>();
@@ -78,7 +78,7 @@ namespace UnityEngine
                 if (go.destroyed || !go.activeInHierarchy) continue;
                 if (go is T g) found.Add(g);
                 foreach (Component c in go.components)
-                    if (c is T t && !c.destroyed && (!(c is Behaviour b) || b.enabled)) found.Add(t);
+                    if (c is T t && !c.destroyed) found.Add(t);
             }
             return found.ToArray();
         }
@@ -102,7 +102,7 @@ namespace UnityEngine
         internal override void DestroyNow()
         {
             if (destroyed) return;
-            if (this is Transform) { gameObject.DestroyNow(); return; }
+            if (this is Transform) { Debug.LogError("Can't destroy Transform component of '" + name + "'. If you want to destroy the game object, please call 'Destroy' on the game object instead."); return; }
             gameObject.RemoveComponent(this);
         }
         // The memberwise copy Instantiate starts from; components with inner state reset it.
