@@ -36,10 +36,9 @@ namespace Spine
 
     public class TrackEntry
     {
-        public Animation Animation { get; internal set; }
-        public bool Loop { get; internal set; }
-        public float Delay { get; internal set; }
-        public float TrackTime { get; internal set; }
+        internal Animation Animation;
+        internal bool Loop;
+        internal float Delay, TrackTime;
         internal TrackEntry next;
     }
 
@@ -47,7 +46,7 @@ namespace Spine
     {
         readonly List<TrackEntry> tracks = new List<TrackEntry>();
 
-        public TrackEntry GetCurrent(int trackIndex) { return trackIndex < tracks.Count ? tracks[trackIndex] : null; }
+        internal TrackEntry GetCurrent(int trackIndex) { return trackIndex < tracks.Count ? tracks[trackIndex] : null; }
         public TrackEntry SetAnimation(int trackIndex, Animation animation, bool loop)
         {
             while (tracks.Count <= trackIndex) tracks.Add(null);
@@ -60,7 +59,6 @@ namespace Spine
             while (last.next != null) last = last.next;
             return last.next = new TrackEntry { Animation = animation, Loop = loop, Delay = delay };
         }
-        public void ClearTracks() { tracks.Clear(); }
 
         internal void Update(float delta)
         {

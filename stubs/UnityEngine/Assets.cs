@@ -30,7 +30,6 @@ namespace UnityEngine
         readonly byte[] data;
         public TextAsset() : this(new byte[0]) { }
         internal TextAsset(byte[] data) { this.data = data; }
-        public byte[] bytes { get { return (byte[])data.Clone(); } }
         public string text
         {
             get
@@ -46,7 +45,6 @@ namespace UnityEngine
     public class Texture2D : Object
     {
         readonly Color[] pixels;
-        public Texture2D(int width, int height) : this(width, height, TextureFormat.RGBA32, true) { }
         public Texture2D(int width, int height, TextureFormat format, bool mipChain)
         {
             this.width = width;
@@ -79,7 +77,7 @@ namespace UnityEngine
         public Shader shader { get; set; }
         public Color color { get; set; } = Color.white;
         public Vector2 mainTextureOffset { get; set; }
-        public Vector2 mainTextureScale { get; set; } = Vector2.one;
+        public Vector2 mainTextureScale { get; set; } = new Vector2(1f, 1f);
     }
     public sealed class Mesh : Object
     {
@@ -221,7 +219,7 @@ namespace UnityEngine
                 case ".png": case ".jpg": case ".jpeg": case ".tga":
                     if (type == typeof(Sprite))
                         made = new Sprite { texture = (Texture2D)Asset(key, typeof(Texture2D)) };
-                    else if (type.IsAssignableFrom(typeof(Texture2D))) made = new Texture2D(0, 0);
+                    else if (type.IsAssignableFrom(typeof(Texture2D))) made = new Texture2D(0, 0, TextureFormat.RGBA32, false);
                     break;
                 case ".wav": case ".mp3": case ".ogg":
                     if (type.IsAssignableFrom(typeof(AudioClip))) made = new AudioClip();

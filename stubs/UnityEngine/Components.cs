@@ -12,18 +12,18 @@ namespace UnityEngine
 
     public sealed class Camera : Behaviour
     {
+        // The engine picks the camera tagged "MainCamera"; tags come from scenes, which are not stored, so
+        // the first camera on an active object stands for it.
         public static Camera main
         {
             get
             {
                 Camera[] all = Object.FindObjectsOfType<Camera>();
-                foreach (Camera c in all)
-                    if (c.gameObject.tag == "MainCamera") return c;
                 return all.Length > 0 ? all[0] : null;
             }
         }
         public bool orthographic { get; set; }
-        public float orthographicSize { get; set; } = 5f;
+        internal float orthographicSize = 5f;
         public float fieldOfView { get; set; } = 60f;
         public int pixelWidth { get { return Screen.width; } }
         public int pixelHeight { get { return Screen.height; } }
@@ -155,7 +155,7 @@ namespace UnityEngine
         public float startDelay { get; set; }
         public float startLifetime { get; set; } = 5f;
         public EmissionModule emission { get; set; } = new EmissionModule { enabled = true, rate = new MinMaxCurve(10f) };
-        public bool isPlaying { get; private set; }
+        internal bool isPlaying;
         public void Play() { isPlaying = true; }
         public void Stop() { isPlaying = false; }
     }
@@ -165,7 +165,7 @@ namespace UnityEngine
     public sealed class Rigidbody : Component
     {
         public bool useGravity { get; set; } = true;
-        public Vector3 velocity { get; set; }
+        internal Vector3 velocity;
         public Vector3 angularVelocity { get; set; }
         public void Sleep() { velocity = Vector3.zero; angularVelocity = Vector3.zero; }
         // Unit mass; a continuous force acts for one physics step (0.02 s). Nothing moves the body.

@@ -19,8 +19,7 @@ namespace UnityEngine.EventSystems
 
     public class BaseEventData
     {
-        public BaseEventData(EventSystem eventSystem) { currentInputModule = eventSystem; }
-        internal EventSystem currentInputModule;
+        public BaseEventData(EventSystem eventSystem) { }
     }
 
     public struct RaycastResult
@@ -56,8 +55,7 @@ namespace UnityEngine.EventSystems
         protected override void OnEnable() { active = this; }
         protected override void OnDisable() { if (active == this) active = null; }
 
-        public GameObject currentSelectedGameObject { get; private set; }
-        public void SetSelectedGameObject(GameObject selected) { currentSelectedGameObject = selected; }
+        public GameObject currentSelectedGameObject { get; internal set; }
 
         // Every active raycast-target Graphic whose rect holds eventData.position, the top-most first
         // (higher canvas sortingOrder first, then later in the hierarchy = drawn later).
@@ -78,7 +76,7 @@ namespace UnityEngine.EventSystems
             Graphic g = t.GetComponent<Graphic>();
             if (g != null && g.enabled && g.raycastTarget && t is RectTransform rt)
             {
-                Canvas canvas = t.GetComponentInParent<Canvas>();
+                Canvas canvas = t.gameObject.GetComponentInParent<Canvas>();
                 Camera cam = canvas == null || canvas.renderMode == RenderMode.ScreenSpaceOverlay ? null : canvas.worldCamera;
                 if (RectTransformUtility.RectangleContainsScreenPoint(rt, screen, cam))
                     hits.Add(new KeyValuePair<long, GameObject>(((long)(canvas == null ? 0 : canvas.sortingOrder) << 32) + order, t.gameObject));

@@ -34,11 +34,10 @@ namespace UnityEngine
 
         public Transform transform { get { return (Transform)components[0]; } }
         public GameObject gameObject { get { return this; } }
-        public string tag { get; set; } = "Untagged";
-        public Scene scene
+        internal Scene scene
         {
             get { return new Scene(transform.root.gameObject.sceneData); }
-            internal set { sceneData = value.data; }
+            set { sceneData = value.data; }
         }
 
         public bool activeSelf { get { return selfActive; } }
@@ -81,7 +80,7 @@ namespace UnityEngine
         }
 
         public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
-        public Component AddComponent(Type type)
+        internal Component AddComponent(Type type)
         {
             foreach (RequireComponent rc in type.GetCustomAttributes(typeof(RequireComponent), true))
                 if (rc.m_Type0 != null && GetComponent(rc.m_Type0) == null) AddComponent(rc.m_Type0);
@@ -121,40 +120,39 @@ namespace UnityEngine
                 if (c is T t && !c.destroyed) return t;
             return default(T);
         }
-        public Component GetComponent(Type type)
+        internal Component GetComponent(Type type)
         {
             foreach (Component c in components)
                 if (type.IsInstanceOfType(c) && !c.destroyed) return c;
             return null;
         }
-        public T[] GetComponents<T>()
+        internal T[] GetComponents<T>()
         {
             var list = new List<T>();
             foreach (Component c in components)
                 if (c is T t && !c.destroyed) list.Add(t);
             return list.ToArray();
         }
-        public T GetComponentInChildren<T>() { return GetComponentInChildren<T>(false); }
-        public T GetComponentInChildren<T>(bool includeInactive)
+        // Active objects only: this one and its descendants.
+        public T GetComponentInChildren<T>()
         {
-            T[] all = GetComponentsInChildren<T>(includeInactive);
+            T[] all = GetComponentsInChildren<T>();
             return all.Length > 0 ? all[0] : default(T);
         }
-        public T[] GetComponentsInChildren<T>() { return GetComponentsInChildren<T>(false); }
-        public T[] GetComponentsInChildren<T>(bool includeInactive)
+        public T[] GetComponentsInChildren<T>()
         {
             var list = new List<T>();
-            Collect(this, includeInactive, list);
+            Collect(this, list);
             return list.ToArray();
         }
-        static void Collect<T>(GameObject go, bool includeInactive, List<T> list)
+        static void Collect<T>(GameObject go, List<T> list)
         {
-            if (!includeInactive && !go.activeInHierarchy) return;
+            if (!go.activeInHierarchy) return;
             foreach (Component c in go.components)
                 if (c is T t && !c.destroyed) list.Add(t);
-            foreach (Transform child in go.transform.children) Collect(child.gameObject, includeInactive, list);
+            foreach (Transform child in go.transform.children) Collect(child.gameObject, list);
         }
-        public T GetComponentInParent<T>()
+        internal T GetComponentInParent<T>()
         {
             for (Transform t = transform; t != null; t = t.parent)
             {
@@ -225,7 +223,6 @@ namespace UnityEngine
         {
             var go = new GameObject(src.name, src.transform is RectTransform);
             go.selfActive = src.selfActive;
-            go.tag = src.tag;
             map[src] = go;
             go.transform.CopyPlacement(src.transform);
             map[src.transform] = go.transform;

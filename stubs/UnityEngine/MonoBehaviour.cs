@@ -52,6 +52,7 @@ namespace UnityEngine
         // The GameObject became active in the hierarchy (or the behaviour was added to an active one).
         internal void Activate()
         {
+            if (destroyed || !gameObject.activeInHierarchy) return;
             if (!awoken) { awoken = true; Send(Msg.Awake); }
             if (enabled && !enableSent && !destroyed && gameObject.activeInHierarchy) { enableSent = true; Send(Msg.OnEnable); }
         }
@@ -198,13 +199,7 @@ namespace UnityEngine
     {
         volatile bool finished;
         public bool isDone { get { return finished; } }
-        public float progress { get { return finished ? 1f : 0f; } }
-        public event Action<AsyncOperation> completed;
-        internal void Finish()
-        {
-            finished = true;
-            completed?.Invoke(this);
-        }
+        internal void Finish() { finished = true; }
     }
 
     public static class Time

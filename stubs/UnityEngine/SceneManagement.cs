@@ -23,9 +23,7 @@ namespace UnityEngine.SceneManagement
         internal readonly SceneData data;
         internal Scene(SceneData data) { this.data = data; }
         public string name { get { return data?.name; } }
-        public int buildIndex { get { return data?.buildIndex ?? -1; } }
-        public bool isLoaded { get { return data != null && data.loaded; } }
-        public bool IsValid() { return data != null; }
+        internal bool isLoaded { get { return data != null && data.loaded; } }
     }
 
     public static class SceneManager
@@ -46,7 +44,6 @@ namespace UnityEngine.SceneManagement
             return s;
         }
 
-        public static Scene GetActiveScene() { return new Scene(activeData); }
         public static Scene GetSceneByName(string name)
         {
             foreach (SceneData s in scenes) if (s.name == name) return new Scene(s);

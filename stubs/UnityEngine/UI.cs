@@ -47,7 +47,7 @@ namespace UnityEngine.UI
             set
             {
                 content = value ?? "";
-                foreach (ContentSizeFitter f in GetComponents<ContentSizeFitter>()) f.MarkDirty();
+                foreach (ContentSizeFitter f in gameObject.GetComponents<ContentSizeFitter>()) f.MarkDirty();
             }
         }
         public float preferredWidth
@@ -108,7 +108,13 @@ namespace UnityEngine.UI
         protected override void Awake() { if (targetGraphic == null) targetGraphic = GetComponent<Graphic>(); }
         protected override void OnDisable() { pressed = false; }
         public virtual bool IsInteractable() { return interactable; }
-        public virtual void OnPointerDown(PointerEventData eventData) { if (IsActive() && IsInteractable()) pressed = true; }
+        // A press selects the object, as the engine's event system does.
+        public virtual void OnPointerDown(PointerEventData eventData)
+        {
+            if (!IsActive() || !IsInteractable()) return;
+            pressed = true;
+            EventSystem.current.currentSelectedGameObject = gameObject;
+        }
         public virtual void OnPointerUp(PointerEventData eventData) { pressed = false; }
         public virtual void OnPointerExit(PointerEventData eventData) { }
     }
@@ -129,7 +135,7 @@ namespace UnityEngine.UI
     {
         public enum ContentType { Standard, Autocorrected, IntegerNumber, DecimalNumber, Alphanumeric, Name, EmailAddress, Password, Pin, Custom }
         public ContentType contentType { get; set; }
-        public Text textComponent { get; set; }
+        internal Text textComponent;
         string value = "";
         public string text
         {
@@ -151,7 +157,6 @@ namespace UnityEngine.UI
         public RectTransform content { get; set; }
         public RectTransform viewport { get; set; }
         public bool horizontal { get; set; } = true;
-        public bool vertical { get; set; } = true;
         public ScrollRectEvent onValueChanged { get; set; } = new ScrollRectEvent();
         internal bool dragging;
 
@@ -192,8 +197,6 @@ namespace UnityEngine.UI
     public class Slider : Selectable
     {
         [Serializable] public class SliderEvent : UnityEvent<float> { }
-        public float minValue { get; set; }
-        public float maxValue { get; set; } = 1f;
         public SliderEvent onValueChanged { get; set; } = new SliderEvent();
         float current;
         public float value
@@ -201,7 +204,7 @@ namespace UnityEngine.UI
             get { return current; }
             set
             {
-                float v = Mathf.Clamp(value, minValue, maxValue);
+                float v = Mathf.Clamp01(value);
                 if (v == current) return;
                 current = v;
                 onValueChanged.Invoke(v);
