@@ -16,10 +16,8 @@ namespace UnityEngine.EventSystems
     {
         protected virtual void Awake() { }
         protected virtual void OnEnable() { }
-        protected virtual void Start() { }
         protected virtual void OnDisable() { }
-        protected virtual void OnDestroy() { }
-        public virtual bool IsActive() { return isActiveAndEnabled; }
+        internal bool IsActive() { return isActiveAndEnabled; }
     }
 }
 
@@ -107,11 +105,10 @@ namespace UnityEngine.UI
         internal bool pressed;
         protected override void Awake() { if (targetGraphic == null) targetGraphic = GetComponent<Graphic>(); }
         protected override void OnDisable() { pressed = false; }
-        public virtual bool IsInteractable() { return interactable; }
         // A press selects the object, as the engine's event system does.
         public virtual void OnPointerDown(PointerEventData eventData)
         {
-            if (!IsActive() || !IsInteractable()) return;
+            if (!IsActive() || !interactable) return;
             pressed = true;
             EventSystem.current.currentSelectedGameObject = gameObject;
         }
@@ -127,7 +124,7 @@ namespace UnityEngine.UI
         public virtual void OnSubmit(BaseEventData eventData) { Press(); }
         void Press()
         {
-            if (IsActive() && IsInteractable()) onClick.Invoke();
+            if (IsActive() && interactable) onClick.Invoke();
         }
     }
 
