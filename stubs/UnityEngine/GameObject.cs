@@ -34,11 +34,6 @@ namespace UnityEngine
 
         public Transform transform { get { return (Transform)components[0]; } }
         public GameObject gameObject { get { return this; } }
-        internal Scene scene
-        {
-            get { return new Scene(transform.root.gameObject.sceneData); }
-            set { sceneData = value.data; }
-        }
 
         public bool activeSelf { get { return selfActive; } }
         public bool activeInHierarchy

@@ -35,7 +35,7 @@ namespace UnityEngine
         public static void DontDestroyOnLoad(Object target)
         {
             GameObject go = target as GameObject ?? (target as Component)?.gameObject;
-            if (go != null) go.transform.root.gameObject.scene = SceneManagement.SceneManager.dontDestroyScene;
+            if (go != null) go.transform.root.gameObject.sceneData = SceneManagement.SceneManager.dontDestroyScene;
         }
 
         internal virtual void DestroyNow() { destroyed = true; }

@@ -31,7 +31,7 @@ namespace UnityEngine.SceneManagement
         static readonly Dictionary<string, int> buildIndices = new Dictionary<string, int>();
         static readonly List<SceneData> scenes = new List<SceneData>();
         internal static SceneData activeData = NewScene("Startup");
-        internal static readonly Scene dontDestroyScene = new Scene(new SceneData { name = "DontDestroyOnLoad", buildIndex = -1 });
+        internal static readonly SceneData dontDestroyScene = new SceneData { name = "DontDestroyOnLoad", buildIndex = -1 };
 
         public static event UnityAction<Scene, LoadSceneMode> sceneLoaded;
         public static event UnityAction<Scene> sceneUnloaded;
