@@ -152,8 +152,10 @@ namespace UnityEngine
             catch (Exception e) { Debug.LogException(e); Stop(); return; }
             if (ready) Step();
         }
+        // Whatever it waits on, a routine resumes in a later frame than the one it yielded in.
         bool IsReady()
         {
+            if (HeadlessLoop.FrameCount <= yieldedInFrame) return false;
             switch (waitingFor)
             {
                 case WaitForEndOfFrame _: return false;
@@ -161,7 +163,7 @@ namespace UnityEngine
                 case CustomYieldInstruction c: return !c.keepWaiting;
                 case AsyncOperation op: return op.isDone;
                 case Coroutine co: return co.done;
-                default: return HeadlessLoop.FrameCount > yieldedInFrame;
+                default: return true;
             }
         }
     }
