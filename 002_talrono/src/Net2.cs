@@ -83,8 +83,9 @@ public class Net2IMSG : IRecvMSGData{
 	public int msgid;
 	private object attach;
 	
-	public Net2IMSG(byte[] bts){
+	public Net2IMSG(byte[] bts, object attach = null){
 		this.bts = bts;
+		this.attach = attach;
 	}
 
 	public int getMSGID(){
