@@ -225,14 +225,14 @@ public class Fight : MonoBehaviour
 
         List<roleFightInfo> myinfos = new List<roleFightInfo>();
         List<roleFightInfo> otherinfos = new List<roleFightInfo>();
-        foreach (FightRoleInfo ri in re.myroles)
+        foreach (talrono.evderex.FightRoleInfo ri in re.myroles)
         {
             roleFightInfo tmpr = new roleFightInfo(ri.roleKey,ri.roleLV,ri.curStar,ri.cardIndex,ri.pinjie);
             tmpr.ri.blood = ri.maxBlood;
             myinfos.Add(tmpr);
         }
 
-        foreach (FightRoleInfo ri in re.otherRoles)
+        foreach (talrono.evderex.FightRoleInfo ri in re.otherRoles)
         {
             roleFightInfo tmpr = new roleFightInfo(ri.roleKey,ri.roleLV,ri.curStar,ri.cardIndex,ri.pinjie);
             tmpr.ri.blood = ri.maxBlood;

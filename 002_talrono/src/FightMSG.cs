@@ -68,21 +68,21 @@ public static class FightMSG
         FightResult re = new FightResult();
         re.otherName = "光头佬";
         re.otherIcon = "guangtoulao";
-        FightRoleInfo r = new FightRoleInfo();
+        talrono.evderex.FightRoleInfo r = new talrono.evderex.FightRoleInfo();
         r.roleKey = 3;
         r.cardIndex = 0;
         r.roleLV = 1;
         r.curStar = 4;
         r.maxBlood = 675;
         re.myroles.Add(r);
-        r = new FightRoleInfo();
+        r = new talrono.evderex.FightRoleInfo();
         r.roleKey = 0;
         r.cardIndex = 0;
         r.roleLV = 1;
         r.curStar = 1;
         r.maxBlood = 504;
         re.myroles.Add(r);
-        r = new FightRoleInfo();
+        r = new talrono.evderex.FightRoleInfo();
         r.roleKey = 6;
         r.cardIndex = 0;
         r.roleLV = 1;
@@ -90,7 +90,7 @@ public static class FightMSG
         r.maxBlood = 284;
         re.myroles.Add(r);
 
-        r = new FightRoleInfo();
+        r = new talrono.evderex.FightRoleInfo();
         r.roleKey = 8;
         r.cardIndex = 0;
         r.roleLV = 1;
@@ -98,7 +98,7 @@ public static class FightMSG
         r.maxBlood = 300;
         re.otherRoles.Add(r);
 
-        r = new FightRoleInfo();
+        r = new talrono.evderex.FightRoleInfo();
         r.roleKey = 8;
         r.cardIndex = 0;
         r.roleLV = 1;
@@ -106,7 +106,7 @@ public static class FightMSG
         r.maxBlood = 300;
         re.otherRoles.Add(r);
 
-        r = new FightRoleInfo();
+        r = new talrono.evderex.FightRoleInfo();
         r.roleKey = 8;
         r.cardIndex = 0;
         r.roleLV = 1;

@@ -50,7 +50,7 @@ public class MSGScore
                 break;
         }
 
-        Net2.sendMSG(isSaodang ? eCommand.reqSweepResult : eCommand.reqTollgateResult, msg);
+        Net2.sendMSG(isSaodang ? eCommand.reqOneSaodang : eCommand.reqTollgateResult, msg);
     }
 
 

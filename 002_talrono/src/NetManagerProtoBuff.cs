@@ -179,7 +179,7 @@ public class NetManagerProtoBuff : MonoBehaviour {
 	void Update () {
 		recvMSGData recmsgdata = new recvMSGData();
 		if(isLinking){
-			while(net.popRecMSG(ref recmsgdata)&&Application.isPlaying){
+			while(net.popRecMSG(out recmsgdata)&&Application.isPlaying){
 
 				// Offset 8 is where the command id sits in the frame header.
 				recmsgdata.buff.br.BaseStream.Seek(8,SeekOrigin.Begin);

@@ -853,9 +853,12 @@ public class MSGRole
     }
 }
 
+[ProtoBuf.ProtoContract]
 public class chatItem
 {
+    [ProtoBuf.ProtoMember(1)]
     public string name;
+    [ProtoBuf.ProtoMember(2)]
     public string content;
 
     public chatItem()
