@@ -45,6 +45,17 @@ public class PackElement : MonoBehaviour
 		}
 	}
 
+	/// <summary>
+	/// Passes a click to the slot type's own handler, for callers that hold only a PackElement (a
+	/// simulated click selects a slot). A slot type without one ignores it.
+	/// </summary>
+	public void OnPointerClick(PointerEventData eventData)
+	{
+		IPointerClickHandler h = this as IPointerClickHandler;
+		if (h != null)
+			h.OnPointerClick(eventData);
+	}
+
 	public T getData<T>()
 	{
 		return (T)data;

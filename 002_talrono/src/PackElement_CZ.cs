@@ -89,7 +89,17 @@ public class PackElement_CZ : PackElement
 		if (d.config.key < 5) {
 			Main.self.zuanshisc.tequan.show(d.config,vipConfigLoader.GetConfig(d.config.key,true),this);
 			return;
-		}else if (Application.platform == RuntimePlatform.WindowsEditor || UpdateAPK3.codeVersionInfo.appChild == "test") {
+		}
+		pay();
+	}
+
+	/// <summary>
+	/// Pays for this row; the privilege panel calls it for keys below 5.
+	/// </summary>
+	public void pay()
+	{
+		CZData d = getData<CZData>();
+		if (Application.platform == RuntimePlatform.WindowsEditor || UpdateAPK3.codeVersionInfo.appChild == "test") {
 			talrono.evderex.CommonCMD req = new talrono.evderex.CommonCMD ();
 			req.cmd = d.config.key;
 			Net2.sendMSG<talrono.evderex.CommonCMD> (talrono.evderex.eCommand.reqTestCMD, req);
