@@ -6,6 +6,8 @@ using System;
 using System.Buffers.Binary;
 using System.Collections.Generic;
 using System.IO;
+using System.IO.Compression;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
@@ -57,7 +59,42 @@ public class Servers
             app = (GameVersionInfo)new XmlSerializer(typeof(GameVersionInfo)).Deserialize(f);
         web = Path.Combine(AppContext.BaseDirectory, "web");
         www = Path.Combine(AppContext.BaseDirectory, "www");
-        Bundles.Publish(Path.Combine(data, "res"), Path.Combine(www, "res", app.resChild));
+        Publish(data, Path.Combine(www, "res", app.resChild));
+    }
+
+    /// <summary>
+    /// Makes the asset bundles from the data folders as the client names them (ResLoader.getABName: a
+    /// folder of ResDefine.bigResDir is one bundle, any other file is a bundle of its own) plus the Lua
+    /// scripts' luazip, and lists them in resversion.txt, versioned by the newest data file.
+    /// </summary>
+    static void Publish(string data, string dir)
+    {
+        if (Directory.Exists(dir))
+            Directory.Delete(dir, true);
+        Directory.CreateDirectory(dir);
+        string res = Path.Combine(data, "res"), lua = Path.Combine(data, "Lua");
+        DateTime newest = Directory.GetLastWriteTimeUtc(lua);
+        foreach (string f in Directory.GetFiles(res, "*", SearchOption.AllDirectories))
+        {
+            string path = Path.ChangeExtension(Path.GetRelativePath(res, f), null).Replace('\\', '/').ToLower();
+            string top = path.Split('/')[0];
+            string ab = ResDefine.bigResDir.Contains(top) ? top : path.Replace("/", string.Empty);
+            using (ZipArchive z = ZipFile.Open(Path.Combine(dir, ab), File.Exists(Path.Combine(dir, ab)) ? ZipArchiveMode.Update : ZipArchiveMode.Create))
+                z.CreateEntryFromFile(f, Path.GetFileName(f));
+            newest = new[] { newest, File.GetLastWriteTimeUtc(f) }.Max();
+        }
+        foreach (string f in Directory.GetFiles(lua, "*", SearchOption.AllDirectories))
+            newest = new[] { newest, File.GetLastWriteTimeUtc(f) }.Max();
+        ZipFile.CreateFromDirectory(lua, Path.Combine(dir, ResDefine.luazipname));
+        var info = new GameResVersionInfo { resVersionID = (int)new DateTimeOffset(newest).ToUnixTimeSeconds() };
+        foreach (string f in Directory.GetFiles(dir))
+        {
+            byte[] b = File.ReadAllBytes(f);
+            var crc = new CRCApp.CRC32();
+            crc.Crc(b, 0, b.Length);
+            info.list.Add(Path.GetFileName(f), new resfileInfo(Path.GetFileName(f), crc.Value, b.Length, resfileInfo.firstOrder));
+        }
+        info.saveTodir(dir);
     }
 
     public static Servers Start(string data)

@@ -1,0 +1,1 @@
+-- Run by MyUpdateInfo.onUpdateEnd once the update has ended (LuaMGR.dofile("logic/common")).

@@ -1,0 +1,119 @@
+using System;
+using System.IO;
+using System.Text.RegularExpressions;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+using Xunit;
+
+// The game's start as a player takes it (the Player stand-in's scene, its commands and frame loop)
+// against the stand-in servers on this machine.
+[Collection("Net2")]
+public class StartTests
+{
+    static readonly Servers servers;
+    static StartTests() { servers = Servers.Start(Servers.DataDir()); }
+
+    // Launch with no saved account: the login page is ready when it offers the ways to log in.
+    static void Launch()
+    {
+        PlayerPrefs.DeleteKey("acount");
+        PlayerPrefs.DeleteKey("pass");
+        Player.Start();
+        Assert.True(HeadlessLoop.RunUntil(() => GameObject.Find("LoginCV/selLoginType/bg/yk") != null, 30));
+    }
+
+    static void Do(params string[] commands) { foreach (string c in commands) Player.Command(c); }
+
+    static string Shown(string text)
+    {
+        return GameObject.Find(text) == null ? null : GameObject.Find(text).GetComponent<Text>().text;
+    }
+
+    [Fact]
+    public void UpdateFetchesAndInstallsAChangedBundle()
+    {
+        string config = Path.Combine(Application.persistentDataPath, "config");
+        File.WriteAllText(config, "old");
+        File.Delete(Path.Combine(Application.persistentDataPath, "resversion.txt"));
+        Player.Start();
+        Assert.True(HeadlessLoop.RunUntil(() => UnityEngine.Object.FindObjectOfType<Login>() is Login l && l.enabled, 30));
+        Assert.Equal(File.ReadAllBytes(Path.Combine(AppContext.BaseDirectory, "www/res", servers.app.resChild, "config")), File.ReadAllBytes(config));
+        Assert.True(GameResVersionInfo.readFromPersistent().list.ContainsKey("config"));
+    }
+
+    [Fact]
+    public void RegisterThenLogIn()
+    {
+        Launch();
+        string name = "r" + Environment.TickCount % 100000;
+        Do("press openRegist", "type registName " + name, "type registPass pw1234", "type registPass2 pw1234", "press registBtn");
+        Assert.True(HeadlessLoop.RunUntil(() => Shown("okWindow/img/des") == "注册成功", 10));
+        Assert.Equal(name, DataManager.playerinfo.account);
+    }
+
+    [Fact]
+    public void WrongPasswordIsRefusedWithTheClientsMessage()
+    {
+        Launch();
+        Do("press yk");
+        Assert.True(HeadlessLoop.RunUntil(() => PlayerPrefs.HasKey("acount"), 10));
+        Launch();
+        Do("press switchAcountBtn", "type nameinput " + DataManager.playerinfo.account, "type passinput wrong", "press loginBtn");
+        Assert.True(HeadlessLoop.RunUntil(() => Shown("okWindow/img/des") == "登录错误:密码错误", 10));
+    }
+
+    [Fact]
+    public void GuestLogin()
+    {
+        Launch();
+        Do("press yk");
+        Assert.True(HeadlessLoop.RunUntil(() => PlayerPrefs.HasKey("acount"), 10));
+        Assert.StartsWith("guest", DataManager.playerinfo.account);
+        Assert.Equal(DataManager.playerinfo.account, Shown("LoginCV/login/account"));
+    }
+
+    [Fact]
+    public void ServerSelectAndGameServerPass()
+    {
+        Launch();
+        Do("press yk", "press serverListBtn");
+        Assert.True(HeadlessLoop.RunUntil(() => PlayerPrefs.HasKey("acount") && GameObject.Find("server") != null, 10));
+        Do("press server", "press enterBtn");
+        Assert.True(HeadlessLoop.RunUntil(() => GameObject.Find("LoginCV/login") == null, 10));
+    }
+
+    [Fact]
+    public void FirstEntryCreatesThePlayer()
+    {
+        Launch();
+        Do("press yk", "press serverListBtn");
+        Assert.True(HeadlessLoop.RunUntil(() => PlayerPrefs.HasKey("acount") && GameObject.Find("server") != null, 10));
+        long before = DateTimeOffset.Now.ToUnixTimeMilliseconds();
+        Do("press server", "press enterBtn");
+        Assert.True(HeadlessLoop.RunUntil(() => DataManager.playerinfo.crateTime >= before, 10));
+        Assert.Matches("^a[0-9]+b[0-9]+$", DataManager.playerinfo.name);
+    }
+
+    [Fact]
+    public void InitFillsDataManagerAndEndsTheStart()
+    {
+        Launch();
+        Do("press yk", "press serverListBtn");
+        Assert.True(HeadlessLoop.RunUntil(() => PlayerPrefs.HasKey("acount") && GameObject.Find("server") != null, 10));
+        Do("press server", "press enterBtn");
+        Assert.True(HeadlessLoop.RunUntil(() => DataManager.hasInitEnd, 10));
+        string created = DataManager.playerinfo.name;
+        Player.Start();   // again, with the saved account and server: the stored player is entered
+        Assert.True(HeadlessLoop.RunUntil(() => Shown("LoginCV/login/serverName") == "本机" && GameObject.Find("PopWindow/wait") == null, 30));
+        Do("press enterBtn");
+        Assert.True(HeadlessLoop.RunUntil(() => DataManager.hasInitEnd, 10));
+        Assert.Equal(created, DataManager.playerinfo.name);
+        Assert.Equal("yinv", DataManager.useNvPu);
+        Assert.Equal(1, DataManager.vipInfo.vipkey);
+        Assert.Empty(DataManager.myroles);
+        Assert.Equal(new bool[3], DataManager.baoXiangLingquState);
+        Assert.NotNull(DataManager.zhuangbeiData.getEquip(1, 1, 1).config);
+        Assert.Null(SceneManager.GetSceneByName("login").name);
+    }
+}
