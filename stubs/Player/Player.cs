@@ -19,6 +19,7 @@ public static class Player
 {
     static readonly List<GameObject> roots = new List<GameObject>();
     static readonly Dictionary<Text, string> shown = new Dictionary<Text, string>();
+    static bool hooked;
 
     public static void Main(string[] args)
     {
@@ -43,8 +44,9 @@ public static class Player
     {
         HeadlessLoop.Platform = RuntimePlatform.WindowsPlayer;
         HeadlessLoop.Paced = true;
-        if (roots.Count == 0)
+        if (!hooked)
             SceneManager.sceneLoaded += (s, mode) => { if (s.name == "login") BuildLogin(); };
+        hooked = true;
         foreach (GameObject go in roots) UnityEngine.Object.DestroyImmediate(go);
         roots.Clear();
         SceneManager.LoadScene("login");
