@@ -85,7 +85,7 @@ namespace LuaInterface
             try
             {
                 object obj = ToObject(L, 1);
-                LuaDLL.lua_pushstring(L, obj != null ? obj.ToString() : "nil");
+                LuaDLL.lua_pushstring(L, obj != null ? obj.ToString() : LuaDLL.luaL_typename(L, 1));
                 return 1;
             }
             catch (Exception e)
