@@ -80,7 +80,7 @@ namespace LuaInterface
         public static void lua_pop(IntPtr L, int n) { lua_settop(L, -n - 1); }
         public static void lua_remove(IntPtr L, int idx) { lua_rotate(L, idx, -1); lua_pop(L, 1); }
         public static void lua_pushboolean(IntPtr L, bool b) { lua_pushboolean(L, b ? 1 : 0); }
-        public static void lua_pushcfunction(IntPtr L, LuaCSFunction fn) { lua_pushcclosure(L, System.Runtime.InteropServices.Marshal.GetFunctionPointerForDelegate(fn), 0); }
+        public static void lua_pushcfunction(IntPtr L, LuaCSFunction fn) { lua_pushcclosure(L, Marshal.GetFunctionPointerForDelegate(fn), 0); }
         public static int lua_pcall(IntPtr L, int nargs, int nresults, int errfunc) { return lua_pcallk(L, nargs, nresults, errfunc, IntPtr.Zero, IntPtr.Zero); }
         public static int luaL_loadbuffer(IntPtr L, byte[] buff, int size, string name) { return luaL_loadbufferx(L, buff, (UIntPtr)size, name, IntPtr.Zero); }
         public static string luaL_typename(IntPtr L, int idx) { return Marshal.PtrToStringUTF8(lua_typename(L, lua_type(L, idx))); }

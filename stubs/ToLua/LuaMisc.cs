@@ -7,7 +7,7 @@ namespace LuaInterface
 {
     public static class LuaProfiler
     {
-        public static readonly List<string> list = new List<string>();
+        static readonly List<string> list = new List<string>();
 
         public static void Clear()
         {
