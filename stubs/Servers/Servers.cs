@@ -73,18 +73,16 @@ public class Servers
             Directory.Delete(dir, true);
         Directory.CreateDirectory(dir);
         string res = Path.Combine(data, "res"), lua = Path.Combine(data, "Lua");
-        DateTime newest = Directory.GetLastWriteTimeUtc(lua);
-        foreach (string f in Directory.GetFiles(res, "*", SearchOption.AllDirectories))
+        string[] files = Directory.GetFiles(res, "*", SearchOption.AllDirectories);
+        DateTime newest = files.Concat(Directory.GetFiles(lua, "*", SearchOption.AllDirectories)).Max(File.GetLastWriteTimeUtc);
+        foreach (string f in files)
         {
             string path = Path.ChangeExtension(Path.GetRelativePath(res, f), null).Replace('\\', '/').ToLower();
             string top = path.Split('/')[0];
             string ab = ResDefine.bigResDir.Contains(top) ? top : path.Replace("/", string.Empty);
             using (ZipArchive z = ZipFile.Open(Path.Combine(dir, ab), File.Exists(Path.Combine(dir, ab)) ? ZipArchiveMode.Update : ZipArchiveMode.Create))
                 z.CreateEntryFromFile(f, Path.GetFileName(f));
-            newest = new[] { newest, File.GetLastWriteTimeUtc(f) }.Max();
         }
-        foreach (string f in Directory.GetFiles(lua, "*", SearchOption.AllDirectories))
-            newest = new[] { newest, File.GetLastWriteTimeUtc(f) }.Max();
         ZipFile.CreateFromDirectory(lua, Path.Combine(dir, ResDefine.luazipname));
         var info = new GameResVersionInfo { resVersionID = (int)new DateTimeOffset(newest).ToUnixTimeSeconds() };
         foreach (string f in Directory.GetFiles(dir))
