@@ -3,7 +3,6 @@
 // body length as big-endian int32, protobuf body), all on 127.0.0.1, answering each request of the
 // start path from a small in-memory store of accounts and players.
 using System;
-using System.Buffers.Binary;
 using System.Collections.Generic;
 using System.IO;
 using System.IO.Compression;
@@ -161,11 +160,8 @@ public class Servers
         public void Send<T>(eCommand cmd, T msg)
         {
             var ms = new MemoryStream();
-            ms.Write(new byte[16], 0, 16);
             Serializer.Serialize(ms, msg);
-            byte[] b = ms.ToArray();
-            BinaryPrimitives.WriteInt32BigEndian(b.AsSpan(8), (int)cmd);
-            BinaryPrimitives.WriteInt32BigEndian(b.AsSpan(12), b.Length - 16);
+            byte[] b = MultiThreadNet.writeFrame((int)cmd, ms.GetBuffer(), (int)ms.Length);
             client.GetStream().Write(b, 0, b.Length);
         }
     }
@@ -185,28 +181,19 @@ public class Servers
         return l;
     }
 
+    /// <summary>Until the client closes the link (readFrame's EndOfStreamException ends the thread quietly).</summary>
     void Receive(Link k, Action<Link, eCommand, MemoryStream> handle)
     {
         Stream s = k.client.GetStream();
-        var head = new byte[16];
-        while (ReadFull(s, head))
+        while (true)
         {
-            var body = new byte[BinaryPrimitives.ReadInt32BigEndian(head.AsSpan(12))];
-            if (!ReadFull(s, body))
-                return;
-            var cmd = (eCommand)BinaryPrimitives.ReadInt32BigEndian(head.AsSpan(8));
+            int msgid;
+            byte[] body = MultiThreadNet.readFrame(s, out msgid);
+            var cmd = (eCommand)msgid;
             Console.WriteLine("[" + ((IPEndPoint)k.client.Client.LocalEndPoint).Port + "] " + cmd);
             lock (this)
                 handle(k, cmd, new MemoryStream(body));
         }
-    }
-
-    static bool ReadFull(Stream s, byte[] b)
-    {
-        for (int n = 0, r; n < b.Length; n += r)
-            if ((r = s.Read(b, n, b.Length - n)) == 0)
-                return false;
-        return true;
     }
 
     void OnLogin(Link k, eCommand cmd, MemoryStream body)
