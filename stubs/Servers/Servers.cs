@@ -16,9 +16,11 @@ using talrono.evderex;
 
 public class Servers
 {
-    /// <summary>The game server's port; the update and login ports come from the client's &lt;appChild&gt;.xml.</summary>
+    /// <summary>
+    /// The game server's port; the update URL, the login address and port and the protocol version come
+    /// from the client's &lt;appChild&gt;.xml, and the game server stands at the login server's address.
+    /// </summary>
     public const int GamePort = 18302;
-    const string ProtoVersionNo = "2018511";
     const int ServerID = 1;
 
     public readonly GameVersionInfo app;
@@ -35,7 +37,7 @@ public class Servers
     public static void Main(string[] args)
     {
         Servers s = Start(args.Length > 0 ? args[0] : DataDir());
-        Console.WriteLine("update " + s.app.updateUrl + ", login 127.0.0.1:" + s.app.loginPort + ", game 127.0.0.1:" + GamePort + " (type quit to stop)");
+        Console.WriteLine("update " + s.app.updateUrl + ", login " + s.app.loginIP + ":" + s.app.loginPort + ", game " + s.app.loginIP + ":" + GamePort + " (type quit to stop)");
         string line;
         while ((line = Console.ReadLine()) != null && line != "quit") { }
         s.Stop();
@@ -168,7 +170,7 @@ public class Servers
 
     TcpListener Listen(int port, Action<Link, eCommand, MemoryStream> handle)
     {
-        var l = new TcpListener(IPAddress.Loopback, port);
+        var l = new TcpListener(IPAddress.Parse(app.loginIP), port);
         l.Start();
         Run(() =>
         {
@@ -201,11 +203,11 @@ public class Servers
         switch (cmd)
         {
             case eCommand.reqProtoVersion:
-                k.Send(eCommand.resProtoVersion, new ProtoVersion { oporatype = app.protoType, version = ProtoVersionNo, isBaiMingDan = false });
+                k.Send(eCommand.resProtoVersion, new ProtoVersion { oporatype = app.protoType, version = app.protoVersion, isBaiMingDan = false });
                 break;
             case eCommand.reqServerList:
                 var list = new ResServerList();
-                list.list.Add(new ServerInfo { name = "本机", isHuobao = false, serverip = "127.0.0.1", serverPort = GamePort, serverID = ServerID, isDefault = true });
+                list.list.Add(new ServerInfo { name = "本机", isHuobao = false, serverip = app.loginIP, serverPort = GamePort, serverID = ServerID, isDefault = true });
                 k.Send(eCommand.resServerList, list);
                 break;
             case eCommand.REGISTER:
