@@ -145,10 +145,7 @@ public class Servers
             c.Response.Close();
             return;
         }
-        byte[] b = File.ReadAllBytes(file);
-        if (path == "share/string.xml")
-            b = System.Text.Encoding.UTF8.GetBytes(File.ReadAllText(file).Replace("{updateUrl}", app.updateUrl));
-        c.Response.Close(b, false);
+        c.Response.Close(File.ReadAllBytes(file), false);
     }
 
     // ---- login and game servers
