@@ -129,13 +129,6 @@ public static class Player
         pop.okWindow = Go("okWindow", popRoot.transform, false);
         Txt("des", Go("img", pop.okWindow.transform).transform);
         Add<Button>("ok", pop.okWindow.transform);
-        pop.selectWindow = Go("selectWindow", popRoot.transform, false);
-        Txt("des", Go("img", pop.selectWindow.transform).transform);
-        Add<Button>("ok", pop.selectWindow.transform);
-        Add<Button>("cancel", pop.selectWindow.transform);
-        GameObject inputWindow = Go("inputWindow", popRoot.transform, false);
-        pop.inputField = Field("input", inputWindow.transform);
-        Btn("inputOK", inputWindow.transform, pop.inputOK);
         pop.txtwindows = new PopTxt[3];
         for (int i = 0; i < pop.txtwindows.Length; i++)
         {
@@ -143,7 +136,6 @@ public static class Player
             pop.txtwindows[i].bg = (RectTransform)pop.txtwindows[i].transform;
             pop.txtwindows[i].txt = Txt("txt", pop.txtwindows[i].transform);
         }
-        pop.debugtxt = Add<Text>("debug", popRoot.transform);
 
         SDKRec sdk = sdkRoot.AddComponent<SDKRec>();
         UpdateAPK3 update = sdkRoot.AddComponent<UpdateAPK3>();
@@ -177,8 +169,6 @@ public static class Player
         login.passinput = Field("passinput", normal);
         login.passinput.contentType = InputField.ContentType.Password;
         login.loginbtn = Btn("loginBtn", normal, login.loginBtn);
-        Btn("openRegist", normal, login.openRegist);
-        Btn("closeNormal", normal, login.closeNormal);
 
         login.registobj = Go("regist", cv.transform, false);
         Transform regist = login.registobj.transform;
@@ -187,7 +177,6 @@ public static class Player
         login.registPass2 = Field("registPass2", regist);
         login.registPass.contentType = login.registPass2.contentType = InputField.ContentType.Password;
         Btn("registBtn", regist, login.registBtn);
-        Btn("closeRegist", regist, login.closeRegist);
 
         login.gonggao = Txt("gonggaoTxt", Go("gongao", cv.transform, false).transform);
 
@@ -207,7 +196,6 @@ public static class Player
         PackElement_severSel item = list.serverlist.itemtemplate.AddComponent<PackElement_severSel>();
         item.infoview = ServerView("server", item.transform, list);
         list.preUseServer1 = ServerView("preUseServer", page, list);
-        Btn("btnClose", list.transform, list.btnClose);
 
         MyUpdateInfo info = Add<MyUpdateInfo>("update", cv.transform);
         info.update = update;
