@@ -101,9 +101,9 @@ public static class Player
     static T Add<T>(string name, Transform parent, bool active = true) where T : Component { return Go(name, parent, active).AddComponent<T>(); }
     static Text Txt(string name, Transform parent) { Text t = Add<Text>(name, parent); shown[t] = string.Empty; return t; }
     static InputField Field(string name, Transform parent) { return Add<InputField>(name, parent); }
-    static GameObject Btn(string name, Transform parent, UnityAction click, bool active = true)
+    static GameObject Btn(string name, Transform parent, UnityAction click)
     {
-        Button b = Add<Button>(name, parent, active);
+        Button b = Add<Button>(name, parent);
         b.onClick.AddListener(click);
         return b.gameObject;
     }
