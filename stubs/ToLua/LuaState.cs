@@ -54,7 +54,6 @@ end
 return wrap, newclass, setmetatable({}, {__mode = 'v'})";
 
         static readonly Dictionary<IntPtr, LuaState> states = new Dictionary<IntPtr, LuaState>();
-        static LuaState lastState;
 
         internal IntPtr L;
         internal readonly ObjectTranslator translator = new ObjectTranslator();
@@ -62,7 +61,6 @@ return wrap, newclass, setmetatable({}, {__mode = 'v'})";
         int errRef, wrapRef, newclassRef, objMetaRef;
         readonly List<LuaCSFunction> functions = new List<LuaCSFunction>();
         readonly Dictionary<Type, int> metaRefs = new Dictionary<Type, int>();
-        readonly Dictionary<Type, int> metaCache = new Dictionary<Type, int>();
         readonly Dictionary<string, LuaFunction> funcMap = new Dictionary<string, LuaFunction>();
         readonly List<KeyValuePair<WeakReference, LuaFunction>> delegateMap = new List<KeyValuePair<WeakReference, LuaFunction>>();
 
@@ -90,7 +88,8 @@ return wrap, newclass, setmetatable({}, {__mode = 'v'})";
 
             // The metatable of objects whose type has no wrap.
             LuaDLL.lua_createtable(L, 0, 0);
-            NewClass(-1);
+            LuaDLL.lua_pushnil(L);
+            NewClass();
             RegFunction("__index", ToLua.ObjIndex);
             RegFunction("__newindex", ToLua.ObjNewIndex);
             RegFunction("__len", ToLua.ObjLen);
@@ -101,8 +100,7 @@ return wrap, newclass, setmetatable({}, {__mode = 'v'})";
         /// <summary>The state a Lua thread pointer (the main one or a coroutine's) belongs to.</summary>
         public static LuaState Get(IntPtr L)
         {
-            LuaState state = lastState;
-            if (state != null && state.L == L) return state;
+            LuaState state;
             if (!states.TryGetValue(L, out state))
             {
                 LuaDLL.lua_rawgeti(L, LuaDLL.LUA_REGISTRYINDEX, LuaDLL.LUA_RIDX_MAINTHREAD);
@@ -110,7 +108,6 @@ return wrap, newclass, setmetatable({}, {__mode = 'v'})";
                 LuaDLL.lua_pop(L, 1);
                 states.TryGetValue(main, out state);
             }
-            lastState = state;
             return state;
         }
 
@@ -209,10 +206,6 @@ return wrap, newclass, setmetatable({}, {__mode = 'v'})";
                 kv.Value.Dispose();
                 return true;
             });
-            List<string> dead = new List<string>();
-            foreach (KeyValuePair<string, LuaFunction> kv in funcMap)
-                if (!kv.Value.IsAlive) dead.Add(kv.Key);
-            foreach (string name in dead) funcMap.Remove(name);
         }
 
         internal void AddDelegate(LuaFunction func, Delegate d)
@@ -225,7 +218,6 @@ return wrap, newclass, setmetatable({}, {__mode = 'v'})";
             if (L == IntPtr.Zero) return;
             LuaDLL.lua_close(L);
             states.Remove(L);
-            if (lastState == this) lastState = null;
             L = IntPtr.Zero;
             funcMap.Clear();
             delegateMap.Clear();
@@ -262,7 +254,6 @@ return wrap, newclass, setmetatable({}, {__mode = 'v'})";
             PushModuleTable(name ?? t.Name, baseType != null && metaRefs.TryGetValue(baseType, out baseRef) ? baseRef : 0);
             LuaDLL.lua_pushvalue(L, -1);
             metaRefs[t] = LuaDLL.luaL_ref(L, LuaDLL.LUA_REGISTRYINDEX);
-            metaCache.Clear();
         }
 
         public void EndClass()
@@ -324,19 +315,17 @@ return wrap, newclass, setmetatable({}, {__mode = 'v'})";
             }
             if (baseRef > 0) LuaDLL.lua_rawgeti(L, LuaDLL.LUA_REGISTRYINDEX, baseRef);
             else LuaDLL.lua_pushnil(L);
-            NewClass(-2);
+            NewClass();
             LuaDLL.lua_pushstring(L, name);
             LuaDLL.lua_pushvalue(L, -2);
             LuaDLL.lua_rawset(L, module);
         }
 
-        /// <summary>Makes the table at tableIndex a class table (the value above it, if any, is its base) and leaves it on top.</summary>
-        void NewClass(int tableIndex)
+        /// <summary>Makes the table below the top a class table (the top, a table or nil, is its base) and leaves it on top.</summary>
+        void NewClass()
         {
-            bool hasBase = tableIndex == -2;
             LuaDLL.lua_rawgeti(L, LuaDLL.LUA_REGISTRYINDEX, newclassRef);
-            LuaDLL.lua_rotate(L, hasBase ? -3 : -2, 1);
-            if (!hasBase) LuaDLL.lua_pushnil(L);
+            LuaDLL.lua_rotate(L, -3, 1);
             LuaDLL.lua_pcall(L, 2, 1, 0);
         }
 
@@ -357,15 +346,9 @@ return wrap, newclass, setmetatable({}, {__mode = 'v'})";
         internal int GetMetaReference(Type t)
         {
             int reference;
-            if (metaCache.TryGetValue(t, out reference)) return reference;
-            reference = objMetaRef;
             for (Type bt = t; bt != null; bt = bt.BaseType)
-            {
-                if (metaRefs.TryGetValue(bt, out reference)) break;
-                reference = objMetaRef;
-            }
-            metaCache[t] = reference;
-            return reference;
+                if (metaRefs.TryGetValue(bt, out reference)) return reference;
+            return objMetaRef;
         }
 
         void PushGlobal(string name)
