@@ -9,21 +9,14 @@ using LuaInterface;
 public class DelegateFactory
 {
 	public delegate Delegate DelegateCreate(LuaFunction func);
-	public static Dictionary<Type, DelegateCreate> dict = new Dictionary<Type, DelegateCreate>();
-	static DelegateFactory factory = new DelegateFactory();
+	static readonly Dictionary<Type, DelegateCreate> dict = new Dictionary<Type, DelegateCreate>();
 
 	public static void Init()
 	{
-		Register();
+		dict.Add(typeof(System.Action), System_Action);
 	}
 
-	public static void Register()
-	{
-		dict.Clear();
-		dict.Add(typeof(System.Action), factory.System_Action);
-	}
-
-	public static Delegate CreateDelegate(Type t, LuaFunction func = null)
+	public static Delegate CreateDelegate(Type t, LuaFunction func)
 	{
 		DelegateCreate Create = null;
 
@@ -45,14 +38,9 @@ public class DelegateFactory
 		}
 	}
 
-	public System.Action System_Action(LuaFunction func)
+	// ToLua.CheckDelegate hands nil over as a null delegate, so func is always a function here.
+	static System.Action System_Action(LuaFunction func)
 	{
-		if (func == null)
-		{
-			System.Action fn = delegate() { };
-			return fn;
-		}
-
 		System_Action_Event target = new System_Action_Event(func);
 		System.Action d = target.Call;
 		return d;
