@@ -1,4 +1,4 @@
-// Stands in for ToLua's runtime: LuaProfiler (the names of the Lua profiler's samples) and the
+// Stands in for ToLua's runtime: LuaProfiler (the Lua profiler's samples; none are taken here) and the
 // LuaByteBuffer attribute (marks a byte[] member that goes to Lua as a string).
 using System;
 
