@@ -16,7 +16,7 @@ namespace ConfigDataExt
     {
         public static bool HasJsonKey(JsonData data, string key)
         {
-            return data != null && data.IsObject && data.ContainsKey(key);
+            return data.ContainsKey(key);
         }
 
         /// <summary>
@@ -56,7 +56,6 @@ namespace ConfigDataExt
         public static string Json2String(JsonData data, string key, string defaultValue)
         {
             JsonData v = data[key];
-            if (v == null) return defaultValue;
             return v.IsString ? (string)v : v.ToString();
         }
 
@@ -117,7 +116,6 @@ namespace ConfigDataExt
         static List<T> toList<T>(JsonData v, Func<JsonData, T> conv)
         {
             List<T> result = new List<T>();
-            if (v == null) return result;
             if (v.IsArray)
             {
                 for (int i = 0; i < v.Count; i++) result.Add(conv(v[i]));
