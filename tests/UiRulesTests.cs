@@ -8,7 +8,7 @@ using UnityEngine.UI;
 using Xunit;
 
 // The game's state is static (DataManager, Net2, the headless frame loop), so tests that set it up
-// must not run side by side: RulesTests replacing DataManager.playerinfo mid-test broke the buy test.
+// must not run side by side.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 [Collection("Net2")]
