@@ -135,7 +135,7 @@ namespace UnityEngine
                 if (done) return;
                 if (!more) { stack.Pop(); continue; }
                 object y = top.Current;
-                if (y is IEnumerator nested && !(y is CustomYieldInstruction)) { stack.Push(nested); continue; }
+                if (y is IEnumerator nested) { stack.Push(nested); continue; }
                 waitingFor = y;
                 yieldedInFrame = HeadlessLoop.FrameCount;
                 if (y is WaitForSeconds w) resumeAt = Time.time + w.seconds;
@@ -176,12 +176,9 @@ namespace UnityEngine
     public sealed class WaitForEndOfFrame : YieldInstruction { }
 
     // A yield instruction the routine waits on while keepWaiting is true (checked once a frame).
-    public abstract class CustomYieldInstruction : IEnumerator
+    public abstract class CustomYieldInstruction
     {
         public abstract bool keepWaiting { get; }
-        public object Current { get { return null; } }
-        public bool MoveNext() { return keepWaiting; }
-        public virtual void Reset() { }
     }
     public sealed class WaitUntil : CustomYieldInstruction
     {
