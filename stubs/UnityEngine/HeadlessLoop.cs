@@ -1,6 +1,5 @@
 // Stands in for the engine's player loop. Not a Unity API: the host program drives frames with it.
 //
-//   HeadlessLoop.DataRoot = "/path/to/root";   // data folders (see Application); default below
 //   HeadlessLoop.Platform = RuntimePlatform.WindowsPlayer;   // what Application.platform reports
 //   var go = new GameObject("Main"); go.AddComponent<Main>();   // Awake + OnEnable run now
 //   HeadlessLoop.Tick();                        // one frame
@@ -8,10 +7,10 @@
 //   HeadlessLoop.RunUntil(() => done, 30);      // frames until done() or 30 s of wall-clock time
 //
 // One frame, in the engine's order: finished background work is handed over (WWW, async loads);
-// Time advances (FrameSeconds of game time per frame, times Time.timeScale; FrameSeconds = 0 uses
-// the real time elapsed since the last frame); Start for behaviours not started yet; FixedUpdate
-// (0..n times, 0.02 s steps); Update; coroutines waiting on null / WaitForSeconds / WaitUntil /
-// WaitWhile / CustomYieldInstruction / AsyncOperation / Coroutine; Animator states advance;
+// Time advances (FrameSeconds of game time per frame, times Time.timeScale); Start for behaviours
+// not started yet; FixedUpdate (0..n times, 0.02 s steps); Update; coroutines waiting on null /
+// WaitForSeconds / WaitUntil / WaitWhile / CustomYieldInstruction / AsyncOperation / Coroutine;
+// Animator states advance;
 // LateUpdate; the UI layout pass (dirty ContentSizeFitters); coroutines waiting on WaitForEndOfFrame;
 // then objects passed to Destroy are destroyed (OnDisable, OnDestroy).
 // With Paced = true a frame never ends before its game time has passed on the wall clock, so timers
@@ -26,32 +25,26 @@ namespace UnityEngine
 {
     public static class HeadlessLoop
     {
-        public static float FrameSeconds = 1f / 60f;
+        const float FrameSeconds = 1f / 60f;
         public static bool Paced;
-        public static int FrameCount { get; private set; }
+        internal static int FrameCount { get; private set; }
         public static bool QuitRequested { get; internal set; }
         public static RuntimePlatform Platform = RuntimePlatform.LinuxPlayer;
 
-        // The root of the data folders: Application.dataPath = DataRoot/Data (Resources and
-        // StreamingAssets below it), persistentDataPath = DataRoot/Persistent. Defaults to the
-        // environment variable UNITY_DATA_ROOT, else a folder "data" next to the program.
-        static string root;
-        public static string DataRoot
-        {
-            get { return root ?? (root = Environment.GetEnvironmentVariable("UNITY_DATA_ROOT") ?? Path.Combine(AppContext.BaseDirectory, "data")); }
-            set { root = value; }
-        }
+        // The root of the data folders, a folder "data" next to the program: Application.dataPath =
+        // DataRoot/Data (StreamingAssets below it), persistentDataPath = DataRoot/Persistent.
+        internal static readonly string DataRoot = Path.Combine(AppContext.BaseDirectory, "data");
 
         internal static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
         internal static readonly List<Coroutine> coroutines = new List<Coroutine>();
-        static readonly List<KeyValuePair<Object, float>> toDestroy = new List<KeyValuePair<Object, float>>();
+        static readonly List<Object> toDestroy = new List<Object>();
         static readonly ConcurrentQueue<Action> mainThread = new ConcurrentQueue<Action>();
         static readonly Stopwatch clock = Stopwatch.StartNew();
         static double lastFrameAt, fixedAccumulator;
         const float FixedStep = 0.02f;
 
         internal static void Register(MonoBehaviour mb) { behaviours.Add(mb); }
-        internal static void DestroyLater(Object obj, float delay) { toDestroy.Add(new KeyValuePair<Object, float>(obj, Time.now + delay)); }
+        internal static void DestroyLater(Object obj) { toDestroy.Add(obj); }
         // Runs an action on the frame loop's thread at the start of the next frame (safe from any thread).
         internal static void Post(Action action) { mainThread.Enqueue(action); }
 
@@ -62,15 +55,13 @@ namespace UnityEngine
                 try { a(); } catch (Exception e) { Debug.LogException(e); }
             }
 
-            double wall = clock.Elapsed.TotalSeconds;
-            float step = FrameSeconds > 0f ? FrameSeconds : (float)(wall - lastFrameAt);
-            if (Paced && FrameSeconds > 0f)
+            if (Paced)
             {
-                double wait = lastFrameAt + FrameSeconds - wall;
+                double wait = lastFrameAt + FrameSeconds - clock.Elapsed.TotalSeconds;
                 if (wait > 0) System.Threading.Thread.Sleep(TimeSpan.FromSeconds(wait));
             }
             lastFrameAt = clock.Elapsed.TotalSeconds;
-            Time.delta = step * Time.scale;
+            Time.delta = FrameSeconds * Time.scale;
             Time.now += Time.delta;
             FrameCount++;
 
@@ -89,12 +80,8 @@ namespace UnityEngine
             foreach (Coroutine co in coroutines.ToArray()) co.Resume(true);
 
             for (int i = 0; i < toDestroy.Count; i++)
-                if (toDestroy[i].Value <= Time.now)
-                {
-                    Object o = toDestroy[i].Key;
-                    toDestroy.RemoveAt(i--);
-                    if (o) o.DestroyNow();
-                }
+                if (toDestroy[i]) toDestroy[i].DestroyNow();
+            toDestroy.Clear();
         }
 
         static bool Live(MonoBehaviour mb) { return !mb.destroyed && mb.enabled && mb.gameObject.activeInHierarchy; }

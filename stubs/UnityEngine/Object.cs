@@ -29,8 +29,7 @@ namespace UnityEngine
         public static implicit operator bool(Object o) { return !IsNull(o); }
 
         // Destroy takes effect at the end of the current frame (HeadlessLoop runs it).
-        public static void Destroy(Object obj) { Destroy(obj, 0f); }
-        public static void Destroy(Object obj, float t) { if (!IsNull(obj)) HeadlessLoop.DestroyLater(obj, t); }
+        public static void Destroy(Object obj) { if (!IsNull(obj)) HeadlessLoop.DestroyLater(obj); }
         public static void DestroyImmediate(Object obj) { if (!IsNull(obj)) obj.DestroyNow(); }
         public static void DontDestroyOnLoad(Object target)
         {
@@ -40,19 +39,16 @@ namespace UnityEngine
 
         internal virtual void DestroyNow() { destroyed = true; }
 
-        public static T Instantiate<T>(T original) where T : Object { return (T)Instantiate((Object)original); }
+        public static T Instantiate<T>(T original) where T : Object { return Instantiate(original, null, true); }
         public static T Instantiate<T>(T original, Transform parent, bool worldPositionStays) where T : Object
-        { return (T)Instantiate((Object)original, parent, worldPositionStays); }
-        public static Object Instantiate(Object original) { return Instantiate(original, null, true); }
-        public static Object Instantiate(Object original, Transform parent, bool worldPositionStays)
         {
             if (IsNull(original)) throw new ArgumentException("The Object you want to instantiate is null.");
             GameObject go = original as GameObject ?? (original as Component)?.gameObject;
-            if (go == null) return original.CloneAsset();
+            if (go == null) return (T)original.CloneAsset();
             GameObject copy = GameObject.CloneTree(go, parent, worldPositionStays);
-            if (original is GameObject) return copy;
-            int index = go.components.IndexOf((Component)original);
-            return copy.components[index];
+            if (original is GameObject) return (T)(Object)copy;
+            int index = go.components.IndexOf((Component)(Object)original);
+            return (T)(Object)copy.components[index];
         }
         // Non-scene objects (assets) are copied memberwise.
         internal virtual Object CloneAsset()
