@@ -26,7 +26,7 @@ namespace Spine
     {
         public Animation(string name, float duration) { Name = name; Duration = duration; }
         public string Name { get; }
-        public float Duration { get; set; }
+        public float Duration { get; }
     }
 
     public class SkeletonData

@@ -72,9 +72,7 @@ namespace UnityEngine
     }
     public class Material : Object
     {
-        public Material(Shader shader) { this.shader = shader; }
-        public Material(Material source) { shader = source.shader; color = source.color; }
-        public Shader shader { get; set; }
+        public Material(Shader shader) { }
         public Color color { get; set; } = Color.white;
         public Vector2 mainTextureOffset { get; set; }
         public Vector2 mainTextureScale { get; set; } = new Vector2(1f, 1f);
@@ -262,6 +260,5 @@ namespace UnityEngine
     public sealed class AssetBundleRequest : AsyncOperation
     {
         public Object[] allAssets { get; internal set; }
-        public Object asset { get { return allAssets != null && allAssets.Length > 0 ? allAssets[0] : null; } }
     }
 }

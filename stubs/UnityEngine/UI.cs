@@ -152,7 +152,6 @@ namespace UnityEngine.UI
     {
         [Serializable] public class ScrollRectEvent : UnityEvent<Vector2> { }
         public RectTransform content { get; set; }
-        public RectTransform viewport { get; set; }
         public bool horizontal { get; set; } = true;
         public ScrollRectEvent onValueChanged { get; set; } = new ScrollRectEvent();
         internal bool dragging;
@@ -176,8 +175,8 @@ namespace UnityEngine.UI
         float Hidden(int axis)
         {
             if (content == null) return 0f;
-            RectTransform view = viewport != null ? viewport : (RectTransform)transform;
-            return axis == 0 ? content.rect.width - view.rect.width : content.rect.height - view.rect.height;
+            Rect view = ((RectTransform)transform).rect;
+            return axis == 0 ? content.rect.width - view.width : content.rect.height - view.height;
         }
         void SetNormalized(int axis, float value)
         {

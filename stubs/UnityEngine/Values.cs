@@ -183,9 +183,7 @@ namespace UnityEngine
     {
         internal const float Deg2Rad = (float)Math.PI / 180f;
         public static float Abs(float f) { return Math.Abs(f); }
-        public static int Abs(int v) { return Math.Abs(v); }
         public static float Max(float a, float b) { return a > b ? a : b; }
-        public static int Max(int a, int b) { return a > b ? a : b; }
         public static float Clamp(float v, float min, float max) { return v < min ? min : v > max ? max : v; }
         public static int Clamp(int v, int min, int max) { return v < min ? min : v > max ? max : v; }
         internal static float Clamp01(float v) { return Clamp(v, 0f, 1f); }
