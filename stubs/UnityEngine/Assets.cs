@@ -59,10 +59,7 @@ namespace UnityEngine
         public void Apply() { }
     }
 
-    public sealed class Sprite : Object
-    {
-        public Texture2D texture { get; internal set; }
-    }
+    public sealed class Sprite : Object { }
 
     public sealed class AudioClip : Object { }
 
@@ -215,8 +212,7 @@ namespace UnityEngine
                     if (type.IsAssignableFrom(typeof(TextAsset))) made = new TextAsset(entries[key]);
                     break;
                 case ".png": case ".jpg": case ".jpeg": case ".tga":
-                    if (type == typeof(Sprite))
-                        made = new Sprite { texture = (Texture2D)Asset(key, typeof(Texture2D)) };
+                    if (type == typeof(Sprite)) made = new Sprite();
                     else if (type.IsAssignableFrom(typeof(Texture2D))) made = new Texture2D(0, 0, TextureFormat.RGBA32, false);
                     break;
                 case ".wav": case ".mp3": case ".ogg":

@@ -1,9 +1,9 @@
 // Stands in for UnityEngine.UI, headless: the widgets are the data the scripts read and set (text,
 // sprite, colour, fill, interactable, scroll position, slider value…). Button.onClick fires on a pointer
 // click (ExecuteEvents); ScrollRect moves its content from the normalized positions; Slider raises
-// onValueChanged; ContentSizeFitter resizes its rect to the preferred size of its Text or Image once a
-// frame after it was marked dirty (enabled, or the Text changed). Text measures itself without a font:
-// full-width characters take fontSize, others half of it; lines wrap at the rect's width.
+// onValueChanged; a ContentSizeFitter's layout runs once a frame after it was marked dirty (enabled, or
+// the Text changed). Text measures itself without a font: full-width characters take fontSize, others
+// half of it; lines wrap at the rect's width.
 using System;
 using System.Collections.Generic;
 using System.Text;
@@ -31,14 +31,15 @@ namespace UnityEngine.UI
         public bool raycastTarget { get; set; } = true;
         public virtual Material material { get { return mat ?? (defaultMat ?? (defaultMat = new Material((Shader)null) { name = "Default UI Material" })); } set { mat = value; } }
         public RectTransform rectTransform { get { return transform as RectTransform; } }
-        public virtual void SetNativeSize() { }
+        // The art is blank placeholders with no pixel size (see Assets.cs): the size stays.
+        public void SetNativeSize() { }
     }
     public abstract class MaskableGraphic : Graphic { }
 
     public class Text : MaskableGraphic
     {
         string content = "";
-        public int fontSize { get; set; } = 14;
+        const int fontSize = 14;
         public string text
         {
             get { return content; }
@@ -85,12 +86,6 @@ namespace UnityEngine.UI
         public float fillAmount { get { return fill; } set { fill = Mathf.Clamp01(value); } }
         float fill = 1f;
         public bool preserveAspect { get; set; }
-        // The sprite's pixel size, when its texture has one.
-        public override void SetNativeSize()
-        {
-            Texture2D tex = sprite != null ? sprite.texture : null;
-            if (tex != null && tex.width > 0 && rectTransform != null) rectTransform.sizeDelta = new Vector2(tex.width, tex.height);
-        }
     }
 
     public class RawImage : MaskableGraphic
@@ -210,30 +205,15 @@ namespace UnityEngine.UI
 
     public class ContentSizeFitter : UIBehaviour
     {
-        public enum FitMode { Unconstrained, MinSize, PreferredSize }
         static readonly List<ContentSizeFitter> dirty = new List<ContentSizeFitter>();
-        public FitMode horizontalFit { get; set; }
-        public FitMode verticalFit { get; set; }
 
         protected override void OnEnable() { MarkDirty(); }
         internal void MarkDirty() { if (!dirty.Contains(this)) dirty.Add(this); }
 
-        public virtual void SetLayoutHorizontal() { Fit(0, horizontalFit); }
-        public virtual void SetLayoutVertical() { Fit(1, verticalFit); }
-        void Fit(int axis, FitMode mode)
-        {
-            var rt = transform as RectTransform;
-            if (mode == FitMode.Unconstrained || rt == null) return;
-            float size;
-            Text t = GetComponent<Text>();
-            Image img = GetComponent<Image>();
-            if (t != null) size = axis == 0 ? t.preferredWidth : t.preferredHeight;
-            else if (img != null && img.sprite != null && img.sprite.texture != null) size = axis == 0 ? img.sprite.texture.width : img.sprite.texture.height;
-            else return;
-            Vector2 s = rt.sizeDelta;
-            if (axis == 0) s.x = size; else s.y = size;
-            rt.sizeDelta = s;
-        }
+        // The fit modes are set in the editor, and no scene or prefab data is stored: both axes stay
+        // Unconstrained, so the fitter itself leaves the size alone.
+        public virtual void SetLayoutHorizontal() { }
+        public virtual void SetLayoutVertical() { }
 
         // The layout pass HeadlessLoop runs once a frame, after LateUpdate.
         internal static void RunLayout()
