@@ -1,8 +1,8 @@
 // Stands in for the engine's built-in components, headless: Camera and RectTransformUtility (an
 // orthographic projection onto the virtual Screen), Canvas, Animator (keeps its parameters and the
 // state it was told to play, whose normalizedTime runs at 1 per second times speed), AudioSource
-// (no sound; keeps clip, volume and whether it is playing), renderers, particles, physics bodies and
-// colliders (no simulation: they keep what they are told).
+// (no sound; keeps clip, volume and whether it is playing), renderers, particles (nothing is emitted),
+// physics bodies and colliders (no simulation: nothing reads a body's motion, so forces change nothing).
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -83,7 +83,7 @@ namespace UnityEngine
     public class Animator : Behaviour
     {
         static readonly List<Animator> all = new List<Animator>();
-        readonly Dictionary<string, int> ints = new Dictionary<string, int>();
+        Dictionary<string, int> ints = new Dictionary<string, int>();
         AnimatorStateInfo state;
         public float speed { get; set; } = 1f;
         public Animator() { all.Add(this); }
@@ -105,8 +105,7 @@ namespace UnityEngine
         {
             var a = (Animator)base.CloneComponent();
             all.Add(a);
-            typeof(Animator).GetField("ints", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                .SetValue(a, new Dictionary<string, int>(ints));
+            a.ints = new Dictionary<string, int>(ints);
             return a;
         }
     }
@@ -155,9 +154,8 @@ namespace UnityEngine
         public float startDelay { get; set; }
         public float startLifetime { get; set; } = 5f;
         public EmissionModule emission { get; set; } = new EmissionModule { enabled = true, rate = new MinMaxCurve(10f) };
-        internal bool isPlaying;
-        public void Play() { isPlaying = true; }
-        public void Stop() { isPlaying = false; }
+        public void Play() { }
+        public void Stop() { }
     }
 
     public class Collider : Component { }
@@ -165,12 +163,10 @@ namespace UnityEngine
     public sealed class Rigidbody : Component
     {
         public bool useGravity { get; set; } = true;
-        internal Vector3 velocity;
         public Vector3 angularVelocity { get; set; }
-        public void Sleep() { velocity = Vector3.zero; angularVelocity = Vector3.zero; }
-        // Unit mass; a continuous force acts for one physics step (0.02 s). Nothing moves the body.
-        public void AddForce(Vector3 force, ForceMode mode) { velocity += mode == ForceMode.Impulse || mode == ForceMode.VelocityChange ? force : force * 0.02f; }
-        public void AddForceAtPosition(Vector3 force, Vector3 position, ForceMode mode) { AddForce(force, mode); }
-        public void AddRelativeTorque(Vector3 torque) { angularVelocity += transform.rotation * torque * 0.02f; }
+        public void Sleep() { }
+        public void AddForce(Vector3 force, ForceMode mode) { }
+        public void AddForceAtPosition(Vector3 force, Vector3 position, ForceMode mode) { }
+        public void AddRelativeTorque(Vector3 torque) { }
     }
 }
