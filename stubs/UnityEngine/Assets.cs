@@ -30,13 +30,12 @@ namespace UnityEngine
         readonly byte[] data;
         public TextAsset() : this(new byte[0]) { }
         internal TextAsset(byte[] data) { this.data = data; }
-        public string text
+        public string text { get { return Decode(data); } }
+        // UTF-8 text, without the byte order mark it may start with (WWW.text reads the same way).
+        internal static string Decode(byte[] data)
         {
-            get
-            {
-                int skip = data.Length >= 3 && data[0] == 0xEF && data[1] == 0xBB && data[2] == 0xBF ? 3 : 0;
-                return Encoding.UTF8.GetString(data, skip, data.Length - skip);
-            }
+            int skip = data.Length >= 3 && data[0] == 0xEF && data[1] == 0xBB && data[2] == 0xBF ? 3 : 0;
+            return Encoding.UTF8.GetString(data, skip, data.Length - skip);
         }
     }
 

@@ -5,7 +5,6 @@ using System;
 using System.IO;
 using System.Net;
 using System.Net.Http;
-using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
 
@@ -31,15 +30,7 @@ namespace UnityEngine
         public override bool keepWaiting { get { return !done; } }
         public string error { get { return done ? failure : null; } }
         public byte[] bytes { get { return done && data != null ? data : new byte[0]; } }
-        public string text
-        {
-            get
-            {
-                byte[] b = bytes;
-                int skip = b.Length >= 3 && b[0] == 0xEF && b[1] == 0xBB && b[2] == 0xBF ? 3 : 0;
-                return Encoding.UTF8.GetString(b, skip, b.Length - skip);
-            }
-        }
+        public string text { get { return TextAsset.Decode(bytes); } }
         public int bytesDownloaded { get { return (int)Interlocked.Read(ref received); } }
         public int size { get { return bytesDownloaded; } }
         public float progress
