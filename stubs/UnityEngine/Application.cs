@@ -9,9 +9,9 @@ using System.Text.Json;
 
 namespace UnityEngine
 {
-    public enum LogType { Error, Assert, Warning, Log, Exception }
+    public enum LogType { Error = 0, Warning = 2, Log = 3, Exception = 4 }
     public enum RuntimePlatform { OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, WindowsEditor = 7, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13, LinuxEditor = 16, WebGLPlayer = 17 }
-    public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
+    public enum NetworkReachability { ReachableViaCarrierDataNetwork = 1, ReachableViaLocalAreaNetwork = 2 }
 
     public static class Debug
     {
@@ -116,7 +116,7 @@ namespace UnityEngine
         public static void SetResolution(int width, int height, bool fullscreen) { w = width; h = height; }
     }
 
-    public enum KeyCode { None = 0, Escape = 27, C = 99, G = 103, Q = 113, RightArrow = 275, LeftArrow = 276 }
+    public enum KeyCode { Escape = 27, C = 99, G = 103, Q = 113, RightArrow = 275, LeftArrow = 276 }
 
     public static class Input
     {

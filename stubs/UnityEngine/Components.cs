@@ -7,8 +7,8 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public enum RenderMode { ScreenSpaceOverlay, ScreenSpaceCamera, WorldSpace }
-    public enum ForceMode { Force = 0, Acceleration = 5, Impulse = 1, VelocityChange = 2 }
+    public enum RenderMode { ScreenSpaceOverlay, ScreenSpaceCamera }
+    public enum ForceMode { Acceleration = 5, Impulse = 1 }
 
     public sealed class Camera : Behaviour
     {

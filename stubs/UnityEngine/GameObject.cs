@@ -10,7 +10,7 @@ using UnityEngine.SceneManagement;
 
 namespace UnityEngine
 {
-    public enum PrimitiveType { Sphere, Capsule, Cylinder, Cube, Plane, Quad }
+    public enum PrimitiveType { Cube = 3 }
 
     public sealed class GameObject : Object
     {

@@ -125,22 +125,17 @@ namespace UnityEngine.UI
 
     public class InputField : Selectable
     {
-        public enum ContentType { Standard, Autocorrected, IntegerNumber, DecimalNumber, Alphanumeric, Name, EmailAddress, Password, Pin, Custom }
+        public enum ContentType { Standard = 0, Password = 7 }
         public ContentType contentType { get; set; }
-        internal Text textComponent;
         string value = "";
         public string text
         {
             get { return value; }
-            set { this.value = value ?? ""; ForceLabelUpdate(); }
+            set { this.value = value ?? ""; }
         }
-        // The label shows the text, masked for passwords and pins.
-        public void ForceLabelUpdate()
-        {
-            if (textComponent == null) return;
-            bool masked = contentType == ContentType.Password || contentType == ContentType.Pin;
-            textComponent.text = masked ? new string('*', value.Length) : value;
-        }
+        // The label showing the text is linked in the editor, and no scene data is stored: there is no
+        // label to update.
+        public void ForceLabelUpdate() { }
     }
 
     public class ScrollRect : UIBehaviour, IBeginDragHandler, IDragHandler, IEndDragHandler
