@@ -3,7 +3,6 @@
 // and FindObject(s)OfType, plus the editor attributes the scripts carry (they only need to exist).
 using System;
 using System.Collections.Generic;
-using System.Reflection;
 
 namespace UnityEngine
 {

@@ -80,7 +80,6 @@ namespace UnityEngine
         public Vector3 localPosition { get { return GetLocalPos(); } set { SetLocalPos(value); } }
         internal virtual Vector3 GetLocalPos() { return localPos; }
         internal virtual void SetLocalPos(Vector3 v) { localPos = v; }
-        internal Quaternion localRotation { get { return localRot; } set { localRot = value; } }
         public Vector3 localScale { get { return localScl; } set { localScl = value; } }
         internal Vector3 lossyScale { get { return parentT == null ? localScl : Vector3.Scale(parentT.lossyScale, localScl); } }
 

@@ -6,7 +6,6 @@
 // half of it; lines wrap at the rect's width.
 using System;
 using System.Collections.Generic;
-using System.Text;
 using UnityEngine.EventSystems;
 using UnityEngine.Events;
 
