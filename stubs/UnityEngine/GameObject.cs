@@ -5,7 +5,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
-using System.Runtime.CompilerServices;
 using UnityEngine.SceneManagement;
 
 namespace UnityEngine
@@ -88,12 +87,8 @@ namespace UnityEngine
                 components[0] = rt;
                 return rt;
             }
-            // The object exists (and knows its GameObject) before its constructor and field initialisers run.
-            var c = (Component)RuntimeHelpers.GetUninitializedObject(type);
+            var c = (Component)Activator.CreateInstance(type, true);
             c.gameObject = this;
-            ConstructorInfo ctor = type.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
-            if (ctor == null) throw new MissingMethodException(type.FullName + " has no parameterless constructor");
-            ctor.Invoke(c, null);
             components.Add(c);
             if (c is MonoBehaviour mb)
             {
