@@ -96,17 +96,13 @@ namespace UnityEngine.UI
     {
         public bool interactable { get; set; } = true;
         public Graphic targetGraphic { get; set; }
-        internal bool pressed;
         protected override void Awake() { if (targetGraphic == null) targetGraphic = GetComponent<Graphic>(); }
-        protected override void OnDisable() { pressed = false; }
         // A press selects the object, as the engine's event system does.
         public virtual void OnPointerDown(PointerEventData eventData)
         {
-            if (!IsActive() || !interactable) return;
-            pressed = true;
-            EventSystem.current.currentSelectedGameObject = gameObject;
+            if (IsActive() && interactable) EventSystem.current.currentSelectedGameObject = gameObject;
         }
-        public virtual void OnPointerUp(PointerEventData eventData) { pressed = false; }
+        public virtual void OnPointerUp(PointerEventData eventData) { }
         public virtual void OnPointerExit(PointerEventData eventData) { }
     }
 
@@ -143,11 +139,10 @@ namespace UnityEngine.UI
         public RectTransform content { get; set; }
         public bool horizontal { get; set; } = true;
         public ScrollRectEvent onValueChanged { get; set; } = new ScrollRectEvent();
-        internal bool dragging;
 
-        public virtual void OnBeginDrag(PointerEventData eventData) { dragging = IsActive(); }
+        public virtual void OnBeginDrag(PointerEventData eventData) { }
         public virtual void OnDrag(PointerEventData eventData) { }
-        public virtual void OnEndDrag(PointerEventData eventData) { dragging = false; }
+        public virtual void OnEndDrag(PointerEventData eventData) { }
 
         // 0 = content's left edge at the view's left edge, 1 = right edges together.
         public float horizontalNormalizedPosition
