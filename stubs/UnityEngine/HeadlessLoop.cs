@@ -109,7 +109,7 @@ namespace UnityEngine
             return true;
         }
 
-        // Application-wide messages (OnApplicationQuit / Pause / Focus) to every live behaviour.
+        // Application-wide messages (OnApplicationQuit, OnLevelWasLoaded) to every live behaviour.
         internal static void Broadcast(MonoBehaviour.Msg m, params object[] args)
         {
             foreach (MonoBehaviour mb in behaviours.ToArray())

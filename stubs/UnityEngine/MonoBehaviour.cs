@@ -1,5 +1,5 @@
 // Stands in for UnityEngine.MonoBehaviour and the coroutine machinery: engine messages (Awake, OnEnable,
-// Start, Update, LateUpdate, FixedUpdate, OnDisable, OnDestroy, OnApplication*, OnLevelWasLoaded) found by reflection on
+// Start, Update, LateUpdate, FixedUpdate, OnDisable, OnDestroy, OnApplicationQuit, OnLevelWasLoaded) found by reflection on
 // public or private methods and sent in the engine's order; StartCoroutine / StopCoroutine /
 // StopAllCoroutines with the yield instructions (null, WaitForSeconds, WaitForEndOfFrame, WaitUntil,
 // WaitWhile, CustomYieldInstruction, AsyncOperation, a Coroutine, a nested IEnumerator).
@@ -12,7 +12,7 @@ namespace UnityEngine
 {
     public class MonoBehaviour : Behaviour
     {
-        internal enum Msg { Awake, OnEnable, Start, Update, LateUpdate, FixedUpdate, OnDisable, OnDestroy, OnApplicationQuit, OnApplicationPause, OnApplicationFocus, OnLevelWasLoaded }
+        internal enum Msg { Awake, OnEnable, Start, Update, LateUpdate, FixedUpdate, OnDisable, OnDestroy, OnApplicationQuit, OnLevelWasLoaded }
         static readonly Dictionary<Type, MethodInfo[]> messageCache = new Dictionary<Type, MethodInfo[]>();
 
         internal bool awoken, enableSent, started;
@@ -27,7 +27,7 @@ namespace UnityEngine
                 found = new MethodInfo[names.Length];
                 for (int i = 0; i < names.Length; i++)
                 {
-                    int argc = i >= (int)Msg.OnApplicationPause ? 1 : 0;
+                    int argc = i == (int)Msg.OnLevelWasLoaded ? 1 : 0;
                     for (Type t = type; t != null && t != typeof(MonoBehaviour) && found[i] == null; t = t.BaseType)
                         foreach (MethodInfo mi in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                             if (mi.Name == names[i] && mi.GetParameters().Length == argc) { found[i] = mi; break; }
