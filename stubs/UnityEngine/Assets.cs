@@ -30,17 +30,16 @@ namespace UnityEngine
         readonly byte[] data;
         public TextAsset() : this(new byte[0]) { }
         internal TextAsset(byte[] data) { this.data = data; }
-        public string text
+        public string text { get { return Decode(data); } }
+        // UTF-8 text, without the byte order mark it may start with (WWW.text reads the same way).
+        internal static string Decode(byte[] data)
         {
-            get
-            {
-                int skip = data.Length >= 3 && data[0] == 0xEF && data[1] == 0xBB && data[2] == 0xBF ? 3 : 0;
-                return Encoding.UTF8.GetString(data, skip, data.Length - skip);
-            }
+            int skip = data.Length >= 3 && data[0] == 0xEF && data[1] == 0xBB && data[2] == 0xBF ? 3 : 0;
+            return Encoding.UTF8.GetString(data, skip, data.Length - skip);
         }
     }
 
-    public enum TextureFormat { Alpha8 = 1, RGB24 = 3, RGBA32 = 4, ARGB32 = 5 }
+    public enum TextureFormat { RGBA32 = 4, ARGB32 = 5 }
 
     public class Texture2D : Object
     {
@@ -59,10 +58,7 @@ namespace UnityEngine
         public void Apply() { }
     }
 
-    public sealed class Sprite : Object
-    {
-        public Texture2D texture { get; internal set; }
-    }
+    public sealed class Sprite : Object { }
 
     public sealed class AudioClip : Object { }
 
@@ -72,9 +68,7 @@ namespace UnityEngine
     }
     public class Material : Object
     {
-        public Material(Shader shader) { this.shader = shader; }
-        public Material(Material source) { shader = source.shader; color = source.color; }
-        public Shader shader { get; set; }
+        public Material(Shader shader) { }
         public Color color { get; set; } = Color.white;
         public Vector2 mainTextureOffset { get; set; }
         public Vector2 mainTextureScale { get; set; } = new Vector2(1f, 1f);
@@ -217,8 +211,7 @@ namespace UnityEngine
                     if (type.IsAssignableFrom(typeof(TextAsset))) made = new TextAsset(entries[key]);
                     break;
                 case ".png": case ".jpg": case ".jpeg": case ".tga":
-                    if (type == typeof(Sprite))
-                        made = new Sprite { texture = (Texture2D)Asset(key, typeof(Texture2D)) };
+                    if (type == typeof(Sprite)) made = new Sprite();
                     else if (type.IsAssignableFrom(typeof(Texture2D))) made = new Texture2D(0, 0, TextureFormat.RGBA32, false);
                     break;
                 case ".wav": case ".mp3": case ".ogg":
@@ -262,6 +255,5 @@ namespace UnityEngine
     public sealed class AssetBundleRequest : AsyncOperation
     {
         public Object[] allAssets { get; internal set; }
-        public Object asset { get { return allAssets != null && allAssets.Length > 0 ? allAssets[0] : null; } }
     }
 }

@@ -1,5 +1,5 @@
 // Stands in for UnityEngine.MonoBehaviour and the coroutine machinery: engine messages (Awake, OnEnable,
-// Start, Update, LateUpdate, FixedUpdate, OnDisable, OnDestroy, OnApplication*, OnLevelWasLoaded) found by reflection on
+// Start, Update, LateUpdate, FixedUpdate, OnDisable, OnDestroy, OnApplicationQuit, OnLevelWasLoaded) found by reflection on
 // public or private methods and sent in the engine's order; StartCoroutine / StopCoroutine /
 // StopAllCoroutines with the yield instructions (null, WaitForSeconds, WaitForEndOfFrame, WaitUntil,
 // WaitWhile, CustomYieldInstruction, AsyncOperation, a Coroutine, a nested IEnumerator).
@@ -12,7 +12,7 @@ namespace UnityEngine
 {
     public class MonoBehaviour : Behaviour
     {
-        internal enum Msg { Awake, OnEnable, Start, Update, LateUpdate, FixedUpdate, OnDisable, OnDestroy, OnApplicationQuit, OnApplicationPause, OnApplicationFocus, OnLevelWasLoaded }
+        internal enum Msg { Awake, OnEnable, Start, Update, LateUpdate, FixedUpdate, OnDisable, OnDestroy, OnApplicationQuit, OnLevelWasLoaded }
         static readonly Dictionary<Type, MethodInfo[]> messageCache = new Dictionary<Type, MethodInfo[]>();
 
         internal bool awoken, enableSent, started;
@@ -27,7 +27,7 @@ namespace UnityEngine
                 found = new MethodInfo[names.Length];
                 for (int i = 0; i < names.Length; i++)
                 {
-                    int argc = i >= (int)Msg.OnApplicationPause ? 1 : 0;
+                    int argc = i == (int)Msg.OnLevelWasLoaded ? 1 : 0;
                     for (Type t = type; t != null && t != typeof(MonoBehaviour) && found[i] == null; t = t.BaseType)
                         foreach (MethodInfo mi in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                             if (mi.Name == names[i] && mi.GetParameters().Length == argc) { found[i] = mi; break; }
@@ -135,7 +135,7 @@ namespace UnityEngine
                 if (done) return;
                 if (!more) { stack.Pop(); continue; }
                 object y = top.Current;
-                if (y is IEnumerator nested && !(y is CustomYieldInstruction)) { stack.Push(nested); continue; }
+                if (y is IEnumerator nested) { stack.Push(nested); continue; }
                 waitingFor = y;
                 yieldedInFrame = HeadlessLoop.FrameCount;
                 if (y is WaitForSeconds w) resumeAt = Time.time + w.seconds;
@@ -176,12 +176,9 @@ namespace UnityEngine
     public sealed class WaitForEndOfFrame : YieldInstruction { }
 
     // A yield instruction the routine waits on while keepWaiting is true (checked once a frame).
-    public abstract class CustomYieldInstruction : IEnumerator
+    public abstract class CustomYieldInstruction
     {
         public abstract bool keepWaiting { get; }
-        public object Current { get { return null; } }
-        public bool MoveNext() { return keepWaiting; }
-        public virtual void Reset() { }
     }
     public sealed class WaitUntil : CustomYieldInstruction
     {

@@ -1,12 +1,11 @@
 // Stands in for UnityEngine.UI, headless: the widgets are the data the scripts read and set (text,
 // sprite, colour, fill, interactable, scroll position, slider value…). Button.onClick fires on a pointer
 // click (ExecuteEvents); ScrollRect moves its content from the normalized positions; Slider raises
-// onValueChanged; ContentSizeFitter resizes its rect to the preferred size of its Text or Image once a
-// frame after it was marked dirty (enabled, or the Text changed). Text measures itself without a font:
-// full-width characters take fontSize, others half of it; lines wrap at the rect's width.
+// onValueChanged; a ContentSizeFitter's layout runs once a frame after it was marked dirty (enabled, or
+// the Text changed). Text measures itself without a font: full-width characters take fontSize, others
+// half of it; lines wrap at the rect's width.
 using System;
 using System.Collections.Generic;
-using System.Text;
 using UnityEngine.EventSystems;
 using UnityEngine.Events;
 
@@ -31,14 +30,15 @@ namespace UnityEngine.UI
         public bool raycastTarget { get; set; } = true;
         public virtual Material material { get { return mat ?? (defaultMat ?? (defaultMat = new Material((Shader)null) { name = "Default UI Material" })); } set { mat = value; } }
         public RectTransform rectTransform { get { return transform as RectTransform; } }
-        public virtual void SetNativeSize() { }
+        // The art is blank placeholders with no pixel size (see Assets.cs): the size stays.
+        public void SetNativeSize() { }
     }
     public abstract class MaskableGraphic : Graphic { }
 
     public class Text : MaskableGraphic
     {
         string content = "";
-        public int fontSize { get; set; } = 14;
+        const int fontSize = 14;
         public string text
         {
             get { return content; }
@@ -85,12 +85,6 @@ namespace UnityEngine.UI
         public float fillAmount { get { return fill; } set { fill = Mathf.Clamp01(value); } }
         float fill = 1f;
         public bool preserveAspect { get; set; }
-        // The sprite's pixel size, when its texture has one.
-        public override void SetNativeSize()
-        {
-            Texture2D tex = sprite != null ? sprite.texture : null;
-            if (tex != null && tex.width > 0 && rectTransform != null) rectTransform.sizeDelta = new Vector2(tex.width, tex.height);
-        }
     }
 
     public class RawImage : MaskableGraphic
@@ -102,17 +96,13 @@ namespace UnityEngine.UI
     {
         public bool interactable { get; set; } = true;
         public Graphic targetGraphic { get; set; }
-        internal bool pressed;
         protected override void Awake() { if (targetGraphic == null) targetGraphic = GetComponent<Graphic>(); }
-        protected override void OnDisable() { pressed = false; }
         // A press selects the object, as the engine's event system does.
         public virtual void OnPointerDown(PointerEventData eventData)
         {
-            if (!IsActive() || !interactable) return;
-            pressed = true;
-            EventSystem.current.currentSelectedGameObject = gameObject;
+            if (IsActive() && interactable) EventSystem.current.currentSelectedGameObject = gameObject;
         }
-        public virtual void OnPointerUp(PointerEventData eventData) { pressed = false; }
+        public virtual void OnPointerUp(PointerEventData eventData) { }
         public virtual void OnPointerExit(PointerEventData eventData) { }
     }
 
@@ -130,36 +120,29 @@ namespace UnityEngine.UI
 
     public class InputField : Selectable
     {
-        public enum ContentType { Standard, Autocorrected, IntegerNumber, DecimalNumber, Alphanumeric, Name, EmailAddress, Password, Pin, Custom }
+        public enum ContentType { Standard = 0, Password = 7 }
         public ContentType contentType { get; set; }
-        internal Text textComponent;
         string value = "";
         public string text
         {
             get { return value; }
-            set { this.value = value ?? ""; ForceLabelUpdate(); }
+            set { this.value = value ?? ""; }
         }
-        // The label shows the text, masked for passwords and pins.
-        public void ForceLabelUpdate()
-        {
-            if (textComponent == null) return;
-            bool masked = contentType == ContentType.Password || contentType == ContentType.Pin;
-            textComponent.text = masked ? new string('*', value.Length) : value;
-        }
+        // The label showing the text is linked in the editor, and no scene data is stored: there is no
+        // label to update.
+        public void ForceLabelUpdate() { }
     }
 
     public class ScrollRect : UIBehaviour, IBeginDragHandler, IDragHandler, IEndDragHandler
     {
         [Serializable] public class ScrollRectEvent : UnityEvent<Vector2> { }
         public RectTransform content { get; set; }
-        public RectTransform viewport { get; set; }
         public bool horizontal { get; set; } = true;
         public ScrollRectEvent onValueChanged { get; set; } = new ScrollRectEvent();
-        internal bool dragging;
 
-        public virtual void OnBeginDrag(PointerEventData eventData) { dragging = IsActive(); }
+        public virtual void OnBeginDrag(PointerEventData eventData) { }
         public virtual void OnDrag(PointerEventData eventData) { }
-        public virtual void OnEndDrag(PointerEventData eventData) { dragging = false; }
+        public virtual void OnEndDrag(PointerEventData eventData) { }
 
         // 0 = content's left edge at the view's left edge, 1 = right edges together.
         public float horizontalNormalizedPosition
@@ -176,8 +159,8 @@ namespace UnityEngine.UI
         float Hidden(int axis)
         {
             if (content == null) return 0f;
-            RectTransform view = viewport != null ? viewport : (RectTransform)transform;
-            return axis == 0 ? content.rect.width - view.rect.width : content.rect.height - view.rect.height;
+            Rect view = ((RectTransform)transform).rect;
+            return axis == 0 ? content.rect.width - view.width : content.rect.height - view.height;
         }
         void SetNormalized(int axis, float value)
         {
@@ -211,30 +194,15 @@ namespace UnityEngine.UI
 
     public class ContentSizeFitter : UIBehaviour
     {
-        public enum FitMode { Unconstrained, MinSize, PreferredSize }
         static readonly List<ContentSizeFitter> dirty = new List<ContentSizeFitter>();
-        public FitMode horizontalFit { get; set; }
-        public FitMode verticalFit { get; set; }
 
         protected override void OnEnable() { MarkDirty(); }
         internal void MarkDirty() { if (!dirty.Contains(this)) dirty.Add(this); }
 
-        public virtual void SetLayoutHorizontal() { Fit(0, horizontalFit); }
-        public virtual void SetLayoutVertical() { Fit(1, verticalFit); }
-        void Fit(int axis, FitMode mode)
-        {
-            var rt = transform as RectTransform;
-            if (mode == FitMode.Unconstrained || rt == null) return;
-            float size;
-            Text t = GetComponent<Text>();
-            Image img = GetComponent<Image>();
-            if (t != null) size = axis == 0 ? t.preferredWidth : t.preferredHeight;
-            else if (img != null && img.sprite != null && img.sprite.texture != null) size = axis == 0 ? img.sprite.texture.width : img.sprite.texture.height;
-            else return;
-            Vector2 s = rt.sizeDelta;
-            if (axis == 0) s.x = size; else s.y = size;
-            rt.sizeDelta = s;
-        }
+        // The fit modes are set in the editor, and no scene or prefab data is stored: both axes stay
+        // Unconstrained, so the fitter itself leaves the size alone.
+        public virtual void SetLayoutHorizontal() { }
+        public virtual void SetLayoutVertical() { }
 
         // The layout pass HeadlessLoop runs once a frame, after LateUpdate.
         internal static void RunLayout()
