@@ -1,8 +1,10 @@
 // Stands in for the Spine runtime (Spine, Spine.Unity), headless: a SkeletonDataAsset read from skeleton
-// JSON (its "animations", each lasting until its last keyframe time), and a SkeletonGraphic with an
-// AnimationState. Nothing is drawn, and what an AnimationState plays shows only in the drawing, so it
-// keeps nothing.
+// JSON (its "animations", each lasting until its last keyframe time), and a SkeletonGraphic whose
+// AnimationState keeps what it is told per track: SetAnimation replaces the track's animation,
+// AddAnimation queues one that starts after the delay (delay <= 0: when the current one ends); time
+// runs in the SkeletonGraphic's Update. Nothing is drawn.
 using System;
+using System.Collections.Generic;
 using System.Text.Json;
 using UnityEngine;
 using UnityEngine.UI;
@@ -32,10 +34,49 @@ namespace Spine
         public ExposedList<Animation> Animations { get; } = new ExposedList<Animation>();
     }
 
+    public class TrackEntry
+    {
+        internal Animation Animation;
+        internal bool Loop;
+        internal float Delay, TrackTime;
+        internal TrackEntry next;
+    }
+
     public class AnimationState
     {
-        public void SetAnimation(int trackIndex, Animation animation, bool loop) { }
-        public void AddAnimation(int trackIndex, Animation animation, bool loop, float delay) { }
+        readonly List<TrackEntry> tracks = new List<TrackEntry>();
+
+        internal TrackEntry GetCurrent(int trackIndex) { return trackIndex < tracks.Count ? tracks[trackIndex] : null; }
+        public TrackEntry SetAnimation(int trackIndex, Animation animation, bool loop)
+        {
+            while (tracks.Count <= trackIndex) tracks.Add(null);
+            return tracks[trackIndex] = new TrackEntry { Animation = animation, Loop = loop };
+        }
+        public TrackEntry AddAnimation(int trackIndex, Animation animation, bool loop, float delay)
+        {
+            TrackEntry last = GetCurrent(trackIndex);
+            if (last == null) return SetAnimation(trackIndex, animation, loop);
+            while (last.next != null) last = last.next;
+            return last.next = new TrackEntry { Animation = animation, Loop = loop, Delay = delay };
+        }
+
+        internal void Update(float delta)
+        {
+            for (int i = 0; i < tracks.Count; i++)
+            {
+                TrackEntry t = tracks[i];
+                if (t == null) continue;
+                t.TrackTime += delta;
+                TrackEntry n = t.next;
+                if (n == null) continue;
+                float startAt = n.Delay > 0f ? n.Delay : t.Animation.Duration;
+                if (t.TrackTime >= startAt)
+                {
+                    n.TrackTime = t.TrackTime - startAt;
+                    tracks[i] = n;
+                }
+            }
+        }
     }
 }
 
@@ -89,5 +130,6 @@ namespace Spine.Unity
             AnimationState = null;
         }
         public void UpdateMesh() { }
+        public virtual void Update() { AnimationState?.Update(Time.deltaTime); }
     }
 }
