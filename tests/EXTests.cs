@@ -70,6 +70,11 @@ public class EXTests
         ids.pushGUID(first);
         Assert.Equal(1, ids.count);
         Assert.Equal(first, ids.popGUID());
+        var above = new UniqueIDPool(10);
+        above.pushGUID(above.popGUID());
+        above.popGUID();
+        above.popGUID();
+        Assert.Equal(2, above.count);
 
         var arr = new AutoKeyArray<string>(1);
         arr.add("a");

@@ -5,13 +5,15 @@ namespace EX {
 
 		public int curid;
 
+		readonly int start;
+
 		public Queue<int> freeList = new Queue<int>();
 
 		private UniqueIDPool(){
 		}
 
 		public UniqueIDPool(int start =0) {
-			this.curid = start;
+			this.curid = this.start = start;
 
 		}
 
@@ -35,7 +37,7 @@ namespace EX {
 			get {
 				// Live count assumes each pushed ID was issued once; pushing duplicates or foreign
 				// IDs makes it wrong.
-				return this.curid - this.freeList.Count;
+				return this.curid - this.start - this.freeList.Count;
 			}
 		}
 	}
