@@ -12,7 +12,7 @@ using Xunit;
 public class StartTests
 {
     static readonly Servers servers;
-    static StartTests() { servers = Servers.Start(Servers.DataDir()); }
+    static StartTests() { servers = Game.servers; }
 
     // Launch with no saved account: the login page is ready when it offers the ways to log in.
     static void Launch()
@@ -23,7 +23,7 @@ public class StartTests
         Assert.True(HeadlessLoop.RunUntil(() => GameObject.Find("LoginCV/selLoginType/bg/yk") != null, 30));
     }
 
-    static void Do(params string[] commands) { foreach (string c in commands) Player.Command(c); }
+    static void Do(params string[] commands) { Game.Do(commands); }
 
     static string Shown(string text)
     {
@@ -98,16 +98,9 @@ public class StartTests
     [Fact]
     public void InitFillsDataManagerAndEndsTheStart()
     {
-        Launch();
-        Do("press yk", "press serverListBtn");
-        Assert.True(HeadlessLoop.RunUntil(() => PlayerPrefs.HasKey("acount") && GameObject.Find("server") != null, 10));
-        Do("press server", "press enterBtn");
-        Assert.True(HeadlessLoop.RunUntil(() => DataManager.hasInitEnd, 10));
+        Game.Enter();
         string created = DataManager.playerinfo.name;
-        Player.Start();   // again, with the saved account and server: the stored player is entered
-        Assert.True(HeadlessLoop.RunUntil(() => Shown("LoginCV/login/serverName") == "本机" && GameObject.Find("PopWindow/wait") == null, 30));
-        Do("press enterBtn");
-        Assert.True(HeadlessLoop.RunUntil(() => DataManager.hasInitEnd, 10));
+        Game.Reenter();   // again, with the saved account and server: the stored player is entered
         Assert.Equal(created, DataManager.playerinfo.name);
         Assert.Equal("yinv", DataManager.useNvPu);
         Assert.Equal(1, DataManager.vipInfo.vipkey);

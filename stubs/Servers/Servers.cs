@@ -1,7 +1,8 @@
 // Stand-in for the game's servers, which are not part of the checkout and are not rebuilt: the update
 // server (HTTP) and the login and game servers (TCP, MultiThreadNet's frame: 8 zero bytes, command and
 // body length as big-endian int32, protobuf body), all on 127.0.0.1, answering each request of the
-// start path from a small in-memory store of accounts and players.
+// start path from a small in-memory store of accounts and players. The jobs after init are answered by the
+// handlers in the other files of this folder, one file a part of the game.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -11,10 +12,11 @@ using System.Net;
 using System.Net.Sockets;
 using System.Threading;
 using System.Xml.Serialization;
+using LitJson;
 using ProtoBuf;
 using talrono.evderex;
 
-public class Servers
+public partial class Servers
 {
     /// <summary>
     /// The game server's port; the update URL, the login address and port and the protocol version come
@@ -24,7 +26,7 @@ public class Servers
     const int ServerID = 1;
 
     public readonly GameVersionInfo app;
-    readonly string web, www;
+    readonly string web, www, data;
     readonly Dictionary<string, string> accounts = new Dictionary<string, string>();   // name -> password
     readonly Dictionary<string, string> passes = new Dictionary<string, string>();     // game-server pass -> account
     readonly Dictionary<string, Player> players = new Dictionary<string, Player>();    // account -> player
@@ -32,7 +34,15 @@ public class Servers
     HttpListener http;
     TcpListener login, game;
 
-    class Player { public GameInitInfo data; public ResTollgateInfo tollgates = new ResTollgateInfo(); }
+    /// <summary>A player's stored data; link is the game server link it entered on, for the pushes.</summary>
+    public partial class Player { public GameInitInfo data; public ResTollgateInfo tollgates = new ResTollgateInfo(); public Link link; }
+
+    /// <summary>The stored player of an account, or null.</summary>
+    public Player PlayerOf(string account)
+    {
+        lock (this)
+            return players.TryGetValue(account, out Player p) ? p : null;
+    }
 
     public static void Main(string[] args)
     {
@@ -58,6 +68,7 @@ public class Servers
         string child = ((UseAppChild)new XmlSerializer(typeof(UseAppChild)).Deserialize(new StringReader(useapp))).appChild;
         using (var f = File.OpenRead(Path.Combine(data, "StreamingAssets", child + ".xml")))
             app = (GameVersionInfo)new XmlSerializer(typeof(GameVersionInfo)).Deserialize(f);
+        this.data = data;
         web = Path.Combine(AppContext.BaseDirectory, "web");
         www = Path.Combine(AppContext.BaseDirectory, "www");
         Publish(data, Path.Combine(www, "res", app.resChild));
@@ -150,7 +161,7 @@ public class Servers
 
     // ---- login and game servers
 
-    class Link
+    public class Link
     {
         public readonly TcpClient client;
         public string account;
@@ -260,6 +271,8 @@ public class Servers
                     return;
                 }
                 k.Send(eCommand.resGameServerPass, new ResGameServerPass { isFristEnter = !players.ContainsKey(k.account) });
+                if (players.TryGetValue(k.account, out p))
+                    p.link = k;
                 break;
             }
             case eCommand.reqCreatePlayer:
@@ -275,6 +288,7 @@ public class Servers
                 }
                 p = new Player { data = NewPlayer(r, (nextID++).ToString()) };
                 players.Add(k.account, p);
+                p.link = k;
                 var pi = p.data.playerinfo;
                 k.Send(eCommand.resCreatePlayer, new ResCreatePlayer { isReapeate = false, isFeifa = false, otherErrorInfo = string.Empty, roleID = pi.roleID, createTime = pi.createTime, playerName = pi.name });
                 break;
@@ -287,6 +301,73 @@ public class Servers
                 if (p != null)
                     k.Send(eCommand.resTollgateInfo, p.tollgates);
                 break;
+            default:
+                if (p != null)
+                    foreach (Func<Link, Player, eCommand, MemoryStream, bool> h in new Func<Link, Player, eCommand, MemoryStream, bool>[] { OnMainPage, OnCompanion, OnStages, OnFights, OnShop, OnRoles, OnEvents })
+                        if (h(k, p, cmd, body))
+                            break;
+                break;
+        }
+    }
+
+    /// <summary>The rows of a config table the game ships (data/res/Config/&lt;table&gt;.json).</summary>
+    public JsonData Rows(string table)
+    {
+        return JsonMapper.ToObject(File.ReadAllText(Path.Combine(data, "res/Config", table + ".json")));
+    }
+
+    /// <summary>The row of a config table with the given key, or null.</summary>
+    public JsonData Row(string table, int key)
+    {
+        foreach (JsonData r in Rows(table))
+            if ((int)r["key"] == key)
+                return r;
+        return null;
+    }
+
+    /// <summary>
+    /// Adds an award to a stored player as the client's Pack.addCommodity adds it to its copy: negative keys
+    /// are currencies, shards (SP) go to the role, equipment (ZB) to the equipment counts, a skin (PF) to the
+    /// role that owns it, anything else to the pack.
+    /// </summary>
+    public void Award(Player p, int key, int number)
+    {
+        talrono.evderex.PlayerInfo pi = p.data.playerinfo;
+        switch (key)
+        {
+            case -1: pi.gongde += number; return;
+            case -2: pi.zuanshi += number; return;
+            case -3: pi.renqiquannum += number; return;
+            case -4: pi.tili += number; return;
+            case -5: pi.tiaoZhanJuan += number; return;
+            case -6: pi.jingli += number; return;
+            case -7: pi.saodangJuan += number; return;
+            case -8: pi.linggan += number; return;
+        }
+        if (key < 0)
+            return;
+        JsonData c = Row("commodity", key);
+        string type = c != null && c.ContainsKey("type") ? (string)c["type"] : null;
+        if (type == "SP")
+        {
+            talrono.evderex.RoleInfo r = p.data.rolelist.rolelist.Find(x => x.key == key);
+            if (r == null)
+                p.data.rolelist.rolelist.Add(r = new talrono.evderex.RoleInfo { key = key, lv = 1, roleStar = 0, pinjie = -1 });
+            r.suiPianCount += number;
+        }
+        else if (type == "ZB")
+        {
+            JsonData e = Row("equip", key);
+            (e["equiptype"].ToString() == "1" ? p.data.zhuangbeiDataNan : p.data.zhuangbeiDataNv)[(int)e["order"] - 1].numberList[(int)e["type"] - 1] += number;
+        }
+        else if (type == "PF")
+            p.data.rolelist.rolelist.Find(x => x.key.ToString() == (string)c["charmtype"])?.ownPifuList.Add(int.Parse((string)c["iconres"]));
+        else
+        {
+            PackCommodity pc = p.data.pack.commoditys.Find(x => x.commodityKey == key);
+            if (pc == null)
+                p.data.pack.commoditys.Add(pc = new PackCommodity { commodityKey = key });
+            pc.number += number;
         }
     }
 

@@ -1,0 +1,36 @@
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+// Reaches the logged-in state as a player does (tests/StartTests.cs): a guest login, the server select and
+// the entry, until DataManager.hasInitEnd, against the one set of stand-in servers the tests share.
+public static class Game
+{
+    public static readonly Servers servers;
+    static Game() { servers = Servers.Start(Servers.DataDir()); }
+
+    public static void Do(params string[] commands) { foreach (string c in commands) Player.Command(c); }
+
+    /// <summary>A new guest enters the game; the server's stored player is returned.</summary>
+    public static Servers.Player Enter()
+    {
+        PlayerPrefs.DeleteKey("acount");
+        PlayerPrefs.DeleteKey("pass");
+        Player.Start();
+        Assert.True(HeadlessLoop.RunUntil(() => GameObject.Find("LoginCV/selLoginType/bg/yk") != null, 30));
+        Do("press yk", "press serverListBtn");
+        Assert.True(HeadlessLoop.RunUntil(() => PlayerPrefs.HasKey("acount") && GameObject.Find("server") != null, 10));
+        Do("press server", "press enterBtn");
+        Assert.True(HeadlessLoop.RunUntil(() => DataManager.hasInitEnd, 10));
+        return servers.PlayerOf(DataManager.playerinfo.account);
+    }
+
+    /// <summary>The same player enters again, so the init carries what the store now holds.</summary>
+    public static void Reenter()
+    {
+        Player.Start();
+        Assert.True(HeadlessLoop.RunUntil(() => GameObject.Find("LoginCV/login/serverName")?.GetComponent<Text>().text == "本机" && GameObject.Find("PopWindow/wait") == null, 30));
+        Do("press enterBtn");
+        Assert.True(HeadlessLoop.RunUntil(() => DataManager.hasInitEnd, 10));
+    }
+}
