@@ -52,6 +52,47 @@ public class StartTests
         Assert.Equal(name, DataManager.playerinfo.account);
     }
 
+    // The register form's own checks: a short name is refused at once, a taken one shows its error after
+    // the server's check, a free one clears it; a short password shows its hint; submit waits for two equal
+    // passwords. The check's reply comes before the register's on the same link.
+    [Fact]
+    public void RegisterFormChecksTheAccountAndPasswords()
+    {
+        Launch();
+        Do("press yk");
+        Assert.True(HeadlessLoop.RunUntil(() => PlayerPrefs.HasKey("acount"), 10));
+        string taken = DataManager.playerinfo.account;
+        Launch();
+        Do("press openRegist", "type registName abc");
+        Text zhError = GameObject.Find("LoginCV/regist/zhError").GetComponent<Text>(), mimaError = GameObject.Find("LoginCV/regist/mimaError").GetComponent<Text>();
+        Assert.True(HeadlessLoop.RunUntil(() => Shown("okWindow/img/des") == "账号长度最少4最多16", 10));
+        Do("press ok", "type registName " + taken);
+        Assert.True(HeadlessLoop.RunUntil(() => zhError.enabled, 10));
+        Do("type registName f" + Environment.TickCount % 100000, "type registPass 12345");
+        Assert.True(mimaError.enabled);
+        Do("type registPass 123456");
+        Assert.False(mimaError.enabled || GameObject.Find("LoginCV/regist/registBtn").GetComponent<Button>().interactable);
+        Do("type registPass2 123456", "press registBtn");
+        Assert.True(HeadlessLoop.RunUntil(() => Shown("okWindow/img/des") == "注册成功", 10));
+        Assert.False(zhError.enabled);
+    }
+
+    // The update server names a higher appID: the client downloads the new app whole, then the start stops
+    // at the install, which is the device's (off device it fails with the client's message).
+    [Fact]
+    public void AHigherAppIDDownloadsTheNewApp()
+    {
+        string apk = Path.Combine(Application.persistentDataPath, "newUpdate.apk");
+        servers.appID = servers.app.appID + 1;
+        try
+        {
+            Player.Start();
+            Assert.True(HeadlessLoop.RunUntil(() => Shown("LoginCV/update/err")?.StartsWith("安装程序出错:" + apk) == true, 30));
+        }
+        finally { servers.appID = servers.app.appID; }
+        Assert.Equal(File.ReadAllBytes(Path.Combine(AppContext.BaseDirectory, "www/app", servers.app.appChild, servers.app.appChild + ".apk")), File.ReadAllBytes(apk));
+    }
+
     [Fact]
     public void WrongPasswordIsRefusedWithTheClientsMessage()
     {

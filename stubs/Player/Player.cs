@@ -52,17 +52,20 @@ public static class Player
         SceneManager.LoadScene("login");
     }
 
-    /// <summary>One frame, then the texts that changed in the game's open windows.</summary>
+    /// <summary>One frame, then the texts that appeared or changed in the game's open windows.</summary>
     public static void Frame()
     {
         HeadlessLoop.Tick();
         foreach (Text t in new List<Text>(shown.Keys))
-            if (t && t.gameObject.activeInHierarchy && t.text != shown[t] && (shown[t] = t.text) != string.Empty)
+        {
+            string now = t && t.isActiveAndEnabled ? t.text : string.Empty;
+            if (t && now != shown[t] && (shown[t] = now) != string.Empty)
             {
                 Transform w = t.transform;
                 while (w.parent != null && w.parent.parent != null) w = w.parent;
                 Console.WriteLine("[" + w.name + "] " + t.text);
             }
+        }
     }
 
     public static void Command(string line)
@@ -76,7 +79,14 @@ public static class Player
         else if (w[0] == "press")
             Press(go);
         else
-            go.GetComponent<InputField>().text = w.Length > 2 ? w[2] : string.Empty;
+            Type(go.GetComponent<InputField>(), w.Length > 2 ? w[2] : string.Empty);
+    }
+
+    /// <summary>The text typed into the field, then the edit ends (the field loses the focus).</summary>
+    static void Type(InputField f, string text)
+    {
+        f.text = text;
+        f.onEndEdit.Invoke(f.text);
     }
 
     public static void Press(GameObject go)
@@ -99,7 +109,7 @@ public static class Player
         return go;
     }
     static T Add<T>(string name, Transform parent, bool active = true) where T : Component { return Go(name, parent, active).AddComponent<T>(); }
-    static Text Txt(string name, Transform parent) { Text t = Add<Text>(name, parent); shown[t] = string.Empty; return t; }
+    static Text Txt(string name, Transform parent, string text = "") { Text t = Add<Text>(name, parent); t.text = text; shown[t] = string.Empty; return t; }
     static InputField Field(string name, Transform parent) { return Add<InputField>(name, parent); }
     static GameObject Btn(string name, Transform parent, UnityAction click)
     {
@@ -171,12 +181,23 @@ public static class Player
         login.loginbtn = Btn("loginBtn", normal, login.loginBtn);
 
         login.registobj = Go("regist", cv.transform, false);
-        Transform regist = login.registobj.transform;
-        login.registName = Field("registName", regist);
-        login.registPass = Field("registPass", regist);
-        login.registPass2 = Field("registPass2", regist);
+        Transform form = login.registobj.transform;
+        login.registName = Field("registName", form);
+        login.registPass = Field("registPass", form);
+        login.registPass2 = Field("registPass2", form);
         login.registPass.contentType = login.registPass2.contentType = InputField.ContentType.Password;
-        Btn("registBtn", regist, login.registBtn);
+        regist check = form.gameObject.AddComponent<regist>();
+        check.zh = login.registName;
+        check.mima1 = login.registPass;
+        check.mima2 = login.registPass2;
+        check.zhError = Txt("zhError", form, "账号已被注册");
+        check.mimaError = Txt("mimaError", form, "密码长度最少6位");
+        check.mimaError2 = Txt("mimaError2", form, "两次输入密码不一致");
+        check.submitBtn = Btn("registBtn", form, login.registBtn).GetComponent<Button>();
+        check.zh.onValueChanged.AddListener(s => check.onChangeZH());
+        check.zh.onEndEdit.AddListener(s => check.SubmitEventZhang());
+        check.mima1.onValueChanged.AddListener(s => check.onMimaChange1());
+        check.mima2.onValueChanged.AddListener(s => check.onMimaChange2());
 
         login.gonggao = Txt("gonggaoTxt", Go("gongao", cv.transform, false).transform);
 

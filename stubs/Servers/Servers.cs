@@ -26,6 +26,12 @@ public partial class Servers
     const int ServerID = 1;
 
     public readonly GameVersionInfo app;
+    /// <summary>
+    /// The appID that the update server's appversion.txt names; the shipped value is the client's own, so a
+    /// start skips the new app. A higher one makes the client download the new app file (&lt;appChild&gt;.apk,
+    /// the game's data folder packed) before anything else. Set here, or with "appid &lt;n&gt;" on the console.
+    /// </summary>
+    public int appID;
     readonly string web, www, data;
     readonly Dictionary<string, string> accounts = new Dictionary<string, string>();   // name -> password
     readonly Dictionary<string, string> passes = new Dictionary<string, string>();     // game-server pass -> account
@@ -49,7 +55,9 @@ public partial class Servers
         Servers s = Start(args.Length > 0 ? args[0] : DataDir());
         Console.WriteLine("update " + s.app.updateUrl + ", login " + s.app.loginIP + ":" + s.app.loginPort + ", game " + s.app.loginIP + ":" + GamePort + " (type quit to stop)");
         string line;
-        while ((line = Console.ReadLine()) != null && line != "quit") { }
+        while ((line = Console.ReadLine()) != null && line != "quit")
+            if (line.StartsWith("appid ") && int.TryParse(line.Substring(6), out int id))
+                s.appID = id;
         s.Stop();
     }
 
@@ -72,6 +80,11 @@ public partial class Servers
         web = Path.Combine(AppContext.BaseDirectory, "web");
         www = Path.Combine(AppContext.BaseDirectory, "www");
         Publish(data, Path.Combine(www, "res", app.resChild));
+        appID = app.appID;
+        string apk = Path.Combine(www, "app", app.appChild, app.appChild + ".apk");
+        Directory.CreateDirectory(Path.GetDirectoryName(apk));
+        File.Delete(apk);
+        ZipFile.CreateFromDirectory(data, apk);
     }
 
     /// <summary>
@@ -143,11 +156,19 @@ public partial class Servers
         }) { IsBackground = true }.Start();
     }
 
-    // ---- update server: the static web files, the published bundles with resversion.txt
+    // ---- update server: the static web files, the published bundles with resversion.txt, the app with its
+    // appversion.txt ("name;appID;size")
 
     void Serve(HttpListenerContext c)
     {
         string path = Uri.UnescapeDataString(c.Request.Url.AbsolutePath).TrimStart('/');
+        if (path == "app/" + app.appChild + "/appversion.txt")
+        {
+            Console.WriteLine("[update] GET /" + path);
+            var apk = new FileInfo(Path.Combine(www, "app", app.appChild, app.appChild + ".apk"));
+            c.Response.Close(System.Text.Encoding.UTF8.GetBytes(apk.Name + ";" + appID + ";" + apk.Length), false);
+            return;
+        }
         string file = File.Exists(Path.Combine(www, path)) ? Path.Combine(www, path) : Path.Combine(web, path);
         Console.WriteLine("[update] GET /" + path + (File.Exists(file) ? string.Empty : " 404"));
         if (!File.Exists(file))
@@ -218,6 +239,12 @@ public partial class Servers
                 list.list.Add(new ServerInfo { name = "本机", isHuobao = false, serverip = app.loginIP, serverPort = GamePort, serverID = ServerID, isDefault = true });
                 k.Send(eCommand.resServerList, list);
                 break;
+            case eCommand.reqRegistCheckZH:
+            {
+                var a = Serializer.Deserialize<CommonCMD>(body);
+                k.Send(eCommand.resRegistCheckZH, new CommonCMD { attachInfo = accounts.ContainsKey(a.attachInfo ?? string.Empty) ? "账号已存在" : "OK" });
+                break;
+            }
             case eCommand.REGISTER:
             {
                 var a = Serializer.Deserialize<Account>(body);

@@ -1,8 +1,8 @@
 // Stands in for UnityEngine.UI, headless: the widgets are the data the scripts read and set (text,
 // sprite, colour, fill, interactable, scroll position, slider value…). Button.onClick fires on a pointer
-// click (ExecuteEvents); ScrollRect moves its content from the normalized positions; Slider raises
-// onValueChanged; a ContentSizeFitter's layout runs once a frame after it was marked dirty (enabled, or
-// the Text changed). Text measures itself without a font: full-width characters take fontSize, others
+// click (ExecuteEvents); InputField and Slider raise onValueChanged; ScrollRect moves its content from the
+// normalized positions; a ContentSizeFitter's layout runs once a frame after it was marked dirty (enabled,
+// or the Text changed). Text measures itself without a font: full-width characters take fontSize, others
 // half of it; lines wrap at the rect's width.
 using System;
 using System.Collections.Generic;
@@ -122,11 +122,22 @@ namespace UnityEngine.UI
     {
         public enum ContentType { Standard = 0, Password = 7 }
         public ContentType contentType { get; set; }
+        [Serializable] public class OnChangeEvent : UnityEvent<string> { }
+        [Serializable] public class SubmitEvent : UnityEvent<string> { }
+        // A changed text raises onValueChanged, as the engine does; the end of an edit (focus leaving the
+        // field) is the host's: it raises onEndEdit.
+        public OnChangeEvent onValueChanged { get; set; } = new OnChangeEvent();
+        public SubmitEvent onEndEdit { get; set; } = new SubmitEvent();
         string value = "";
         public string text
         {
             get { return value; }
-            set { this.value = value ?? ""; }
+            set
+            {
+                if (this.value == (value ?? "")) return;
+                this.value = value ?? "";
+                onValueChanged.Invoke(this.value);
+            }
         }
         // The label showing the text is linked in the editor, and no scene data is stored: there is no
         // label to update.
