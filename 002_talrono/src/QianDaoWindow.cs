@@ -209,9 +209,9 @@ public class QianDaoWindow : MonoBehaviour , IPresetInspectorBtn
             qiandaobtnEff.SetActive( false );
             qianDaoDayCount++;
             qiandaoDays.text = qianDaoDayCount.ToString();
-            // Recording the day lets getCurDayState and hasDoQianDao report it as claimed without
-            // a reload.
-            DataManager.qianDaoList.Add( DateTime.Now.Day );
+            // Recording the signed cell's day (its config key) lets getCurDayState report it as
+            // claimed without a reload; before 05:10 that cell is yesterday's, not DateTime.Now.Day.
+            DataManager.qianDaoList.Add( taday.data.config.key );
             resetBaoXiang();
             Main.self.mainpage.QDHD.enabled = false;
 
