@@ -126,7 +126,7 @@ public class NvPuSelect : MonoBehaviour
         role.sk.gameObject.SetActive(true);
 
         // The split point is the length of this sample sentence; any description text past it goes
-        // into ddescribe2.
+        // into ddescribe2, and a shorter description goes whole into ddescribe.
         int decindex = "天真可爱的小萝莉，喜欢撒娇，有点冒失，但是对待工作态度".Length;
         if (role.describe.Length > decindex)
         {
@@ -135,7 +135,7 @@ public class NvPuSelect : MonoBehaviour
         }
         else
         {
-            ddescribe.text = role.describe.Substring(0, decindex);
+            ddescribe.text = role.describe;
         }
 
         dname.text = role.name;
