@@ -287,6 +287,7 @@ public partial class Servers
                     break;
                 }
                 p = new Player { data = NewPlayer(r, (nextID++).ToString()) };
+                NewTasks(p);
                 players.Add(k.account, p);
                 p.link = k;
                 var pi = p.data.playerinfo;
