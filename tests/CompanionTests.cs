@@ -204,6 +204,9 @@ public class CompanionTests
         Assert.True(HeadlessLoop.RunUntil(() => DataManager.playerinfo.zuanshi.value == zuanshi + 50, 10));
         Assert.Equal(3, Task(w.pchengjiu, 27).getData<RenWuData>().dostate);
 
+        Net2.sendMSG(eCommand.reqQiandao, new CommonCMD());   // signing in finishes the sign-in task: pushed
+        Assert.True(HeadlessLoop.RunUntil(() => DataManager.renwuList.Find(t => t.key == 1).dostate == 2, 10));
+        Assert.Equal(2, Task(w.prichang, 1).getData<RenWuData>().dostate);
         Task(w.ptiaozhan, 2).onButton();   // unfinished: its page ("任务") is already open, nothing is sent
         Net2.sendMSG(eCommand.reqGetRenwu, new ReqGetRenwu { type = 3, key = 26 });
         Net2.sendMSG(eCommand.reqGetRenwu, new ReqGetRenwu { type = 3, key = 27 });
@@ -212,6 +215,7 @@ public class CompanionTests
         Assert.Equal(3, DataManager.renwuList.Find(t => t.key == 27).dostate);
         Assert.Equal(1, DataManager.renwuList.Find(t => t.key == 26).dostate);
         Assert.Equal(1, DataManager.renwuList.Find(t => t.key == 2).dostate);
+        Assert.Equal(2, DataManager.renwuList.Find(t => t.key == 1).dostate);
     }
 
     static PackElement_RenWu Task(Pack pack, int key)

@@ -22,6 +22,15 @@ public partial class Servers
             p.data.renWuList.Add(new ResRenWuInfo { type = (int)r["type"], key = (int)r["key"], dostate = 1 });
     }
 
+    /// <summary>A task not yet done becomes finished (claimable), and the client is told (the 136 push).</summary>
+    static void Finish(Link k, ResRenWuInfo t)
+    {
+        if (t == null || t.dostate != 1)
+            return;
+        t.dostate = 2;
+        k.Send(eCommand.resRenWuInfo, t);
+    }
+
     bool NameTaken(Player p, string name)
     {
         return players.Values.Any(o => o != p && o.data.playerinfo.name == name);
@@ -70,6 +79,10 @@ public partial class Servers
                     p.data.qiandaoDates.Add(day.Day);
                     JsonData row = Row("qiandao", day.Day);
                     Award(p, (int)row["commodity"], (int)row["number"]);
+                    // A task that leads to the sign-in page is done by signing in: pushed as finished.
+                    foreach (JsonData r in Rows("renwu"))
+                        if ((string)r["gopage"] == "签到")
+                            Finish(k, p.data.renWuList.Find(x => x.key == (int)r["key"] && x.type == (int)r["type"]));
                 }
                 return true;
             }
