@@ -250,7 +250,6 @@ public class CompanionTests
         p.gameObject.AddComponent<ScrollRect>();
         p.templateResPath = string.Empty;
         p.itemtemplate = Ui<PackElement_RenWu>(p.transform).gameObject;
-        p.gameObject.SetActive(true);
         return p;
     }
 
@@ -276,9 +275,9 @@ public class CompanionTests
     public void ClipsLoadAndTheVolumeSetIsReadBack()
     {
         Game.Enter();
+        PlayerPrefs.DeleteKey("vxg");
         MainOf();
         Music.PlayAudioLoop("ms/bgmain");
-        Music.PlayAudioOnce("nvpu/yinv/1");
         Assert.True(HeadlessLoop.RunUntil(() => Music.self.audioloop.isPlaying, 10));
         LuaMGR.Init();
         string dir = Path.Combine(LuaConst.luaResDir, "test");
@@ -287,7 +286,7 @@ public class CompanionTests
         LuaMGR.dofile("test/volume");
         LuaMGR.callFunc("setVolume", 0.25);
         Assert.Equal(0.25f, Music.self.volume);
-        Music.PlayAudioOnce("ms/lingqu");
+        Music.PlayAudioOnce("nvpu/yinv/1");
         Assert.True(HeadlessLoop.RunUntil(() => Music.self.audioonce.volume == 0.25f, 10));
         MainOf();   // the next start reads it back
         Assert.Equal(0.25f, Music.self.volume);
