@@ -1,0 +1,56 @@
+-- Timed gift packs. Main.Start runs this file (LuaMGR.dofile("logic/timedHuoDong")) and calls init with Main's
+-- object; Main.show calls tryShowLibao when no guide step takes the main page.
+-- reqArrivedLibao (205) asks for the pack on offer; resTimedLibao (242) answers it as TimedGiftInfo
+-- {remainSeconds = 1, liBaoKey = 3, key 0: none}; the pack's row (Config/timedGift) gives its name and cost.
+timedHuoDong = { shown = {} }
+
+-- a protobuf varint at i of the bytes b: the value and the index after it
+function timedHuoDong.varint(b, i)
+  local n, s, c = 0, 0
+  repeat
+    c = b:byte(i)
+    n = n | ((c & 0x7f) << s)
+    i, s = i + 1, s + 7
+  until c < 0x80
+  return n, i
+end
+
+-- a message of varint fields only, as a table by field number
+function timedHuoDong.fields(b)
+  local f, i, k = {}, 1
+  while i <= #b do
+    k, i = timedHuoDong.varint(b, i)
+    f[k >> 3], i = timedHuoDong.varint(b, i)
+  end
+  return f
+end
+
+-- the value of a field in the config row of a key (one row a line)
+function timedHuoDong.config(key, field)
+  for line in lucall.getConfig("Config/timedGift"):gmatch("[^\n]+") do
+    if line:match('"key":%s*' .. key .. '[,}]') then
+      return line:match('"' .. field .. '":%s*"?([^",}]*)')
+    end
+  end
+end
+
+function init(main)
+  timedHuoDong.main = main
+  lucall.setrec(242, timedHuoDong.onTimedLibao)
+end
+
+function timedHuoDong.onTimedLibao(b)
+  local f = timedHuoDong.fields(b)
+  timedHuoDong.key, timedHuoDong.remain = f[3] or 0, f[1] or 0
+  tryShowLibao()
+end
+
+-- shows the pack on offer, once a pack
+function tryShowLibao()
+  local key = timedHuoDong.key
+  if key and key > 0 and not timedHuoDong.shown[key] then
+    timedHuoDong.shown[key] = true
+    lucall.popOKWindow("限时礼包:" .. timedHuoDong.config(key, "name") .. " " .. timedHuoDong.config(key, "cost")
+      .. "钻石 剩余" .. math.ceil(timedHuoDong.remain / 60) .. "分钟", nil)
+  end
+end
