@@ -58,6 +58,8 @@ public class MainPageTests
             CommodityView cv = m.popui.huoqutishi.cv[i] = Add<CommodityView>("cv" + i, m.popui.huoqutishi.transform);
             cv.number = Add<Text>("number", cv.transform);
             cv.name = Add<Text>("name", cv.transform);
+            cv.typeimg = Add<Image>("type", cv.transform);
+            cv.icon = Add<Image>("icon", cv.transform);
         }
 
         MainPageView v = m.mainpage = Add<MainPageView>("mainpage", root.transform);
@@ -89,6 +91,22 @@ public class MainPageTests
 
         GongaoXiaoxi g = m.gonggao = Add<GongaoXiaoxi>("gonggao", root.transform, false);
         g.lingquEff = Add<EffectObj>("lingquEff", g.transform);
+        g.clearBtn = Go("clear", g.transform);
+        g.lingquBtn = Go("lingquAll", g.transform);
+        g.btnGroup = Add<SingleSelectBtnGroup>("tabs", g.transform);
+        g.btnGroup.selectBtns = new SingleSelectBtn[2];
+        for (int i = 0; i < 2; i++)
+        {
+            SingleSelectBtn b = g.btnGroup.selectBtns[i] = Add<SingleSelectBtn>("tab" + i, g.btnGroup.transform);
+            b.group = g.btnGroup;
+            b.viewimg = b.gameObject.AddComponent<Image>();
+            b.onSelect = new UnityEngine.Events.UnityEvent();
+            b.unSelect = new UnityEngine.Events.UnityEvent();
+        }
+        g.btnGroup.selectBtns[0].onSelect.AddListener(g.selGongGao);
+        g.btnGroup.selectBtns[0].unSelect.AddListener(g.unSelGongGao);
+        g.btnGroup.selectBtns[1].onSelect.AddListener(g.selXiaoXi);
+        g.btnGroup.selectBtns[1].unSelect.AddListener(g.unSelXiaoXi);
         g.youjianPack = List<PackElement_XiaoXi>("youjian", g.transform, e =>
         {
             e.rect = (RectTransform)e.transform;
@@ -109,7 +127,8 @@ public class MainPageTests
 
     static PackElement_XiaoXi[] Mails()
     {
-        return Main.self.gonggao.youjianPack.elements.Cast<PackElement_XiaoXi>().Where(e => e.data != null).ToArray();
+        PackElement[,] rows = Main.self.gonggao.youjianPack.elements;
+        return rows == null ? new PackElement_XiaoXi[0] : rows.Cast<PackElement_XiaoXi>().Where(e => e.data != null).ToArray();
     }
 
     static string Shown()
@@ -117,18 +136,80 @@ public class MainPageTests
         return GameObject.Find("okWindow/img/des")?.GetComponent<Text>().text;
     }
 
+    /// <summary>The OK window shows the text; the player closes it.</summary>
+    static void Seen(string text)
+    {
+        Assert.True(HeadlessLoop.RunUntil(() => Shown() == text, 10));
+        Game.Do("press ok");
+    }
+
+    /// <summary>A player enters and the main page starts, up to the timed gift it shows.</summary>
+    static Servers.Player Start(out Main m)
+    {
+        Servers.Player p = Game.Enter();
+        Main main = m = BuildMain();
+        Assert.True(HeadlessLoop.RunUntil(() => main.transform.Find("waitInit") == null && Mails().Length == 1, 10));
+        Seen("限时礼包:新手限时礼包 60钻石 剩余1440分钟");
+        return p;
+    }
+
+    static void Redeem(Main m, string code)
+    {
+        m.mainpage.DuiHuanMaOpenBtn();
+        m.mainpage.duiHuanInput.text = code;
+        m.mainpage.DuiHuanMaBtn();
+    }
+
+    static PackElement_XiaoXi Mail(string name)
+    {
+        return Mails().First(e => e.des.text.StartsWith(name));
+    }
+
     [Fact]
     public void MainPageStartsWithMailAndNotices()
     {
-        Servers.Player p = Game.Enter();
-        Main m = BuildMain();
-        Assert.True(HeadlessLoop.RunUntil(() => m.transform.Find("waitInit") == null && m.mainpage.qiandao.gameObject.activeSelf && Mails().Length == 1, 10));
+        Servers.Player p = Start(out Main m);
+        Assert.True(m.mainpage.qiandao.gameObject.activeSelf);   // not signed in today
         Assert.Equal(p.data.playerinfo.name, m.mainpage.nametxt.text);
         Assert.Equal("60/60", m.mainpage.tili.text);
         Assert.Contains("欢迎", Mails()[0].des.text);
         Assert.True(m.mainpage.XXHD.enabled);
         Assert.Equal("开服公告", m.gonggao.gongGaoPack.elements[0, 0].GetComponent<PackElement_GongGao>().title.text);
-        // the timed gift on offer, from logic/timedHuoDong's tryShowLibao
-        Assert.True(HeadlessLoop.RunUntil(() => Shown() == "限时礼包:新手限时礼包 60钻石 剩余1440分钟", 10));
+    }
+
+    [Fact]
+    public void GiftCodeLandsInTheMailboxAndItsClaimAddsTheAward()
+    {
+        Servers.Player p = Start(out Main m);
+        int zuanshi = DataManager.playerinfo.zuanshi.value;
+        Redeem(m, "123");
+        Seen("错误:兑换码不存在");
+        Redeem(m, "20180511");
+        Seen("兑换成功请在邮箱查看");
+        Assert.True(HeadlessLoop.RunUntil(() => Mails().Length == 2, 10));
+        m.mainpage.openGongGaoBtn();
+        Mail("兑换码奖励").lingQuBtn();
+        Assert.True(HeadlessLoop.RunUntil(() => !m.gonggao.isLingquState, 10));
+        Assert.Equal(zuanshi + 100, DataManager.playerinfo.zuanshi.value);
+        Assert.Equal(zuanshi + 100, p.data.playerinfo.zuanshi);
+        Assert.False(Mail("兑换码奖励").lingquBtn.interactable);
+        Redeem(m, "20180511");
+        Seen("错误:兑换码已使用");
+    }
+
+    [Fact]
+    public void ClaimingAVipMailThenDeletingLeavesTheListTheServerAnswers()
+    {
+        Servers.Player p = Start(out Main m);
+        Redeem(m, "20180512");
+        m.mainpage.openGongGaoBtn();
+        Assert.True(HeadlessLoop.RunUntil(() => Mails().Length == 2, 10));
+        Mail("兑换码奖励").lingQuBtn();
+        Assert.True(HeadlessLoop.RunUntil(() => DataManager.vipInfo.vipkey == 2 && !m.gonggao.isLingquState, 10));
+        Assert.Equal(30, DataManager.vipInfo.remainDays);
+        m.gonggao.clearAll();
+        Assert.True(HeadlessLoop.RunUntil(() => Mails().Length == 1, 10));
+        Assert.Equal("欢迎", Mails()[0].getData<XiaoXi>().itemData.name);
+        Assert.Equal(new[] { "欢迎" }, p.mail.Select(x => x.name));
     }
 }

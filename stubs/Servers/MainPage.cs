@@ -15,7 +15,7 @@ public partial class Servers
     };
 
     /// <summary>The gift codes the server accepts, each with its award (key, number); each player uses a code once.</summary>
-    public readonly Dictionary<int, int[]> giftCodes = new Dictionary<int, int[]> { { 20180511, new[] { -2, 100 } } };
+    public readonly Dictionary<int, int[]> giftCodes = new Dictionary<int, int[]> { { 20180511, new[] { -2, 100 } }, { 20180512, new[] { -10, 30 } } };
 
     public partial class Player
     {
