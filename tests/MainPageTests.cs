@@ -175,6 +175,8 @@ public class MainPageTests
         Assert.Contains("欢迎", Mails()[0].des.text);
         Assert.True(m.mainpage.XXHD.enabled);
         Assert.Equal("开服公告", m.gonggao.gongGaoPack.elements[0, 0].GetComponent<PackElement_GongGao>().title.text);
+        Assert.Equal(1, DataManager.libao.lingquAwardKey);   // the timed gift on offer, kept by logic/timedHuoDong
+        Assert.Equal(60, DataManager.libao.allcastZuanshi);
     }
 
     [Fact]

@@ -15,6 +15,7 @@ public static class LuaBinder
 		PlayerDataWrap.Register(L);
 		PlayerInfoWrap.Register(L);
 		lucallWrap.Register(L);
+		libaoDataWrap.Register(L);
 		L.BeginModule("LuaInterface");
 		LuaInterface_EventObjectWrap.Register(L);
 		LuaInterface_LuaConstructorWrap.Register(L);

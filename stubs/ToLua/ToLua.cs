@@ -57,6 +57,12 @@ namespace LuaInterface
             return index > 0 && index < objects.Count ? objects[index] : null;
         }
 
+        /// <summary>Puts a changed copy of a value-type object in its slot.</summary>
+        public void SetBack(int index, object obj)
+        {
+            if (GetObject(index) != null) objects[index] = obj;
+        }
+
         /// <summary>Frees the slot; the object keeps the index of a newer userdata if it has one.</summary>
         public void Remove(int index)
         {
@@ -111,6 +117,12 @@ namespace LuaInterface
         {
             if (LuaDLL.lua_type(L, stackPos) != LuaTypes.LUA_TUSERDATA || (ulong)LuaDLL.lua_rawlen(L, stackPos) != sizeof(int)) return -1;
             return *(int*)LuaDLL.lua_touserdata(L, stackPos);
+        }
+
+        /// <summary>The userdata at stackPos holds o from now on (a struct's setter writes its changed copy back).</summary>
+        public static void SetBack(IntPtr L, int stackPos, object o)
+        {
+            LuaState.Get(L).translator.SetBack(UserdataIndex(L, stackPos), o);
         }
 
         /// <summary>Removes the object of the userdata at 1 from the map; the userdata then holds nothing.</summary>

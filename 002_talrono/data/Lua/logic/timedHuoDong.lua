@@ -1,7 +1,7 @@
 -- Timed gift packs. Main.Start runs this file (LuaMGR.dofile("logic/timedHuoDong")) and calls init with Main's
 -- object; Main.show calls tryShowLibao when no guide step takes the main page.
--- reqArrivedLibao (205) asks for the pack on offer; resTimedLibao (242) answers it as TimedGiftInfo
--- {remainSeconds = 1, liBaoKey = 3, key 0: none}; the pack's row (Config/timedGift) gives its name and cost.
+-- showMain (logic/main) asks for the pack on offer with reqArrivedLibao (205); resTimedLibao (242) answers TimedGiftInfo
+-- {remainSeconds = 1, liBaoKey = 3}; the pack's row (Config/timedGift) gives its name and cost.
 timedHuoDong = { shown = {} }
 
 -- a protobuf varint at i of the bytes b: the value and the index after it
@@ -36,21 +36,27 @@ end
 
 function init(main)
   timedHuoDong.main = main
+  timedHuoDong.onTimedLibao("")   -- no pack known yet
   lucall.setrec(242, timedHuoDong.onTimedLibao)
 end
 
+-- the pack on offer goes to DataManager.libao: lingquAwardKey its key (0: none), allcastZuanshi its cost
 function timedHuoDong.onTimedLibao(b)
   local f = timedHuoDong.fields(b)
-  timedHuoDong.key, timedHuoDong.remain = f[3] or 0, f[1] or 0
+  local libao = DataManager.libao
+  libao.lingquAwardKey = f[3] or 0
+  libao.allcastZuanshi = libao.lingquAwardKey > 0 and tonumber(timedHuoDong.config(libao.lingquAwardKey, "cost")) or 0
+  DataManager.libao = libao
+  timedHuoDong.remain = f[1] or 0
   tryShowLibao()
 end
 
 -- shows the pack on offer, once a pack
 function tryShowLibao()
-  local key = timedHuoDong.key
-  if key and key > 0 and not timedHuoDong.shown[key] then
-    timedHuoDong.shown[key] = true
-    lucall.popOKWindow("限时礼包:" .. timedHuoDong.config(key, "name") .. " " .. timedHuoDong.config(key, "cost")
+  local libao = DataManager.libao
+  if libao.lingquAwardKey > 0 and not timedHuoDong.shown[libao.lingquAwardKey] then
+    timedHuoDong.shown[libao.lingquAwardKey] = true
+    lucall.popOKWindow("限时礼包:" .. timedHuoDong.config(libao.lingquAwardKey, "name") .. " " .. libao.allcastZuanshi
       .. "钻石 剩余" .. math.ceil(timedHuoDong.remain / 60) .. "分钟", nil)
   end
 end
