@@ -184,6 +184,8 @@ public class MainPageTests
     {
         Servers.Player p = Start(out Main m);
         int zuanshi = DataManager.playerinfo.zuanshi.value;
+        Redeem(m, "abc");
+        Seen("格式错误");
         Redeem(m, "123");
         Seen("错误:兑换码不存在");
         Redeem(m, "20180511");
@@ -191,9 +193,8 @@ public class MainPageTests
         Assert.True(HeadlessLoop.RunUntil(() => Mails().Length == 2, 10));
         m.mainpage.openGongGaoBtn();
         Mail("兑换码奖励").lingQuBtn();
-        Assert.True(HeadlessLoop.RunUntil(() => !m.gonggao.isLingquState, 10));
+        Assert.True(HeadlessLoop.RunUntil(() => !m.gonggao.isLingquState && p.data.playerinfo.zuanshi == zuanshi + 100, 10));
         Assert.Equal(zuanshi + 100, DataManager.playerinfo.zuanshi.value);
-        Assert.Equal(zuanshi + 100, p.data.playerinfo.zuanshi);
         Assert.False(Mail("兑换码奖励").lingquBtn.interactable);
         Redeem(m, "20180511");
         Seen("错误:兑换码已使用");
@@ -204,6 +205,7 @@ public class MainPageTests
     {
         Servers.Player p = Start(out Main m);
         Redeem(m, "20180512");
+        Seen("兑换成功请在邮箱查看");
         m.mainpage.openGongGaoBtn();
         Assert.True(HeadlessLoop.RunUntil(() => Mails().Length == 2, 10));
         Mail("兑换码奖励").lingQuBtn();

@@ -1,5 +1,5 @@
 -- Timed gift packs. Main.Start runs this file (LuaMGR.dofile("logic/timedHuoDong")) and calls init with Main's
--- object; Main.show calls tryShowLibao when no guide step takes the main page.
+-- object; Main.show calls tryShowLibao when no guide step takes the main page (only then is a pack shown).
 -- showMain (logic/main) asks for the pack on offer with reqArrivedLibao (205); resTimedLibao (242) answers TimedGiftInfo
 -- {remainSeconds = 1, liBaoKey = 3}; the pack's row (Config/timedGift) gives its name and cost.
 timedHuoDong = { shown = {} }
@@ -35,7 +35,6 @@ function timedHuoDong.config(key, field)
 end
 
 function init(main)
-  timedHuoDong.main = main
   timedHuoDong.onTimedLibao("")   -- no pack known yet
   lucall.setrec(242, timedHuoDong.onTimedLibao)
 end
@@ -48,11 +47,14 @@ function timedHuoDong.onTimedLibao(b)
   libao.allcastZuanshi = libao.lingquAwardKey > 0 and tonumber(timedHuoDong.config(libao.lingquAwardKey, "cost")) or 0
   DataManager.libao = libao
   timedHuoDong.remain = f[1] or 0
-  tryShowLibao()
+  if timedHuoDong.tried then
+    tryShowLibao()
+  end
 end
 
--- shows the pack on offer, once a pack
+-- shows the pack on offer, once a pack; a pack that is still being asked for shows when it comes
 function tryShowLibao()
+  timedHuoDong.tried = true
   local libao = DataManager.libao
   if libao.lingquAwardKey > 0 and not timedHuoDong.shown[libao.lingquAwardKey] then
     timedHuoDong.shown[libao.lingquAwardKey] = true
