@@ -387,11 +387,10 @@ public class ChouKa : MonoBehaviour {
             }
 
 
-            // The award is added to the pack. The returned data's number is then set to this
-            // draw's amount, so the view shows what was drawn rather than the new total.
-            MyPackData pd = Main.self.pack.addCommodity(award.key, award.number);
+            // The award is added to the pack. The view gets a copy holding this draw's amount, so it
+            // shows what was drawn and the pack's own entry keeps its total.
+            MyPackData pd = new MyPackData(award.number, Main.self.pack.addCommodity(award.key, award.number).config);
 
-            pd.commodityNumber = award.number;
             // The icon is loaded first so the view has its sprite when init runs after the delay.
             ResLoader.LoadTask<Sprite> re = ResLoader.LoadOrPeek<Sprite>(resPath);
             yield return re;
@@ -438,8 +437,7 @@ public class ChouKa : MonoBehaviour {
                 roleConfig rc = roleConfigLoader.GetConfig(ai.key, false);
                 if (rc != null)
                 {
-                    MyPackData pd = Main.self.pack.addCommodity(ai.key, ai.number);
-                    pd.commodityNumber = ai.number;
+                    MyPackData pd = new MyPackData(ai.number, Main.self.pack.addCommodity(ai.key, ai.number).config);
                     if (ConfigExtern.getMaxCharmT(rc) == CharmType.SR)
                     {
                         Music.PlayAudioOnce("ms/xiy", -1f);
@@ -460,8 +458,7 @@ public class ChouKa : MonoBehaviour {
                 else
                 {
                     commodityConfig cc = commodityConfigLoader.GetConfig(ai.key);
-                    MyPackData pd = Main.self.pack.addCommodity(ai.key, ai.number);
-                    pd.commodityNumber = ai.number;
+                    MyPackData pd = new MyPackData(ai.number, Main.self.pack.addCommodity(ai.key, ai.number).config);
                     // Items of type L80 get the special reveal. All other items go straight to
                     // their slot.
                     if (cc.type == "L80")
