@@ -13,7 +13,6 @@ public class ShopTests
 {
     static readonly Servers servers = Game.servers;
     static readonly List<GameObject> scene = new List<GameObject>();
-    static ShopTests() { Application.logMessageReceived += (c, st, t) => { if (t == LogType.Exception) Console.Error.WriteLine("DBG " + st); }; }
 
     /// <summary>
     /// A T on a new inactive object, as its prefab gives it: set runs first, then every reference field
@@ -178,5 +177,101 @@ public class ShopTests
         Assert.Equal("(0/40)", m.ck.oneTimesShow.text);
         Assert.Equal(owned, Owned(p));
         Assert.Equal(0, Stored(() => p.data.onceTimes));
+    }
+
+    [Fact]
+    public void ShopListsRefreshesAndSells()
+    {
+        Servers.Player p = Game.Enter();
+        Stored(() => { p.data.playerinfo.gongde = 1000; return p.data.playerinfo.zuanshi = 10; });
+        Game.Reenter();
+        TaobaoCity tb = Scene().taobao;
+        tb.show(null, TaobaoCity.showtype.yunying);
+        Assert.True(HeadlessLoop.RunUntil(() => tb.tiantingPack.hasInit && tb.buyinfo.buyNumber == 1, 10));
+        Assert.Equal(Stored(() => p.offers.ToArray()), DataManager.commodityListTQ.Select(c => c.key).ToArray());
+        Assert.Equal("免费", tb.refreshUseZuanshi.text);
+        commodityConfig first = DataManager.commodityListTQ[0];
+        Assert.Equal(first.name, tb.showinfo.name.text);
+        tb.btnBuy();
+        Assert.True(HeadlessLoop.RunUntil(() => Stored(() => p.data.playerinfo.gongde) == 1000 - first.priceIn, 5));
+        Assert.Equal(1000 - first.priceIn, DataManager.playerinfo.gongde.value);
+
+        tb.refreshTQbtn();
+        Assert.True(HeadlessLoop.RunUntil(() => tb.refreshUseZuanshi.text == "4", 5));
+        Assert.Equal("换一批(1/40)", tb.refreshTimes.text);
+        Assert.Equal(8, DataManager.playerinfo.zuanshi.value);
+        Game.Reenter();
+        Assert.Equal(8, DataManager.playerinfo.zuanshi.value);
+        Assert.Equal(1, DataManager.mypack[first.key].commodityNumber);
+    }
+
+    [Fact]
+    public void BagShowsGiftsTaskItemsAndLikesAndSells()
+    {
+        Servers.Player p = Game.Enter();
+        Stored(() => { servers.Award(p, 301, 3); servers.Award(p, 303, 1); return 0; });
+        Game.Reenter();
+        GiftPack gp = Scene().pack;
+        gp.show(40, (c, n) => { });
+        Assert.True(HeadlessLoop.RunUntil(() => gp.p.hasInit, 5));
+        Assert.Equal("玫瑰", gp.use.namet.text);
+        Assert.Equal("x3", gp.use.numbert.text);
+        gp.showSuipian();
+        Assert.True(HeadlessLoop.RunUntil(() => gp.use.namet.text == "雨伞", 5));
+        gp.showLike(new List<commodityConfig> { commodityConfigLoader.GetConfig(302) });
+        Assert.True(HeadlessLoop.RunUntil(() => gp.use.namet.text == "巧克力" && gp.use.numbert.text == "x1", 5));
+
+        MyPackMSG.sendSell(301, 2);
+        Assert.True(HeadlessLoop.RunUntil(() => Stored(() => p.data.playerinfo.gongde) == 20, 5));
+        Game.Reenter();
+        Assert.Equal(1, DataManager.mypack[301].commodityNumber);
+        Assert.Equal(20, DataManager.playerinfo.gongde.value);
+    }
+
+    [Fact]
+    public void BuyingResourcesSyncsStaminaAndEnergyAndRefusesWithoutDiamonds()
+    {
+        Servers.Player p = Game.Enter();
+        Stored(() => p.data.playerinfo.zuanshi = 150);
+        Game.Reenter();
+        ZuanshiSC zs = Scene().zuanshisc;
+        zs.show(false);
+        Stored(() => p.data.playerinfo.tili += 5);
+        zs.buyTiliBtn();
+        Assert.True(HeadlessLoop.RunUntil(() => DataManager.playerinfo.tili.value == 125, 5));
+        zs.buyGongdeBtn();
+        Assert.True(HeadlessLoop.RunUntil(() => Stored(() => p.data.playerinfo.gongde) == 10000, 5));
+        Stored(() => p.data.playerinfo.jingli -= 1);
+        zs.buyJingliBtn();
+        Assert.True(HeadlessLoop.RunUntil(() => DataManager.playerinfo.jingli.value == 119, 5));
+        Assert.Equal("0", zs.zuanshiTxt.text);
+        zs.buyTiaoZhanQuanBtn();
+        Assert.True(HeadlessLoop.RunUntil(() => Asked() == "钻石不足，是否购买", 5));
+        Assert.Equal(5, DataManager.playerinfo.tiaozhanjuan.value);
+        Assert.Equal(5, Stored(() => p.data.playerinfo.tiaoZhanJuan));
+        Assert.Equal(0, Stored(() => p.data.playerinfo.zuanshi));
+    }
+
+    [Fact]
+    public void SkinBoughtInTheShopIsTheRolesAfterReentry()
+    {
+        Servers.Player p = Game.Enter();
+        Stored(() =>
+        {
+            servers.Award(p, 201, 10);
+            p.data.rolelist.rolelist[0].roleStar = 0;
+            p.data.rolelist.rolelist[0].lv = 10;
+            return p.data.playerinfo.zuanshi = 150;
+        });
+        Game.Reenter();
+        TaobaoCity tb = Scene().taobao;
+        tb.showPifu(null, DataManager.myroles[201]);
+        Assert.True(HeadlessLoop.RunUntil(() => tb.selpifu != null, 5));
+        Assert.Equal("林夕·夏装", tb.showinfo.name.text);
+        tb.btnBuy();
+        Assert.True(HeadlessLoop.RunUntil(() => Stored(() => p.data.playerinfo.zuanshi) == 50, 5));
+        Assert.Equal(50, DataManager.playerinfo.zuanshi.value);
+        Game.Reenter();
+        Assert.Contains(1, DataManager.myroles[201].ownPifuIndexList);
     }
 }
