@@ -98,6 +98,7 @@ public class ShopTests
         Main m = Main.self = go.AddComponent<Main>();
         m.bar = Make<Toolbar>();
         m.zuanshisc = Make<ZuanshiSC>();
+        m.zuanshisc.scPack.itemtemplate = Make<PackElement_SC>(m.zuanshisc.transform, e => Part(typeof(GameObject), "nameimg", (e.cv = Make<CommodityView>(e.transform)).transform, 0)).gameObject;
         m.popui = Make<PopUI>();
         m.popui.gameObject.SetActive(true);
         m.commonIcon = Make<StaticIconRes>();
@@ -195,6 +196,9 @@ public class ShopTests
         tb.btnBuy();
         Assert.True(HeadlessLoop.RunUntil(() => Stored(() => p.data.playerinfo.gongde) == 1000 - first.priceIn, 5));
         Assert.Equal(1000 - first.priceIn, DataManager.playerinfo.gongde.value);
+        tb.show(null, TaobaoCity.showtype.renwu);
+        Assert.True(HeadlessLoop.RunUntil(() => tb.showinfo.name.text == "雨伞", 5));
+        tb.show(null, TaobaoCity.showtype.gift);
 
         tb.refreshTQbtn();
         Assert.True(HeadlessLoop.RunUntil(() => tb.refreshUseZuanshi.text == "4", 5));
@@ -273,5 +277,26 @@ public class ShopTests
         Assert.Equal(50, DataManager.playerinfo.zuanshi.value);
         Game.Reenter();
         Assert.Contains(1, DataManager.myroles[201].ownPifuIndexList);
+    }
+
+    [Fact]
+    public void CurrencyPackKeepsTheDaysLimit()
+    {
+        Servers.Player p = Game.Enter();
+        Stored(() => p.data.playerinfo.zuanshi = 100);
+        Game.Reenter();
+        ZuanshiSC zs = Scene().zuanshisc;
+        zs.show(false);
+        Assert.True(HeadlessLoop.RunUntil(() => zs.scPack.hasInit && zs.scPack.elements[0, 0].data != null, 5));
+        var e = (PackElement_SC)zs.scPack.elements[0, 0];
+        Assert.Equal("体力包", e.namet.text);
+        e.onCLickBtn();
+        Assert.Equal("今日限购2/3次", e.numbelimit.text);
+        Assert.Equal(90, DataManager.playerinfo.tili.value);
+        Assert.True(HeadlessLoop.RunUntil(() => Stored(() => p.data.playerinfo.tili) == 90, 5));
+        Assert.Equal(80, Stored(() => p.data.playerinfo.zuanshi));
+        Game.Reenter();
+        Assert.Equal(2, FuFeiMSG.getHasBuyTimes(601));
+        Assert.Equal(80, DataManager.playerinfo.zuanshi.value);
     }
 }

@@ -33,7 +33,8 @@ public partial class Servers
             {
                 var r = Serializer.Deserialize<ReqChouJiang>(body);
                 int cost = r.mianfei ? 0 : Set("chouKaZuanshi") * (r.tenTimes ? 10 : 1);
-                bool refused = r.mianfei ? ChouKaRemain(p) > 0
+                // the client's whole-second clock may read the free draw up to a second early
+                bool refused = r.mianfei ? ChouKaRemain(p) > 1
                     : pi.zuanshi < cost || (r.tenTimes ? p.data.tenceTimes >= Set("maxTenceChoukaTimes") : p.data.onceTimes >= Set("maxOnceChoukaTimes"));
                 if (refused)
                     return true;
@@ -74,7 +75,7 @@ public partial class Servers
                 {
                     var all = new List<int>();
                     foreach (JsonData c in Rows("commodity"))
-                        if (c.ContainsKey("priceIn") && (int)c["priceIn"] > 0 && !c.ContainsKey("source") && (string)c["type"] != "PF" && (string)c["type"] != "RW")
+                        if (c.ContainsKey("priceIn") && (int)c["priceIn"] > 0 && !c.ContainsKey("source") && TypeOf(c) != "PF" && TypeOf(c) != "RW")
                             all.Insert(random.Next(all.Count + 1), (int)c["key"]);
                     p.offers = all.GetRange(0, Math.Min(12, all.Count));
                 }
@@ -101,7 +102,7 @@ public partial class Servers
                     p.scBought[r.commodityKey] = bought + r.number;
                     Award(p, (int)s[0], (int)s[1] * r.number);
                 }
-                else if ((string)c["type"] == "PF")
+                else if (TypeOf(c) == "PF")
                 {
                     if (pi.zuanshi < price)
                         return true;
@@ -193,6 +194,11 @@ public partial class Servers
             return false;
         pi.zuanshi -= Set(price);
         return true;
+    }
+
+    static string TypeOf(JsonData commodity)
+    {
+        return commodity.ContainsKey("type") ? (string)commodity["type"] : null;
     }
 
     /// <summary>The number of a globalSet key.</summary>
