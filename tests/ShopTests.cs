@@ -238,8 +238,10 @@ public class ShopTests
         Servers.Player p = Game.Enter();
         Stored(() => p.data.playerinfo.zuanshi = 150);
         Game.Reenter();
-        ZuanshiSC zs = Scene().zuanshisc;
-        zs.show(false);
+        Main m = Scene();
+        m.bar.items[0].onbtn();
+        ZuanshiSC zs = m.zuanshisc;
+        Assert.True(zs.scPage.activeSelf);
         Stored(() => p.data.playerinfo.tili += 5);
         zs.buyTiliBtn();
         Assert.True(HeadlessLoop.RunUntil(() => DataManager.playerinfo.tili.value == 125, 5));
