@@ -115,6 +115,7 @@ public class ShopTests
         tb.pifubtn.onSelect.AddListener(tb.btnPifuOpen);
         tb.pifubtn.unSelect.AddListener(tb.btnPifuClose);
         m.ck = Make<ChouKa>();
+        Make<RenwuWindow>().listenRenwuInfo();   // as Main.Start does: a draw can finish an achievement
         GameObject sel = (GameObject)Part(typeof(GameObject), "selectWindow", PopWindow.self.transform, 0);
         sel.SetActive(false);
         ((Text)Part(typeof(Text), "des", ((GameObject)Part(typeof(GameObject), "img", sel.transform, 0)).transform, 0)).text = string.Empty;
