@@ -97,7 +97,7 @@ public class HuoDongWindow : MonoBehaviour {
     {
         // Skips reloading when the requested image is already shown.
         if (img.sprite != null && img.sprite.name == name) return;
-        LuaMGR.callFunc("huodong.load", name, img);
+        LuaMGR.callFunc("huodong.load", name, img.transform);
     }
     public void btnOnScrollStopTo(Transform obj)
     {

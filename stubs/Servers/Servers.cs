@@ -288,6 +288,7 @@ public partial class Servers
                 }
                 p = new Player { data = NewPlayer(r, (nextID++).ToString()) };
                 players.Add(k.account, p);
+                NewEventsPlayer(p);
                 p.link = k;
                 var pi = p.data.playerinfo;
                 k.Send(eCommand.resCreatePlayer, new ResCreatePlayer { isReapeate = false, isFeifa = false, otherErrorInfo = string.Empty, roleID = pi.roleID, createTime = pi.createTime, playerName = pi.name });

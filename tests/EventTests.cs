@@ -1,0 +1,146 @@
+using System;
+using System.IO;
+using System.Net.Sockets;
+using System.Threading;
+using ProtoBuf;
+using talrono.evderex;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+using Xunit;
+
+// Events, share, recharge and VIP, the live room and error reporting, each from the method its button or
+// calling window calls, on the main scene's objects that the job reads (the engine scenes are not written).
+[Collection("Net2")]
+public class EventTests
+{
+    static readonly Servers servers = Game.servers;
+    static HuoquWupinTishi tishi;
+
+    static GameObject Go(string name, Transform parent, bool active = true)
+    {
+        var go = new GameObject(name);
+        go.AddComponent<RectTransform>();
+        go.transform.SetParent(parent, false);
+        go.SetActive(active);
+        return go;
+    }
+    static T Add<T>(string name, Transform parent) where T : Component { return Go(name, parent).AddComponent<T>(); }
+
+    /// <summary>
+    /// The main scene's objects these jobs read: Main (its Start, which sets Main.self, waits on the whole
+    /// scene, so self is set as Start sets it), the award popup, the main page's event mark, the pack, the
+    /// diamond screen with its privilege panel.
+    /// </summary>
+    static void MainScene()
+    {
+        GameObject root = Go("Main", null, false);
+        Main main = Main.self = root.AddComponent<Main>();
+        main.popui = root.AddComponent<PopUI>();
+        main.popui.huoqutishi = tishi = Go("huoqutishi", null, false).AddComponent<HuoquWupinTishi>();
+        tishi.cv = new CommodityView[3];
+        for (int i = 0; i < 3; i++)
+        {
+            CommodityView cv = tishi.cv[i] = Add<CommodityView>("cv" + i, tishi.transform);
+            cv.typeimg = Add<Image>("type", cv.transform);
+            cv.icon = Add<Image>("icon", cv.transform);
+            cv.number = Add<Text>("number", cv.transform);
+            cv.name = Add<Text>("name", Go("namebg", cv.transform).transform);
+        }
+        main.mainpage = root.AddComponent<MainPageView>();
+        main.mainpage.HuoDongHD = Add<Image>("HuoDongHD", root.transform);
+        main.pack = root.AddComponent<GiftPack>();
+        main.zuanshisc = root.AddComponent<ZuanshiSC>();
+        main.zuanshisc.zuanshiTxt = Add<Text>("zuanshi", root.transform);
+        TeQuanWindow tq = main.zuanshisc.tequan = Go("tequan", null, false).AddComponent<TeQuanWindow>();
+        tq.namet = Add<Text>("name", tq.transform);
+        tq.privileget = Add<Text>("privilege", tq.transform);
+    }
+
+    static string Shown(string path) { return GameObject.Find(path)?.GetComponent<Text>().text; }
+
+    /// <summary>The device's clock (this machine's local time) shows the given hour: the zone is moved.</summary>
+    static void Clock(int? hour)
+    {
+        int off = hour == null ? 0 : ((hour.Value - DateTime.UtcNow.Hour) % 24 + 36) % 24 - 12;
+        Environment.SetEnvironmentVariable("TZ", hour == null ? null : "Etc/GMT" + (off > 0 ? "-" : "+") + Math.Abs(off));
+        TimeZoneInfo.ClearCachedData();
+    }
+
+    /// <summary>MainPageView.loadHD loads the huod scene; the scene gives the event window, built here.</summary>
+    static HuoDongWindow OpenEvents()
+    {
+        FuncTask.self.StartCoroutine(Main.self.mainpage.loadHD());
+        Assert.True(HeadlessLoop.RunUntil(() => SceneManager.GetSceneByName("huod").name == "huod", 10));
+        GameObject cv = Go("huodCV", null, false);
+        cv.AddComponent<Canvas>();
+        HuoDongWindow w = Add<HuoDongWindow>("HuoDongWindow", cv.transform);
+        w.img = Add<Image>("img", w.transform);
+        w.lingquBtn = Add<Button>("lingquBtn", w.transform);
+        w.lingquBtn.onClick.AddListener(w.btnLingqu);
+        Add<Image>("gg", w.transform);
+        ScrollStopWisePos s = Add<ScrollStopWisePos>("scroll", w.transform);
+        ((RectTransform)s.transform).sizeDelta = new Vector2(414f, 200f);
+        s.content = (RectTransform)Go("content", s.transform).transform;
+        Transform bg = Go("bg", w.transform).transform;
+        for (int i = 1; i <= 3; i++)
+        {
+            Button b = Add<Button>("buy" + i, bg);
+            LuaBehaviour lb = b.gameObject.AddComponent<LuaBehaviour>();
+            lb.BindLuaFile = "logic/huodong";
+            b.onClick.AddListener(() => lb.callLuaFunc(b));
+        }
+        cv.SetActive(true);
+        Assert.True(HeadlessLoop.RunUntil(() => s.content.childCount == 3, 10));
+        // the player swipes to the last page, the stamina page
+        s.horizontalNormalizedPosition = 1f;
+        s.OnEndDrag(new PointerEventData(null));
+        Assert.True(HeadlessLoop.RunUntil(() => w.img.sprite != null && w.img.sprite.name == "gg3", 10));
+        return w;
+    }
+
+    [Fact]
+    public void EventsClaimTheNoonStaminaAndBuyADailyPack()
+    {
+        Servers.Player p = Game.Enter();
+        MainScene();
+        HuoDongWindow w = OpenEvents();
+        try
+        {
+            Clock(12);
+            Game.Do("press lingquBtn");
+            Assert.True(HeadlessLoop.RunUntil(() => DataManager.playerinfo.tili.value == 120, 10));
+        }
+        finally { Clock(null); }
+        Assert.True(p.data.isLingQuHuoDongOne);
+        Assert.Equal(120, p.data.playerinfo.tili);
+        Assert.False(w.lingquBtn.interactable);
+
+        Game.Do("press buy1");
+        Assert.True(HeadlessLoop.RunUntil(() => !DataManager.canBuyHuodong[0], 10));
+        Assert.Equal(180, DataManager.playerinfo.tili.value);
+        Assert.Equal(1000, DataManager.playerinfo.gongde.value);
+        Assert.False(GameObject.Find("bg/buy1").GetComponent<Button>().interactable);
+        Assert.Equal(new[] { false, true, true }, p.data.isBuyTodayHuoDong);
+        Assert.Equal(180, p.data.playerinfo.tili);
+    }
+
+    [Fact]
+    public void StaminaClaimedOutsideItsHoursGivesNothing()
+    {
+        Servers.Player p = Game.Enter();
+        MainScene();
+        OpenEvents();
+        try
+        {
+            Clock(15);
+            Game.Do("press lingquBtn");
+            Assert.True(HeadlessLoop.RunUntil(() => tishi.cv[0].number.text == "x0", 10));
+        }
+        finally { Clock(null); }
+        Assert.Equal(60, DataManager.playerinfo.tili.value);
+        Assert.False(p.data.isLingQuHuoDongOne || p.data.isLingQuHuoDongTwo);
+        Assert.Equal(60, p.data.playerinfo.tili);
+    }
+}
