@@ -29,14 +29,15 @@ public class EventTests
     static T Add<T>(string name, Transform parent) where T : Component { return Go(name, parent).AddComponent<T>(); }
 
     /// <summary>
-    /// The main scene's objects these jobs read: Main (its Start, which sets Main.self, waits on the whole
-    /// scene, so self is set as Start sets it), the award popup, the main page's event mark, the pack, the
+    /// The main scene's objects these jobs read: Main (its Start, which sets Main.self and closes the wait
+    /// window, waits on the whole scene, so both are done here as Start does them), the award popup, the main page's event mark, the pack, the
     /// diamond screen with its privilege panel.
     /// </summary>
     static void MainScene()
     {
         GameObject root = Go("Main", null, false);
         Main main = Main.self = root.AddComponent<Main>();
+        PopWindow.hideWaitWindow();
         main.popui = root.AddComponent<PopUI>();
         main.popui.huoqutishi = tishi = Go("huoqutishi", null, false).AddComponent<HuoquWupinTishi>();
         tishi.cv = new CommodityView[3];
@@ -142,5 +143,95 @@ public class EventTests
         Assert.Equal(60, DataManager.playerinfo.tili.value);
         Assert.False(p.data.isLingQuHuoDongOne || p.data.isLingQuHuoDongTwo);
         Assert.Equal(60, p.data.playerinfo.tili);
+    }
+
+    [Fact]
+    public void TheDaysFirstShareIsCountedAndRecordedOnce()
+    {
+        Servers.Player p = Game.Enter();
+        LuaMGR.dofile("logic/huodong");
+        SDKRec sdk = GameObject.Find("SDKRec").GetComponent<SDKRec>();
+        // the share SDK's answers (off device it gives none): two shares the same day
+        sdk.ShareRe("ok");
+        sdk.ShareRe("ok");
+        Assert.True(DataManager.tadayHasShare);
+        Assert.Equal(1, DataManager.shareTimes);
+        Assert.True(SpinWait.SpinUntil(() => p.data.tadayHasShare, 5000));
+        Assert.Equal(1, p.data.sharetimes);
+    }
+
+    /// <summary>A row of the recharge page for the recharge key, as the diamond screen's pack fills it.</summary>
+    static PackElement_CZ RechargeRow(int key, int index)
+    {
+        PackElement_CZ e = Go("cz" + key, null, false).AddComponent<PackElement_CZ>();
+        e.namet = Add<Text>("name", e.transform);
+        e.describet = Add<Text>("describe", e.transform);
+        e.chaozhit = Add<Text>("chaozhi", e.transform);
+        e.icon = Add<Image>("icon", e.transform);
+        e.numbert = new Text[4];
+        e.numberIMG = new Image[4];
+        for (int i = 0; i < 4; i++)
+        {
+            e.numberIMG[i] = Add<Image>("n" + i, e.transform);
+            e.numbert[i] = Add<Text>("t", e.numberIMG[i].transform);
+        }
+        e.data = new CZData { config = rechargeConfigLoader.GetConfig(key), index = index };
+        e.gameObject.SetActive(true);
+        e.resetView(false);
+        return e;
+    }
+
+    [Fact]
+    public void RechargeGrantsOnlyAPaidOrderDoubledTheFirstTime()
+    {
+        Servers.Player p = Game.Enter();
+        MainScene();
+        PackElement_CZ row = RechargeRow(5, 1);
+        Assert.EndsWith("首次购买翻倍", row.describet.text);
+        row.onClickBtn();
+        Assert.True(HeadlessLoop.RunUntil(() => Shown("okWindow/img/des") == "no sdk pay", 10));
+        HeadlessLoop.RunFrames(5);
+        Assert.Equal(0, DataManager.playerinfo.zuanshi.value);
+        Assert.Equal(0, p.data.playerinfo.zuanshi);
+
+        // the test build's bypass asks the server instead of paying: nothing is granted
+        string child = UpdateAPK3.codeVersionInfo.appChild;
+        try
+        {
+            UpdateAPK3.codeVersionInfo.appChild = "test";
+            row.onClickBtn();
+            }
+        finally { UpdateAPK3.codeVersionInfo.appChild = child; }
+        Assert.Equal(0, DataManager.playerinfo.zuanshi.value);
+        Assert.Equal(0, p.data.playerinfo.zuanshi);
+
+        servers.Paid(p, 5);
+        Assert.True(HeadlessLoop.RunUntil(() => DataManager.playerinfo.zuanshi.value == 120, 10));
+        Assert.False(DataManager.isFirstCZ[1]);
+        Assert.Equal("获得60钻石", row.describet.text);
+        Assert.True(p.data.hasDoFristCZ);
+        servers.Paid(p, 5);
+        Assert.True(HeadlessLoop.RunUntil(() => DataManager.playerinfo.zuanshi.value == 180, 10));
+        Assert.Equal(180, p.data.playerinfo.zuanshi);
+    }
+
+    [Fact]
+    public void APrivilegeOpensItsPanelAndItsVipLevelEndsWithItsDays()
+    {
+        Servers.Player p = Game.Enter();
+        MainScene();
+        RechargeRow(2, 0).onClickBtn();
+        Assert.Equal("30天内每日领取100钻石", Main.self.zuanshisc.tequan.privileget.text);
+        Main.self.zuanshisc.tequan.buyBtn();
+        Assert.True(HeadlessLoop.RunUntil(() => Shown("okWindow/img/des") == "no sdk pay", 10));
+        servers.Paid(p, 2);
+        Assert.True(HeadlessLoop.RunUntil(() => DataManager.playerinfo.zuanshi.value == 600, 10));
+        Game.Reenter();
+        Assert.Equal(2, DataManager.vipInfo.vipkey);
+        Assert.Equal(30, DataManager.vipInfo.remainDays);
+        for (int i = 0; i < 30; i++)
+            servers.DayPassed(p);
+        Assert.True(HeadlessLoop.RunUntil(() => DataManager.vipInfo.vipkey == 1, 10));
+        Assert.Equal(0, DataManager.vipInfo.remainDays);
     }
 }
