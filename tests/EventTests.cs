@@ -234,4 +234,107 @@ public class EventTests
         Assert.True(HeadlessLoop.RunUntil(() => DataManager.vipInfo.vipkey == 1, 10));
         Assert.Equal(0, DataManager.vipInfo.remainDays);
     }
+
+    /// <summary>Another player on a device of its own: a guest that enters the game on its own link.</summary>
+    sealed class OtherPlayer : IDisposable
+    {
+        readonly TcpClient game;
+        public readonly string name = "zb" + Environment.TickCount % 100000;
+
+        public OtherPlayer()
+        {
+            string pass;
+            using (var login = new TcpClient(servers.app.loginIP, servers.app.loginPort))
+            {
+                Stream s = login.GetStream();
+                Send(s, eCommand.QuickLogin, new CommonCMD());
+                ResLogin q = Read<ResLogin>(s, eCommand.LOGIN);
+                Send(s, eCommand.LOGIN, new Account { name = q.name, password = q.password });
+                Read<ResLogin>(s, eCommand.LOGIN);
+                Send(s, eCommand.reqSelectServer, new ReqSelectServer { serverID = 1 });
+                pass = Read<ResSelectServer>(s, eCommand.resSelectServer).pass;
+            }
+            game = new TcpClient(servers.app.loginIP, Servers.GamePort);
+            game.GetStream().ReadTimeout = 10000;
+            Send(eCommand.reqGameServerPass, new ReqGameServerPass { pass = pass });
+            Read<ResGameServerPass>(eCommand.resGameServerPass);
+            Send(eCommand.reqCreatePlayer, new ReqCreatePlayer { name = name, iconres = "1", selNvPu = "1" });
+            Read<ResCreatePlayer>(eCommand.resCreatePlayer);
+        }
+
+        static void Send<T>(Stream s, eCommand cmd, T msg)
+        {
+            var ms = new MemoryStream();
+            Serializer.Serialize(ms, msg);
+            byte[] b = MultiThreadNet.writeFrame((int)cmd, ms.GetBuffer(), (int)ms.Length);
+            s.Write(b, 0, b.Length);
+        }
+        static T Read<T>(Stream s, eCommand cmd)
+        {
+            int id;
+            byte[] body;
+            while ((body = MultiThreadNet.readFrame(s, out id)) != null && id != (int)cmd) { }
+            return Serializer.Deserialize<T>(new MemoryStream(body));
+        }
+        public void Send<T>(eCommand cmd, T msg) { Send(game.GetStream(), cmd, msg); }
+        public T Read<T>(eCommand cmd) { return Read<T>(game.GetStream(), cmd); }
+        public void Dispose() { game.Close(); }
+    }
+
+    [Fact]
+    public void TheLiveRoomPassesEntryChatAndGiftsToTheOthersInIt()
+    {
+        Servers.Player p = Game.Enter();
+        string zb = Path.Combine(Application.persistentDataPath, "zb.txt"), zb1 = Path.Combine(Application.persistentDataPath, "zb1.txt");
+        File.Delete(zb);
+        File.Delete(zb1);
+        using (var other = new OtherPlayer())
+        {
+            other.Send(eCommand.reqEnterRoom, new ReqEnterRoom { rolekey = 1 });
+            Assert.Equal("小铃", other.Read<ResEnterRoom>(eCommand.resEnterRoom).zhuboName);
+
+            ZhiBoRecvProcess.reqEnterRoom(1);
+            Assert.True(HeadlessLoop.RunUntil(() => File.Exists(zb1), 10));
+            Assert.Equal(p.data.playerinfo.name, other.Read<ResOtherEnter>(eCommand.resOtherEnter).otherPlayerName);
+
+            // the live view writes its requests to zb.txt and reads what others do from zb1.txt
+            File.WriteAllText(zb + ".new", "{\"chatmsg\":\"hi\",\"gift\":{\"id\":2,\"number\":3,\"playerName\":\"me\"}}");
+            File.Move(zb + ".new", zb, true);
+            ResOtherChatMessage chat = other.Read<ResOtherChatMessage>(eCommand.resOtherChatMessage);
+            Assert.Equal(p.data.playerinfo.name + ":hi", chat.name + ":" + chat.msg);
+            ResOtherSendGift gift = other.Read<ResOtherSendGift>(eCommand.resOtherSendGift);
+            Assert.Equal("2x3", gift.giftKey + "x" + gift.giftNumber);
+            other.Send(eCommand.reqSendChat, new ReqSendChat { msg = "yo" });
+            Assert.True(HeadlessLoop.RunUntil(() => File.ReadAllText(zb1).Contains("\"msg\":\"yo\""), 10));
+            Assert.Contains(other.name, File.ReadAllText(zb1));
+
+            // the view leaves: its object's recvLeaveRoom
+            Go("zhibo", null).AddComponent<ZhiBoRecvProcess>().recvLeaveRoom();
+            Assert.True(SpinWait.SpinUntil(() => p.room == -1, 5000));
+            Thread.Sleep(200);   // the view's thread ends at its next pass (50 ms)
+        }
+    }
+
+    [Fact]
+    public void ErrorsAreReportedOnceAndTheServersErrorIsShown()
+    {
+        Servers.Player p = Game.Enter();
+        UnityErrorCatch c = Go("errorCatch", null).AddComponent<UnityErrorCatch>();
+        try
+        {
+            Debug.LogError("bad row 7");
+            Debug.LogError("bad row 7");
+            Assert.True(SpinWait.SpinUntil(() => p.errors.Count > 0, 5000));
+        }
+        finally { Application.logMessageReceived -= c.LogCallback; }
+        HeadlessLoop.RunFrames(5);
+        Assert.Equal("local:Error\n bad row 7", Assert.Single(p.errors).Split("\n ", 3)[0] + "\n " + p.errors[0].Split("\n ", 3)[1]);
+
+        Go("netErrorCatch", null).AddComponent<NetErrorCatch>();
+        HeadlessLoop.RunFrames(1);
+        ZhiBoRecvProcess.reqEnterRoom(99);
+        Assert.True(HeadlessLoop.RunUntil(() => Shown("okWindow/img/des") == "enterProc", 10));
+        Game.Do("press ok");
+        Assert.True(HeadlessLoop.RunUntil(() => Shown("okWindow/img/des") == "直播间不存在", 10));
+    }
 }

@@ -76,7 +76,10 @@ public partial class Servers
                 int key = Serializer.Deserialize<ReqEnterRoom>(body).rolekey;
                 JsonData row = Row("zhiBo", key);
                 if (row == null)
+                {
+                    k.Send(eCommand.resGameError, new CommonCMD { err_code = eErrorCode.UNKNOWN, cmd = 100, attachInfo = "直播间不存在" });
                     return true;
+                }
                 p.room = key;
                 List<Player> others = InRoom(p);
                 var res = new ResEnterRoom
