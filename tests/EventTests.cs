@@ -328,7 +328,7 @@ public class EventTests
         }
         finally { Application.logMessageReceived -= c.LogCallback; }
         HeadlessLoop.RunFrames(5);
-        Assert.Equal("local:Error\n bad row 7", Assert.Single(p.errors).Split("\n ", 3)[0] + "\n " + p.errors[0].Split("\n ", 3)[1]);
+        Assert.StartsWith("local:Error\n bad row 7\n", Assert.Single(p.errors));
 
         Go("netErrorCatch", null).AddComponent<NetErrorCatch>();
         HeadlessLoop.RunFrames(1);
