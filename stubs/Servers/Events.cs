@@ -9,8 +9,8 @@ using talrono.evderex;
 
 public partial class Servers
 {
-    /// <summary>The live room a player is in (its anchor's role key, a zhiBo row), the errors its client reported, whether it logged out.</summary>
-    public partial class Player { public int room = -1; public List<string> errors = new List<string>(); public bool loggedOut; }
+    /// <summary>The live room a player is in (its anchor's role key, a zhiBo row; -1 for none), the errors its client reported.</summary>
+    public partial class Player { public int room = -1; public List<string> errors = new List<string>(); }
 
     /// <summary>
     /// A new player's event state: the day's three packs can be bought, and every recharge row is a first
@@ -114,8 +114,8 @@ public partial class Servers
                 p.errors.Add(Serializer.Deserialize<CommonCMD>(body).attachInfo);
                 return true;
             case eCommand.logout:
+                // the player quit the game: it leaves its live room
                 p.room = -1;
-                p.loggedOut = true;
                 return true;
             default:
                 return false;
