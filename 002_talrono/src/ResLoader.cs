@@ -86,6 +86,7 @@ public static class ResLoader
             pinfo = p;
             startTime = Time.time;
             loadtype = loadType.abload;
+            res.load = () => loadABDependAB() && loadAB();
         }
 
 
@@ -136,7 +137,8 @@ public static class ResLoader
                         }
                         return true;
                     }
-                    return loadres.isLoading;
+                    // A load whose first task stopped waiting (its coroutine ended) is carried on here.
+                    return loadres.isLoading && (loadres.load == null || !loadres.load());
                 }
                 else if (loadtype == loadType.abload)
                 {
@@ -244,6 +246,7 @@ public static class ResLoader
         AssetBundleRequest r;
         public bool isLoading = true;
         public loadResType loadtype;
+        public System.Func<bool> load;//推进加载，完成时返回true
         public LoadRes()
         {
         }
@@ -451,7 +454,7 @@ public static class ResLoader
         }
         LoadRes res;
         // The LoadRes is registered before loading starts, so concurrent requests share it and get
-        // a polling task instead of a second file load.
+        // a task that polls the same requests instead of a second file load.
         if (!resList.TryGetValue(pinfo.getABName, out res))
         {
             res = new LoadRes();
