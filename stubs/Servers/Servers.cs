@@ -352,7 +352,7 @@ public partial class Servers
         {
             talrono.evderex.RoleInfo r = p.data.rolelist.rolelist.Find(x => x.key == key);
             if (r == null)
-                p.data.rolelist.rolelist.Add(r = new talrono.evderex.RoleInfo { key = key, lv = 1, roleStar = 0, pinjie = -1 });
+                p.data.rolelist.rolelist.Add(r = new talrono.evderex.RoleInfo { key = key, lv = 1, roleStar = -1, pinjie = 0, dateRemainSecond = -2, xieZhanRoleKey = -1 });
             r.suiPianCount += number;
         }
         else if (type == "ZB")
@@ -361,7 +361,7 @@ public partial class Servers
             (e["equiptype"].ToString() == "1" ? p.data.zhuangbeiDataNan : p.data.zhuangbeiDataNv)[(int)e["order"] - 1].numberList[(int)e["type"] - 1] += number;
         }
         else if (type == "PF")
-            p.data.rolelist.rolelist.Find(x => x.key.ToString() == (string)c["charmtype"])?.ownPifuList.Add(int.Parse((string)c["iconres"]));
+            p.data.rolelist.rolelist.Find(x => x.key.ToString() == (string)c["charmtype"])?.ownPifuList.Add(key);
         else
         {
             PackCommodity pc = p.data.pack.commoditys.Find(x => x.commodityKey == key);
