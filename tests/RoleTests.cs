@@ -10,16 +10,17 @@ using Xunit;
 [Collection("Net2")]
 public class RoleTests
 {
+
     // ---- the scene's objects: a window is its component with every object reference it names filled
     // in by a child object (one object per component type, as the scene has one of each window).
 
     readonly Dictionary<Type, Component> scene = new Dictionary<Type, Component>();
 
-    T Make<T>(Transform parent = null) where T : Component { return (T)Make(typeof(T), parent, 0); }
+    T Make<T>(Transform parent = null) where T : Component { return (T)Make(typeof(T), parent, 0, true); }
 
-    Component Make(Type t, Transform parent, int depth)
+    Component Make(Type t, Transform parent, int depth, bool shared)
     {
-        if (scene.TryGetValue(t, out Component c))
+        if (shared && scene.TryGetValue(t, out Component c))
             return c;
         var go = new GameObject(t.Name);
         go.AddComponent<RectTransform>();
@@ -28,41 +29,32 @@ public class RoleTests
         else
             go.SetActive(false);
         c = t == typeof(RectTransform) || t == typeof(Transform) ? go.transform : Add(go, t);
-        scene[t] = c;
+        if (shared)
+            scene[t] = c;
         for (Type b = t; depth < 6 && b != null && b.Assembly != typeof(Component).Assembly; b = b.BaseType)
             foreach (FieldInfo f in b.GetFields(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly))
                 if (f.GetValue(c) == null || f.GetValue(c) is Array a && a.Length == 0)
-                    f.SetValue(c, Value(f.FieldType, go.transform, depth + 1));
+                    f.SetValue(c, Value(f.FieldType, go.transform, depth + 1, shared));
         return c;
     }
 
-    object Value(Type t, Transform parent, int depth)
+    // An array's slots are objects of their own (six equipment images are six objects).
+    object Value(Type t, Transform parent, int depth, bool shared)
     {
-        if (t.IsArray && t.GetArrayRank() == 1 && Value(t.GetElementType(), parent, depth) != null)
+        if (t.IsArray && t.GetArrayRank() == 1 && Value(t.GetElementType(), parent, depth, false) != null)
         {
             Array a = Array.CreateInstance(t.GetElementType(), t == typeof(Sprite[]) ? 12 : 6);
             for (int i = 0; i < a.Length; i++)
-                a.SetValue(t.GetElementType() == typeof(GameObject) || typeof(Component).IsAssignableFrom(t.GetElementType()) ? Fresh(t.GetElementType(), parent, depth) : Value(t.GetElementType(), parent, depth), i);
+                a.SetValue(Value(t.GetElementType(), parent, depth, false), i);
             return a;
         }
         if (t == typeof(GameObject))
-            return Fresh(t, parent, depth);
+            return Make(typeof(Transform), parent, depth, false).gameObject;
         if (typeof(Component).IsAssignableFrom(t) && !t.IsAbstract && t != typeof(Main))
-            return Make(t, parent, depth);
-        if (t == typeof(Sprite))
+            return Make(t, parent, depth, shared);
+        if (t == typeof(Sprite) || t.Namespace == "UnityEngine.Events" && !t.IsAbstract && t.GetConstructor(Type.EmptyTypes) != null)
             return Activator.CreateInstance(t);
         return null;
-    }
-
-    // A new object of its own (array slots: six equipment images are six objects).
-    object Fresh(Type t, Transform parent, int depth)
-    {
-        var go = new GameObject(t.Name);
-        go.AddComponent<RectTransform>();
-        go.transform.SetParent(parent, false);
-        if (t == typeof(GameObject))
-            return go;
-        return t == typeof(RectTransform) ? go.transform : Add(go, t);
     }
 
     static Component Add(GameObject go, Type t)
@@ -73,22 +65,43 @@ public class RoleTests
     /// <summary>The main scene's Main (never started: the scene is loaded) with the windows the role jobs use.</summary>
     Main MainScene()
     {
+        scene.Clear();
         var go = new GameObject("Main");
         go.SetActive(false);
         Main m = go.AddComponent<Main>();
         Main.self = m;
         m.bar = Make<Toolbar>();
         m.popui = Make<PopUI>();
+        Make<RoleInteract>();   // beside the card list, not in it
         m.rc = Make<RoleCultivate>();
         Make<Music>().gameObject.SetActive(true);
         m.rc.hechengWindow.flyStars = m.rc.hechengWindow.flyStars[..5];   // five stars
         m.rc.hechengWindow.flyStarsSetEff = m.rc.hechengWindow.flyStarsSetEff[..5];
+        foreach (GameObject w in new[] { m.rc.ri.pifuWindow.gameObject, m.rc.ri.shengjiWindow.gameObject, m.rc.ri.jinjieWindow.gameObject, m.rc.ri.likeWindow.gameObject,
+            m.rc.ri.xiezhanWindow.gameObject, m.rc.ri.chatwindow.gameObject, m.rc.ri.yuehuiEndEffect, m.rc.ri.yuehuiEndEffectChat, m.rc.ri.yuehuiEndEffectDate, m.rc.hechengWindow.gameObject, m.popui.select })
+            w.SetActive(false);
+        m.rc.ri.ripage.shengxing.jinjieBtn.AddComponent<Button>();
+        // the page's tabs: information, level, star, grade
+        RoleInfoPage page = m.rc.ri.ripage;
+        var tabs = Make<SingleSelectBtnGroup>(page.transform);
+        tabs.selectBtns = tabs.selectBtns[..4];
+        UnityEngine.Events.UnityAction[] show = { page.showbaseInfo, page.showShengji, page.showShengXing, page.showShengPin }, hide = { page.hidebaseInfo, page.hideShengji, page.hideShengXing, page.hideShengPin };
+        for (int i = 0; i < 4; i++)
+        {
+            tabs.selectBtns[i].group = tabs;
+            tabs.selectBtns[i].onSelect.AddListener(show[i]);
+            tabs.selectBtns[i].unSelect.AddListener(hide[i]);
+        }
+        tabs.selectBtns[0].isDefaultSel = true;
         m.bar.gameObject.SetActive(true);
         m.popui.gameObject.SetActive(true);
+        SelectWindow();
+        HeadlessLoop.Tick();   // the scene has started
         return m;
     }
 
-    static Servers.Player Owner(params int[] shards)
+    /// <summary>A new player given shards as a card draw gives them, and 20000 merit; store sets the rest.</summary>
+    static Servers.Player Owner(Action<Servers.Player> store, params int[] shards)
     {
         Servers.Player p = Game.Enter();
         lock (Game.servers)
@@ -96,15 +109,47 @@ public class RoleTests
             for (int i = 0; i < shards.Length; i += 2)
                 Game.servers.Award(p, shards[i], shards[i + 1]);
             Game.servers.Award(p, -1, 20000);
+            store?.Invoke(p);
         }
         Game.Reenter();
         return p;
     }
 
+    static talrono.evderex.RoleInfo Stored(Servers.Player p, int key) { return p.data.rolelist.rolelist.Find(r => r.key == key); }
+
+    /// <summary>Merged cards, all in the three teams.</summary>
+    static void Merged(Servers.Player p)
+    {
+        foreach (talrono.evderex.RoleInfo r in p.data.rolelist.rolelist)
+        {
+            r.roleStar = 1;
+            p.data.maoXianRoleKeys.Add(r.key);
+            p.data.fightRolekeys.Add(r.key);
+            p.data.defenceRoleKeys.Add(r.key);
+        }
+    }
+
+    /// <summary>The login scene's PopWindow with its yes/no window.</summary>
+    static GameObject SelectWindow()
+    {
+        if (PopWindow.self.selectWindow == null)
+        {
+            GameObject w = PopWindow.self.selectWindow = new GameObject("selectWindow");
+            w.transform.SetParent(PopWindow.self.transform, false);
+            var img = new GameObject("img");
+            img.transform.SetParent(w.transform, false);
+            new GameObject("des").AddComponent<Text>().transform.SetParent(img.transform, false);
+            new GameObject("ok").AddComponent<Button>().transform.SetParent(w.transform, false);
+            new GameObject("cancel").AddComponent<Button>().transform.SetParent(w.transform, false);
+            w.SetActive(false);
+        }
+        return PopWindow.self.selectWindow;
+    }
+
     [Fact]
     public void FusionSpendsTheShardsAndMakesTheCard()
     {
-        Servers.Player p = Owner(201, 40, 202, 5);
+        Servers.Player p = Owner(null, 201, 40, 202, 5);
         Main m = MainScene();
         var card = Make<PackElement_Card>();
         card.gameObject.SetActive(true);
@@ -123,5 +168,43 @@ public class RoleTests
         var stored = p.data.rolelist.rolelist.Find(r => r.key == 201);
         Assert.Equal((1, 10, 19000), (stored.roleStar, stored.suiPianCount, p.data.playerinfo.gongde));
         Assert.Equal((-1, 5), (p.data.rolelist.rolelist.Find(r => r.key == 202).roleStar, p.data.rolelist.rolelist.Find(r => r.key == 202).suiPianCount));
+    }
+
+    [Fact]
+    public void DateSpendsTheEnergyAndItsEndGivesTheExperience()
+    {
+        // 12 energy: one two-hour date of 5 an hour, not a second
+        Servers.Player p = Owner(s => { Merged(s); s.data.playerinfo.jingli = 12; }, 201, 40, 202, 40);
+        Main m = MainScene();
+        m.rc.ri.show(DataManager.myroles[201]);
+        m.rc.ri.engagement();
+        Assert.Equal("看电影:<color=#ff0000>2小时</color>", m.popui.t1.text);
+        m.popui.t1click();
+        Assert.True(HeadlessLoop.RunUntil(() => DataManager.playerinfo.jingli.value == 2, 10));
+        Assert.True(DataManager.myroles[201].isYueHui());
+
+        // no energy for the next: the player is asked to buy some, and nothing is sent
+        m.rc.ri.show(DataManager.myroles[202]);
+        m.rc.ri.engagement();
+        m.popui.t1click();
+        Assert.True(HeadlessLoop.RunUntil(() => SelectWindow().activeSelf, 5));
+        Assert.Equal("精力不足，是否购买", SelectWindow().transform.Find("img/des").GetComponent<Text>().text);
+
+        // the date is over: its card shows the end, and a click gives the date's experience
+        lock (Game.servers)
+            p.dateEnds[201] = DateTime.Now;
+        Game.Reenter();
+        m = MainScene();
+        var rc = new GameObject("rc");
+        rc.SetActive(false);
+        var card = Make<PackElement_Card>(rc.transform);
+        card.data = DataManager.myroles[201];
+        rc.SetActive(true);
+        card.resetView(false);
+        Assert.True(card.yuehuiEndObj.activeSelf);
+        card.OnPointerClick(null);
+        Assert.True(HeadlessLoop.RunUntil(() => m.rc.ri.yuehuiEndEffectDate.activeSelf, 10));
+        Assert.Equal((2, 150, 2, 150, -2), (DataManager.myroles[201].lv, DataManager.myroles[201].lvOverflowExp, Stored(p, 201).lv, Stored(p, 201).lvOverflowExp, Stored(p, 202).dateRemainSecond));
+        Assert.Equal((2, -2), (p.data.playerinfo.jingli, Stored(p, 201).dateRemainSecond));
     }
 }

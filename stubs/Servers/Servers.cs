@@ -295,7 +295,7 @@ public partial class Servers
             }
             case eCommand.reqGameInit:
                 if (p != null)
-                    k.Send(eCommand.resgameInit, p.data);
+                    k.Send(eCommand.resgameInit, DatesLeft(p).data);
                 break;
             case eCommand.reqTollgateInfo:
                 if (p != null)
