@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
@@ -11,8 +12,9 @@ using Xunit;
 public class RoleTests
 {
 
+
     // ---- the scene's objects: a window is its component with every object reference it names filled
-    // in by a child object (one object per component type, as the scene has one of each window).
+    // in by a child object; the game's windows are one object per type, as the scene has one of each.
 
     readonly Dictionary<Type, Component> scene = new Dictionary<Type, Component>();
 
@@ -20,6 +22,7 @@ public class RoleTests
 
     Component Make(Type t, Transform parent, int depth, bool shared)
     {
+        shared &= t.Assembly == typeof(Main).Assembly;
         if (shared && scene.TryGetValue(t, out Component c))
             return c;
         var go = new GameObject(t.Name);
@@ -34,7 +37,7 @@ public class RoleTests
         for (Type b = t; depth < 6 && b != null && b.Assembly != typeof(Component).Assembly; b = b.BaseType)
             foreach (FieldInfo f in b.GetFields(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly))
                 if (f.GetValue(c) == null || f.GetValue(c) is Array a && a.Length == 0)
-                    f.SetValue(c, Value(f.FieldType, go.transform, depth + 1, shared));
+                    f.SetValue(c, Value(f.FieldType, go.transform, depth + 1, true));
         return c;
     }
 
@@ -52,6 +55,8 @@ public class RoleTests
             return Make(typeof(Transform), parent, depth, false).gameObject;
         if (typeof(Component).IsAssignableFrom(t) && !t.IsAbstract && t != typeof(Main))
             return Make(t, parent, depth, shared);
+        if (t == typeof(string))
+            return string.Empty;
         if (t == typeof(Sprite) || t.Namespace == "UnityEngine.Events" && !t.IsAbstract && t.GetConstructor(Type.EmptyTypes) != null)
             return Activator.CreateInstance(t);
         return null;
@@ -149,7 +154,7 @@ public class RoleTests
     [Fact]
     public void FusionSpendsTheShardsAndMakesTheCard()
     {
-        Servers.Player p = Owner(null, 201, 40, 202, 5);
+        Servers.Player p = Owner(null, 201, 70, 202, 5);
         Main m = MainScene();
         var card = Make<PackElement_Card>();
         card.gameObject.SetActive(true);
@@ -166,8 +171,39 @@ public class RoleTests
         Assert.True(HeadlessLoop.RunUntil(() => m.rc.hechengWindow.gameObject.activeSelf, 10));
         Assert.Equal(1, DataManager.myroles[201].roleStar);
         var stored = p.data.rolelist.rolelist.Find(r => r.key == 201);
-        Assert.Equal((1, 10, 19000), (stored.roleStar, stored.suiPianCount, p.data.playerinfo.gongde));
+        Assert.Equal((1, 40, 19000), (stored.roleStar, stored.suiPianCount, p.data.playerinfo.gongde));
+
+        // advancement: the next star's shards (40 for a second star) and merit
+        m.rc.ri.show(DataManager.myroles[201]);
+        m.rc.ri.JinjieBtn();
+        Assert.True(m.rc.ri.jinjieWindow.gameObject.activeSelf);
+        Assert.True(HeadlessLoop.RunUntil(() => stored.roleStar == 2, 10));
+        Assert.Equal((0, 14000), (stored.suiPianCount, p.data.playerinfo.gongde));
         Assert.Equal((-1, 5), (p.data.rolelist.rolelist.Find(r => r.key == 202).roleStar, p.data.rolelist.rolelist.Find(r => r.key == 202).suiPianCount));
+    }
+
+    [Fact]
+    public void EquipmentSpendsThePartsAndAFullSetRaisesTheGrade()
+    {
+        Servers.Player p = Owner(s => Stored(s, 201).roleStar = 1, 201, 10, 2101, 2, 2102, 2, 2103, 2, 2104, 2, 2105, 2, 2106, 2);
+        Main m = MainScene();
+        RoleInfoPage page = m.rc.ri.ripage;
+        m.rc.ri.show(DataManager.myroles[201]);
+        for (int i = 1; i <= 6; i++)
+        {
+            page.openZhuangBei(i);
+            Assert.True(page.zbpage.zbBtn.interactable);
+            page.zbpage.onZBBtn();
+        }
+        Assert.True(page.shengpin.btn.interactable);
+        page.shengpin.shengPinBtn();
+        Assert.Equal(1, DataManager.myroles[201].pinjie);
+        Assert.True(HeadlessLoop.RunUntil(() => Stored(p, 201).pinjie == 1, 10));
+        Assert.Equal((false, 0, 19400), (Stored(p, 201).zhuangbeiState.Contains(true), p.data.zhuangbeiDataNv[0].numberList.Sum(), p.data.playerinfo.gongde));
+
+        // the next grade's parts are not there: the window tells where to get them
+        page.openZhuangBei(1);
+        Assert.Equal("当前拥有:  0/4", page.zbgetwindow.number.text);
     }
 
     [Fact]
