@@ -13,16 +13,18 @@ public class RoleTests
 {
 
 
-    // ---- the scene's objects: a window is its component with every object reference it names filled
-    // in by a child object; the game's windows are one object per type, as the scene has one of each.
 
+    // ---- the scene's objects: a window is its component with every object reference it names filled
+    // in by a child object; the main scene's windows that others name are one object each.
+
+    static readonly Type[] windows = { typeof(RoleCultivate), typeof(RoleInteract), typeof(Toolbar), typeof(PopUI), typeof(Music) };
     readonly Dictionary<Type, Component> scene = new Dictionary<Type, Component>();
 
     T Make<T>(Transform parent = null) where T : Component { return (T)Make(typeof(T), parent, 0, true); }
 
     Component Make(Type t, Transform parent, int depth, bool shared)
     {
-        shared &= t.Assembly == typeof(Main).Assembly;
+        shared &= Array.IndexOf(windows, t) >= 0;
         if (shared && scene.TryGetValue(t, out Component c))
             return c;
         var go = new GameObject(t.Name);
@@ -204,6 +206,44 @@ public class RoleTests
         // the next grade's parts are not there: the window tells where to get them
         page.openZhuangBei(1);
         Assert.Equal("当前拥有:  0/4", page.zbgetwindow.number.text);
+    }
+
+    /// <summary>A list window's pack: its item as the prefab gives it, a vertical scroll.</summary>
+    void ListOf<T>(Pack pack) where T : PackElement
+    {
+        pack.gameObject.AddComponent<ScrollRect>().horizontal = false;
+        pack.itemtemplate = Make(typeof(T), pack.transform, 0, false).gameObject;
+        pack.itemtemplate.AddComponent<Button>();
+    }
+
+    [Fact]
+    public void SkinChangeAndSupportPartner()
+    {
+        Servers.Player p = Owner(s => { Stored(s, 201).roleStar = Stored(s, 202).roleStar = 1; Stored(s, 201).lv = 100; }, 201, 10, 202, 10, 401, 1);
+        Main m = MainScene();
+        RoleInteract ri = m.rc.ri;
+        ListOf<PackElement_PiFu>(ri.pifuWindow.pack);
+        ListOf<PackElement_xiezhan>(ri.xiezhanWindow.xiezhanpack);
+        ri.xiezhanWindow.xiezhanpack.contextRef = ri.xiezhanWindow;
+
+        // the bought skin (index 1) is worn
+        ri.show(DataManager.myroles[201]);
+        ri.openSelIMGBtn();
+        Assert.True(HeadlessLoop.RunUntil(() => ri.pifuWindow.headtxt.text == "拥有皮肤：2/2", 10));
+        ((PackElement_PiFu)ri.pifuWindow.pack.elements[0, 1]).OnPointerDown(null);
+        Assert.Equal("cards1/linxi/1", DataManager.myroles[201].getIMGRes());
+        Assert.True(HeadlessLoop.RunUntil(() => Stored(p, 201).selCardIndex == 1, 10));
+
+        // a partner for a level-100 role; below 100 there is none
+        ri.btnXieZhan();
+        Assert.True(HeadlessLoop.RunUntil(() => ri.xiezhanWindow.xiezhanpack.hasInit && ri.xiezhanWindow.xiezhanpack.elements[0, 0].data != null, 10));
+        Player.Press(ri.xiezhanWindow.xiezhanpack.elements[0, 0].gameObject);
+        Assert.True(DataManager.myroles[202].isInXieZhan);
+        Assert.True(HeadlessLoop.RunUntil(() => Stored(p, 201).xieZhanRoleKey == 202, 10));
+        ri.show(DataManager.myroles[202]);
+        ri.btnXieZhan();
+        Assert.Contains(PopWindow.self.txtwindows, t => t.gameObject.activeSelf && t.txt.text == "角色等级达到100级开放协战功能");
+        Assert.Equal(-1, Stored(p, 202).xieZhanRoleKey);
     }
 
     [Fact]
