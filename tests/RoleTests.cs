@@ -14,10 +14,11 @@ public class RoleTests
 
 
 
+
     // ---- the scene's objects: a window is its component with every object reference it names filled
     // in by a child object; the main scene's windows that others name are one object each.
 
-    static readonly Type[] windows = { typeof(RoleCultivate), typeof(RoleInteract), typeof(Toolbar), typeof(PopUI), typeof(Music) };
+    static readonly Type[] windows = { typeof(RoleCultivate), typeof(RoleInteract), typeof(Toolbar), typeof(PopUI), typeof(Music), typeof(GiftPack) };
     readonly Dictionary<Type, Component> scene = new Dictionary<Type, Component>();
 
     T Make<T>(Transform parent = null) where T : Component { return (T)Make(typeof(T), parent, 0, true); }
@@ -36,10 +37,15 @@ public class RoleTests
         c = t == typeof(RectTransform) || t == typeof(Transform) ? go.transform : Add(go, t);
         if (shared)
             scene[t] = c;
-        for (Type b = t; depth < 6 && b != null && b.Assembly != typeof(Component).Assembly; b = b.BaseType)
+        return (Component)Fill(c, go.transform, depth);
+    }
+
+    object Fill(object c, Transform at, int depth)
+    {
+        for (Type b = c.GetType(); depth < 6 && b != null && b.Assembly != typeof(Component).Assembly; b = b.BaseType)
             foreach (FieldInfo f in b.GetFields(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly))
                 if (f.GetValue(c) == null || f.GetValue(c) is Array a && a.Length == 0)
-                    f.SetValue(c, Value(f.FieldType, go.transform, depth + 1, true));
+                    f.SetValue(c, Value(f.FieldType, at, depth + 1, true));
         return c;
     }
 
@@ -59,6 +65,8 @@ public class RoleTests
             return Make(t, parent, depth, shared);
         if (t == typeof(string))
             return string.Empty;
+        if (t.IsSerializable && t.IsClass && t.Assembly == typeof(Main).Assembly && t.GetConstructor(Type.EmptyTypes) != null)
+            return Fill(Activator.CreateInstance(t), parent, depth);
         if (t == typeof(Sprite) || t.Namespace == "UnityEngine.Events" && !t.IsAbstract && t.GetConstructor(Type.EmptyTypes) != null)
             return Activator.CreateInstance(t);
         return null;
@@ -79,6 +87,8 @@ public class RoleTests
         Main.self = m;
         m.bar = Make<Toolbar>();
         m.popui = Make<PopUI>();
+        m.commonIcon = Make<StaticIconRes>();
+        m.mainpage = Make<MainPageView>();
         Make<RoleInteract>();   // beside the card list, not in it
         m.rc = Make<RoleCultivate>();
         Make<Music>().gameObject.SetActive(true);
@@ -244,6 +254,27 @@ public class RoleTests
         ri.btnXieZhan();
         Assert.Contains(PopWindow.self.txtwindows, t => t.gameObject.activeSelf && t.txt.text == "角色等级达到100级开放协战功能");
         Assert.Equal(-1, Stored(p, 202).xieZhanRoleKey);
+    }
+
+    [Fact]
+    public void GiftGivesItsExperienceAndALike()
+    {
+        Servers.Player p = Owner(s => Stored(s, 201).roleStar = 1, 201, 10, 301, 2);
+        Main m = MainScene();
+        RoleInteract ri = m.rc.ri;
+        m.pack = Make<GiftPack>();
+        ListOf<PackElement_pack>(m.pack.p);
+        ri.show(DataManager.myroles[201]);
+        ri.present();
+        Assert.True(HeadlessLoop.RunUntil(() => m.pack.use.namet.text == "玫瑰", 10));
+        m.pack.use.useBtn();
+        // a rose, very liked: its 50 experience, the like kept as new until the likes are looked at
+        Assert.True(HeadlessLoop.RunUntil(() => DataManager.myroles[201].lvOverflowExp == 50, 10));
+        Assert.Equal((50, 1), (Stored(p, 201).lvOverflowExp, p.data.pack.commoditys.Find(c => c.commodityKey == 301).number));
+        Assert.Equal(new[] { 301 }, Stored(p, 201).unlokcLikeVeryiList);
+        ri.ripage.shengji.btnShowLike();
+        Assert.True(HeadlessLoop.RunUntil(() => Stored(p, 201).unlokcLikeVeryiList.Count == 0, 10));
+        Assert.Equal(new[] { 301 }, Stored(p, 201).likeVeryList);
     }
 
     [Fact]
