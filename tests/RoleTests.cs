@@ -15,6 +15,7 @@ public class RoleTests
 
 
 
+
     // ---- the scene's objects: a window is its component with every object reference it names filled
     // in by a child object; the main scene's windows that others name are one object each.
 
@@ -275,6 +276,50 @@ public class RoleTests
         ri.ripage.shengji.btnShowLike();
         Assert.True(HeadlessLoop.RunUntil(() => Stored(p, 201).unlokcLikeVeryiList.Count == 0, 10));
         Assert.Equal(new[] { 301 }, Stored(p, 201).likeVeryList);
+    }
+
+    static Transform Child(Transform parent, string name)
+    {
+        var go = new GameObject(name);
+        go.AddComponent<RectTransform>();
+        go.transform.SetParent(parent, false);
+        return go.transform;
+    }
+
+    [Fact]
+    public void ChatScoreGivesExperienceAndSpendsEnergy()
+    {
+        Servers.Player p = Owner(s => Stored(s, 201).roleStar = 1, 201, 10);
+        Main m = MainScene();
+        RoleInteract ri = m.rc.ri;
+        // the chat prefab: bubbles (image, text box "t", typing dots 1-3) and the three answers
+        ChatWindow chat = ri.chatwindow;
+        foreach (GameObject bubble in new[] { chat.leftItem, chat.rightItem })
+        {
+            bubble.AddComponent<Image>();
+            Child(Child(bubble.transform, "t"), "txt").gameObject.AddComponent<Text>();
+            foreach (string n in new[] { "1", "2", "3" })
+                Child(bubble.transform, n);
+        }
+        foreach (string n in new[] { "1", "2", "3" })
+        {
+            Transform answer = Child(chat.sel, n);
+            answer.gameObject.AddComponent<Image>();
+            Child(answer, "txt").gameObject.AddComponent<Text>();
+            answer.gameObject.SetActive(false);
+        }
+
+        ri.show(DataManager.myroles[201]);
+        ri.roleChat();
+        Assert.True(HeadlessLoop.RunUntil(() => m.popui.select.activeSelf, 10));
+        Assert.Equal("林夕，周末有空吗？", m.popui.t1.text);
+        m.popui.t1click();
+        Assert.True(HeadlessLoop.RunUntil(() => chat.sel.Find("1").gameObject.activeSelf, 10));
+        Assert.Equal("一起去看海吧。", chat.sel.Find("1").GetComponentInChildren<Text>().text);
+        chat.selBtn(chat.sel.Find("1").gameObject);
+        // the chat ends by itself; its score 10 gives 10 x 10 experience (below level 40) for 1 energy
+        Assert.True(HeadlessLoop.RunUntil(() => ri.yuehuiEndEffectChat.activeSelf, 10));
+        Assert.Equal((100, 100, 59, 59), (DataManager.myroles[201].lvOverflowExp, Stored(p, 201).lvOverflowExp, p.data.playerinfo.jingli, DataManager.playerinfo.jingli.value));
     }
 
     [Fact]
