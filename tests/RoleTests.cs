@@ -16,6 +16,7 @@ public class RoleTests
 
 
 
+
     // ---- the scene's objects: a window is its component with every object reference it names filled
     // in by a child object; the main scene's windows that others name are one object each.
 
@@ -92,6 +93,8 @@ public class RoleTests
         m.mainpage = Make<MainPageView>();
         Make<RoleInteract>();   // beside the card list, not in it
         m.rc = Make<RoleCultivate>();
+        ListOf<PackElement_Card>(m.rc.p);
+        m.rc.p.content.name = "rc";
         Make<Music>().gameObject.SetActive(true);
         m.rc.hechengWindow.flyStars = m.rc.hechengWindow.flyStars[..5];   // five stars
         m.rc.hechengWindow.flyStarsSetEff = m.rc.hechengWindow.flyStarsSetEff[..5];
@@ -215,8 +218,10 @@ public class RoleTests
         Assert.Equal((false, 0, 19400), (Stored(p, 201).zhuangbeiState.Contains(true), p.data.zhuangbeiDataNv[0].numberList.Sum(), p.data.playerinfo.gongde));
 
         // the next grade's parts are not there: the window tells where to get them
+        ListOf<PackElement_getEquip>(page.zbgetwindow.pack);
         page.openZhuangBei(1);
         Assert.Equal("当前拥有:  0/4", page.zbgetwindow.number.text);
+        Assert.True(HeadlessLoop.RunUntil(() => page.zbgetwindow.pack.hasInit && ((PackElement_getEquip)page.zbgetwindow.pack.elements[0, 0]).des.text == "冒险地1关", 10));
     }
 
     /// <summary>A list window's pack: its item as the prefab gives it, a vertical scroll.</summary>
@@ -347,12 +352,9 @@ public class RoleTests
             p.dateEnds[201] = DateTime.Now;
         Game.Reenter();
         m = MainScene();
-        var rc = new GameObject("rc");
-        rc.SetActive(false);
-        var card = Make<PackElement_Card>(rc.transform);
-        card.data = DataManager.myroles[201];
-        rc.SetActive(true);
-        card.resetView(false);
+        m.OpenRoleCultivate();
+        Assert.True(HeadlessLoop.RunUntil(() => m.rc.ownCardTxt.text == "拥有卡牌:2", 10));
+        var card = m.rc.p.elements.Cast<PackElement_Card>().First(e => e.data == DataManager.myroles[201]);
         Assert.True(card.yuehuiEndObj.activeSelf);
         card.OnPointerClick(null);
         Assert.True(HeadlessLoop.RunUntil(() => m.rc.ri.yuehuiEndEffectDate.activeSelf, 10));

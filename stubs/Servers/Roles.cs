@@ -161,7 +161,7 @@ public partial class Servers
             {
                 var r = Serializer.Deserialize<ReqChangeCardIndex>(body);
                 talrono.evderex.RoleInfo ri = RoleOf(p, r.cardkey);
-                if (ri != null && (r.cardIndex == 0 || ri.ownPifuList.Exists(s => (string)Row("commodity", s)["iconres"] == r.cardIndex.ToString())))
+                if (ri != null && (r.cardIndex == 0 || ri.ownPifuList.Exists(s => Row("commodity", s) is JsonData c && (string)c["iconres"] == r.cardIndex.ToString())))
                     ri.selCardIndex = r.cardIndex;
                 return true;
             }
