@@ -11,12 +11,6 @@ using Xunit;
 [Collection("Net2")]
 public class RoleTests
 {
-
-
-
-
-
-
     // ---- the scene's objects: a window is its component with every object reference it names filled
     // in by a child object; the main scene's windows that others name are one object each.
 
@@ -172,21 +166,17 @@ public class RoleTests
     {
         Servers.Player p = Owner(null, 201, 70, 202, 5);
         Main m = MainScene();
-        var card = Make<PackElement_Card>();
-        card.gameObject.SetActive(true);
+        m.OpenRoleCultivate();
+        Assert.True(HeadlessLoop.RunUntil(() => m.rc.ownCardTxt.text == "拥有卡牌:0", 10));
+        PackElement_Card Card(int key) => m.rc.p.elements.Cast<PackElement_Card>().First(e => e.data == DataManager.myroles[key]);
         // too few shards: no merge button, and the server refuses a merge all the same
-        card.data = DataManager.myroles[202];
-        card.resetView(false);
-        Assert.False(card.hechengBtn.activeSelf);
+        Assert.False(Card(202).hechengBtn.activeSelf);
         MSGRole.reqHecheng(202);
-        card.data = DataManager.myroles[201];
-        card.resetView(false);
-        Assert.True(card.hechengBtn.activeSelf);
-        m.rc.hechengWindow.gameObject.SetActive(false);
-        card.heChengBtn();
+        Assert.True(Card(201).hechengBtn.activeSelf);
+        Card(201).heChengBtn();
         Assert.True(HeadlessLoop.RunUntil(() => m.rc.hechengWindow.gameObject.activeSelf, 10));
         Assert.Equal(1, DataManager.myroles[201].roleStar);
-        var stored = p.data.rolelist.rolelist.Find(r => r.key == 201);
+        var stored = Stored(p, 201);
         Assert.Equal((1, 40, 19000), (stored.roleStar, stored.suiPianCount, p.data.playerinfo.gongde));
 
         // advancement: the next star's shards (40 for a second star) and merit
@@ -195,7 +185,7 @@ public class RoleTests
         Assert.True(m.rc.ri.jinjieWindow.gameObject.activeSelf);
         Assert.True(HeadlessLoop.RunUntil(() => stored.roleStar == 2, 10));
         Assert.Equal((0, 14000), (stored.suiPianCount, p.data.playerinfo.gongde));
-        Assert.Equal((-1, 5), (p.data.rolelist.rolelist.Find(r => r.key == 202).roleStar, p.data.rolelist.rolelist.Find(r => r.key == 202).suiPianCount));
+        Assert.Equal((-1, 5), (Stored(p, 202).roleStar, Stored(p, 202).suiPianCount));
     }
 
     [Fact]
@@ -346,6 +336,7 @@ public class RoleTests
         m.popui.t1click();
         Assert.True(HeadlessLoop.RunUntil(() => SelectWindow().activeSelf, 5));
         Assert.Equal("精力不足，是否购买", SelectWindow().transform.Find("img/des").GetComponent<Text>().text);
+        MSGRole.sendDateTime(202, 3);   // which the server refuses all the same
 
         // the date is over: its card shows the end, and a click gives the date's experience
         lock (Game.servers)
