@@ -240,16 +240,21 @@ public class RoleTests
         Assert.Equal("cards1/linxi/1", DataManager.myroles[201].getIMGRes());
         Assert.True(HeadlessLoop.RunUntil(() => Stored(p, 201).selCardIndex == 1, 10));
 
-        // a partner for a level-100 role; below 100 there is none
+        // the server refuses a skin not owned, and a partner below level 100 (which the client doesn't offer)
+        MSGRole.reqChangePifuIndex(201, 2);
+        ri.show(DataManager.myroles[202]);
+        ri.btnXieZhan();
+        Assert.Contains(PopWindow.self.txtwindows, t => t.gameObject.activeSelf && t.txt.text == "角色等级达到100级开放协战功能");
+        Net2.sendMSG(talrono.evderex.eCommand.reqAddXieZhan, new talrono.evderex.TwoInt { v1 = 202, v2 = 201 });
+
+        // a partner for a level-100 role
+        ri.show(DataManager.myroles[201]);
         ri.btnXieZhan();
         Assert.True(HeadlessLoop.RunUntil(() => ri.xiezhanWindow.xiezhanpack.hasInit && ri.xiezhanWindow.xiezhanpack.elements[0, 0].data != null, 10));
         Player.Press(ri.xiezhanWindow.xiezhanpack.elements[0, 0].gameObject);
         Assert.True(DataManager.myroles[202].isInXieZhan);
         Assert.True(HeadlessLoop.RunUntil(() => Stored(p, 201).xieZhanRoleKey == 202, 10));
-        ri.show(DataManager.myroles[202]);
-        ri.btnXieZhan();
-        Assert.Contains(PopWindow.self.txtwindows, t => t.gameObject.activeSelf && t.txt.text == "角色等级达到100级开放协战功能");
-        Assert.Equal(-1, Stored(p, 202).xieZhanRoleKey);
+        Assert.Equal((1, -1), (Stored(p, 201).selCardIndex, Stored(p, 202).xieZhanRoleKey));
     }
 
     [Fact]
