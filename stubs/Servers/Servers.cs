@@ -326,7 +326,7 @@ public partial class Servers
                 if (p != null)
                 {
                     ShopInit(p);
-                    k.Send(eCommand.resgameInit, p.data);
+                    k.Send(eCommand.resgameInit, DatesLeft(p).data);
                 }
                 break;
             case eCommand.reqTollgateInfo:
