@@ -128,14 +128,6 @@ public partial class Servers
         return p.room < 0 ? new List<Player>() : players.Values.Where(o => o != p && o.room == p.room).ToList();
     }
 
-    int Global(string key)
-    {
-        foreach (JsonData r in Rows("globalSet"))
-            if ((string)r["key"] == key)
-                return (int)r["number"];
-        return 0;
-    }
-
     /// <summary>
     /// The billing side's paid switch, called by a test alone: the player's order for the recharge row is
     /// paid. The row's diamonds (doubled on that row's first recharge) are added; a privilege row (key below

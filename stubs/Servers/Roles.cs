@@ -200,15 +200,6 @@ public partial class Servers
         return (string)Row("role", roleKey)["charmtype"];
     }
 
-    /// <summary>The number of a globalSet row (the client's gameconfig).</summary>
-    int Global(string key)
-    {
-        foreach (JsonData r in Rows("globalSet"))
-            if ((string)r["key"] == key)
-                return (int)r["number"];
-        throw new KeyNotFoundException(key);
-    }
-
     static bool Contains(JsonData list, int key)
     {
         foreach (JsonData v in list)

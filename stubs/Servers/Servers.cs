@@ -357,6 +357,15 @@ public partial class Servers
         return null;
     }
 
+    /// <summary>The number of a globalSet row (the client's gameconfig).</summary>
+    public int Global(string key)
+    {
+        foreach (JsonData r in Rows("globalSet"))
+            if ((string)r["key"] == key)
+                return (int)r["number"];
+        throw new KeyNotFoundException(key);
+    }
+
     /// <summary>
     /// Adds an award to a stored player as the client's Pack.addCommodity adds it to its copy: negative keys
     /// are currencies, shards (SP) go to the role, equipment (ZB) to the equipment counts, a skin (PF) to the

@@ -32,10 +32,10 @@ public partial class Servers
             case eCommand.reqChouJiang:
             {
                 var r = Serializer.Deserialize<ReqChouJiang>(body);
-                int cost = r.mianfei ? 0 : Set("chouKaZuanshi") * (r.tenTimes ? 10 : 1);
+                int cost = r.mianfei ? 0 : Global("chouKaZuanshi") * (r.tenTimes ? 10 : 1);
                 // the client's whole-second clock may read the free draw up to a second early
                 bool refused = r.mianfei ? ChouKaRemain(p) > 1
-                    : pi.zuanshi < cost || (r.tenTimes ? p.data.tenceTimes >= Set("maxTenceChoukaTimes") : p.data.onceTimes >= Set("maxOnceChoukaTimes"));
+                    : pi.zuanshi < cost || (r.tenTimes ? p.data.tenceTimes >= Global("maxTenceChoukaTimes") : p.data.onceTimes >= Global("maxOnceChoukaTimes"));
                 if (refused)
                     return true;
                 pi.zuanshi -= cost;
@@ -135,38 +135,38 @@ public partial class Servers
             case eCommand.reqBuytili:
                 if (Buy(pi, "buyTiliOnceZuanshi"))
                 {
-                    pi.tili += Set("buyTiliOnceNumber");
+                    pi.tili += Global("buyTiliOnceNumber");
                     k.Send(eCommand.resTiLiTongBu, new CommonCMD { err_code = eErrorCode.OK, cmd = pi.tili });
                 }
                 return true;
             case eCommand.reqBuyJingli:
                 if (Buy(pi, "buyJingLiOnceZuanshi"))
                 {
-                    pi.jingli += Set("buyJingLiOnceNumber");
+                    pi.jingli += Global("buyJingLiOnceNumber");
                     k.Send(eCommand.resJingLiTongBu, new CommonCMD { err_code = eErrorCode.OK, cmd = pi.jingli });
                 }
                 return true;
             case eCommand.reqBuyTiaoZhanQuan:
                 if (Buy(pi, "buyTiaoZhanQuanOnceZuanshi"))
-                    pi.tiaoZhanJuan += Set("buyTiaoZhanQuanOnceNumber");
+                    pi.tiaoZhanJuan += Global("buyTiaoZhanQuanOnceNumber");
                 return true;
             case eCommand.reqBuyGongde:
                 if (Buy(pi, "buyGongdeZuanshi"))
-                    pi.gongde += Set("buyGongdeNumber");
+                    pi.gongde += Global("buyGongdeNumber");
                 return true;
             default:
                 return false;
         }
     }
 
-    /// <summary>Before the init reply: the free draw's remaining seconds and the currency packs with today's purchases.</summary>
+    /// <summary>Before the init reply: the free draw's remaining seconds and the currency packs (TS rows) with today's purchases.</summary>
     void ShopInit(Player p)
     {
         Today(p);
         p.data.choukaRemainSeconds = ChouKaRemain(p);
         p.data.SCbuyTimes.Clear();
         foreach (JsonData c in Rows("commodity"))
-            if (c.ContainsKey("source"))
+            if (TypeOf(c) == "TS")
                 p.data.SCbuyTimes.Add(new TwoInt { v1 = (int)c["key"], v2 = p.scBought.TryGetValue((int)c["key"], out int n) ? n : 0 });
     }
 
@@ -184,30 +184,21 @@ public partial class Servers
     /// <summary>Seconds until the next free draw, chouKaInterval hours after the last one; 0 when free.</summary>
     int ChouKaRemain(Player p)
     {
-        double s = Set("chouKaInterval") * 3600 - (DateTime.Now - p.freeDraw).TotalSeconds;
+        double s = Global("chouKaInterval") * 3600 - (DateTime.Now - p.freeDraw).TotalSeconds;
         return s > 0 ? (int)Math.Ceiling(s) : 0;
     }
 
     bool Buy(talrono.evderex.PlayerInfo pi, string price)
     {
-        if (pi.zuanshi < Set(price))
+        if (pi.zuanshi < Global(price))
             return false;
-        pi.zuanshi -= Set(price);
+        pi.zuanshi -= Global(price);
         return true;
     }
 
     static string TypeOf(JsonData commodity)
     {
         return commodity.ContainsKey("type") ? (string)commodity["type"] : null;
-    }
-
-    /// <summary>The number of a globalSet key.</summary>
-    int Set(string key)
-    {
-        foreach (JsonData r in Rows("globalSet"))
-            if ((string)r["key"] == key)
-                return (int)r["number"];
-        throw new KeyNotFoundException(key);
     }
 
     /// <summary>A row by its weight field, among the rows whose keys are listed (all rows when keys is null).</summary>
