@@ -287,6 +287,7 @@ public partial class Servers
                     break;
                 }
                 p = new Player { data = NewPlayer(r, (nextID++).ToString()) };
+                p.data.openedTollgateIndex = Rows("tollgate").Count;   // every stage shipped is open
                 players.Add(k.account, p);
                 p.link = k;
                 var pi = p.data.playerinfo;

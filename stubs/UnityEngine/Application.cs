@@ -1,7 +1,7 @@
 // Stands in for the engine's process-level services: Debug (console log + Application.logMessageReceived),
 // Application (platform, version, data folders under HeadlessLoop.DataRoot, Quit), PlayerPrefs (kept in a
-// file under persistentDataPath), Screen (a fixed-size virtual screen) and Input (no device: nothing is
-// ever pressed, the pointer stays at the origin).
+// file under persistentDataPath), Screen (a fixed-size virtual screen) and Input (no device: a host
+// may tap the screen (Input.Tap), the pointer stays at the origin).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -124,8 +124,12 @@ namespace UnityEngine
         public static bool GetKey(KeyCode key) { return false; }
         public static bool GetKeyDown(KeyCode key) { return false; }
         public static bool GetKeyUp(KeyCode key) { return false; }
-        public static bool GetMouseButton(int button) { return false; }
-        public static bool GetMouseButtonDown(int button) { return false; }
-        public static bool GetMouseButtonUp(int button) { return false; }
+        // A tap on the screen (a host's, as a player's finger): the button goes down on the next frame and
+        // up on the one after.
+        static int tapFrame = -10;
+        public static void Tap() { tapFrame = HeadlessLoop.FrameCount + 1; }
+        public static bool GetMouseButton(int button) { return button == 0 && HeadlessLoop.FrameCount == tapFrame; }
+        public static bool GetMouseButtonDown(int button) { return button == 0 && HeadlessLoop.FrameCount == tapFrame; }
+        public static bool GetMouseButtonUp(int button) { return button == 0 && HeadlessLoop.FrameCount == tapFrame + 1; }
     }
 }
