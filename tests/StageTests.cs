@@ -92,6 +92,16 @@ public class StageTests
         return m;
     }
 
+    /// <summary>A new player enters, on a device that holds no stage grades for the account (guest names repeat across runs).</summary>
+    static Servers.Player Enter()
+    {
+        Servers.Player p = Game.Enter();
+        HeadlessLoop.Paced = false;
+        for (int i = 0; i < 8; i++)
+            PlayerPrefs.DeleteKey("unlock" + DataManager.playerinfo.account + i);
+        return p;
+    }
+
     /// <summary>A player's taps, one every few frames, until done: OK on a message, the mini-game's own taps, else the page.</summary>
     static bool Tap(Main m, Func<bool> done, int frames = 6000)
     {
@@ -120,13 +130,22 @@ public class StageTests
         return done();
     }
 
-    static string Text(GameObject go) { return go.GetComponent<Text>().text; }
+    /// <summary>Until the message window shows the text; the player presses OK on the others (missing art, ...).</summary>
+    static bool Shown(string text)
+    {
+        return HeadlessLoop.RunUntil(() =>
+        {
+            GameObject d = GameObject.Find("okWindow/img/des");
+            if (d != null && d.GetComponent<Text>().text != text)
+                Game.Do("press ok");
+            return d != null && d.GetComponent<Text>().text == text;
+        }, 10);
+    }
 
     [Fact]
     public void StageSelectOpensTheEnterWindowWithTheDaysSweeps()
     {
-        Servers.Player p = Game.Enter();
-        HeadlessLoop.Paced = false;
+        Servers.Player p = Enter();
         Main m = Scene();
         DataManager.opendTollgateIndex = 1;   // the day's stages were opened after the entry (05:15)
         DataManager.tollgateRefreshTime = DateTime.Now.AddMinutes(-1);
@@ -144,8 +163,7 @@ public class StageTests
     [Fact]
     public void PlayingAStageRunsItsPagesAndMiniGameToTheScore()
     {
-        Servers.Player p = Game.Enter();
-        HeadlessLoop.Paced = false;
+        Servers.Player p = Enter();
         Main m = Scene();
         TollgateMGR.show(false);
         Assert.True(HeadlessLoop.RunUntil(() => m.tollgatemgr.hasInitEnd, 10));
@@ -157,5 +175,57 @@ public class StageTests
         Assert.True(Tap(m, () => m.sc.hasShow() && m.sc.okbtn.activeSelf));
         Assert.True(m.sc.wanmei.activeSelf);
         Assert.Equal((int)TollgateScoreType.beautiful, p.tollgates.tollgateInfo.Find(t => t.tollgateindex == 0).score);
+    }
+
+    [Fact]
+    public void TheScoreIsStoredAwardedAndRanked()
+    {
+        Servers.Player p = Enter();
+        Main m = Scene();
+        m.sc.show(0, UnLockType.good, 1000, TollgateType.dianping);
+        Assert.True(HeadlessLoop.RunUntil(() => m.sc.okbtn.activeSelf && m.sc.order.gameObject.activeSelf, 10));
+        Assert.Equal("+1", m.sc.zuanshi.text);
+        Assert.Equal("旧照片", m.sc.awardsViews[0].name.text);
+        Assert.Equal(p.data.playerinfo.name + "\n成绩：1000次", m.sc.order.name[0].text);
+        Assert.Equal("我的排名：1", m.sc.order.order.text);
+        Assert.Equal(1, DataManager.desTollgateIndex);
+        Assert.Equal(1, p.data.playerinfo.zuanshi);
+        // the next init carries it; a device without the stage's grade takes it from resTollgateInfo
+        PlayerPrefs.DeleteKey("unlock" + DataManager.playerinfo.account + 0);
+        Game.Reenter();
+        Assert.Equal(1, DataManager.desTollgateIndex);
+        Assert.Equal(1, DataManager.mypack[1201].commodityNumber);
+        Assert.True(HeadlessLoop.RunUntil(() => TollgateMGR.loadUnlock(0) == UnLockType.good, 10));
+    }
+
+    [Fact]
+    public void SweepsAStagePerfectlyClearedUntilTheDaysCountIsUsed()
+    {
+        Servers.Player p = Enter();
+        p.tollgates.tollgateInfo.Add(new TollgateInfo { tollgateindex = 0, score = (int)TollgateScoreType.beautiful });
+        p.data.tollgateIndex = 1;
+        p.data.playerinfo.saodangJuan = 5;
+        Game.Reenter();
+        Assert.True(HeadlessLoop.RunUntil(() => TollgateMGR.loadUnlock(0) == UnLockType.beautiful, 10));   // synced (48/49)
+        Main m = Scene();
+        TollgateMGR.show(false);
+        TollgateEnterWindow w = m.tollgatemgr.enterWindow;
+        for (int i = 0; i < 3; i++)
+        {
+            Assert.True(HeadlessLoop.RunUntil(() => m.tollgatemgr.hasShow() && m.tollgatemgr.hasInitEnd, 10));
+            m.tollgatemgr.selectTollgateBtn(0);
+            m.tollgatemgr.EnterTollgateBtn();
+            Assert.True(HeadlessLoop.RunUntil(() => w.saoDangTimes.text == "(已用次数：" + i + "/2)", 10));
+            w.SaodangBtn();
+            if (i < 2)
+            {
+                Assert.True(HeadlessLoop.RunUntil(() => m.sc.hasShow() && m.sc.okbtn.activeSelf, 10));
+                m.sc.closeBtn();
+            }
+        }
+        Assert.True(Shown("本关扫荡次数已经用完"));
+        Assert.Equal(2, p.sweeps[0]);
+        Assert.Equal(3, p.data.playerinfo.saodangJuan);
+        Assert.Equal(2, DataManager.mypack[1201].commodityNumber);
     }
 }
