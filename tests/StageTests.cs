@@ -34,12 +34,18 @@ public class StageTests
         return c;
     }
 
+    static readonly System.Collections.Generic.List<Type> building = new System.Collections.Generic.List<Type>();
+
+    /// <summary>A reference back to a window being built (its owner) is left for the test to set.</summary>
     static object Fill(object o, Transform at, int depth)
     {
-        if (depth > 0 && o.GetType().Assembly == typeof(Main).Assembly)
-            foreach (FieldInfo f in o.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
-                if (f.GetValue(o) == null && !f.IsNotSerialized)
-                    f.SetValue(o, Part(f.FieldType, at, f.Name, depth - 1));
+        if (depth <= 0 || o.GetType().Assembly != typeof(Main).Assembly)
+            return o;
+        building.Add(o.GetType());
+        foreach (FieldInfo f in o.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
+            if (f.GetValue(o) == null && !f.IsNotSerialized && !building.Contains(f.FieldType))
+                f.SetValue(o, Part(f.FieldType, at, f.Name, depth - 1));
+        building.RemoveAt(building.Count - 1);
         return o;
     }
 
@@ -102,6 +108,29 @@ public class StageTests
         return p;
     }
 
+    /// <summary>The run scene's race (an engine scene): its carLand as the scene gives it, when the scene loads.</summary>
+    static void OnRunScene(Action<CarRun> loaded)
+    {
+        UnityEngine.Events.UnityAction<UnityEngine.SceneManagement.Scene, UnityEngine.SceneManagement.LoadSceneMode> h = null;
+        h = (sc, mode) =>
+        {
+            if (sc.name != "run")
+                return;
+            UnityEngine.SceneManagement.SceneManager.sceneLoaded -= h;
+            CarRun car = Make<CarRun>("carLand");
+            car.carui.run = car.carui.endwindow.cr = car.mycar.cr = car;
+            car.lands = new System.Collections.Generic.List<Transform> { new GameObject("land").transform };
+            loaded(car);
+        };
+        UnityEngine.SceneManagement.SceneManager.sceneLoaded += h;
+    }
+
+    static void Reenter()
+    {
+        Game.Reenter();
+        HeadlessLoop.Paced = false;
+    }
+
     /// <summary>A player's taps, one every few frames, until done: OK on a message, the mini-game's own taps, else the page.</summary>
     static bool Tap(Main m, Func<bool> done, int frames = 6000)
     {
@@ -119,6 +148,25 @@ public class StageTests
                     for (int n = 0; n < DataManager.gameconfig.maxClickNumber; n++)
                         m.gameclick.OnClickRoleEvent();
                 Input.Tap();
+            }
+            else if (m.gamehit.gameObject.activeSelf)
+            {
+                // start (the start page's button closes it), hit every figure until the time is up, tap the result away
+                if (m.gamehit.startPage.activeSelf)
+                {
+                    m.gamehit.startPage.SetActive(false);
+                    m.gamehit.startBtn();
+                    for (int n = 0; n < gameHit.maxHitTimes; n++)
+                        m.gamehit.addHit(true);
+                }
+                Input.Tap();
+            }
+            else if (m.tollgate.select.activeSelf)
+            {
+                // a choice: a hint first, then the best option (its score is in the option's page)
+                m.tollgate.lingGanBtn();
+                HeadlessLoop.RunUntil(() => m.tollgate.linggan.animObj.gameObject.activeSelf, 5);
+                m.tollgate.onSelectItem(0);
             }
             else
             {
@@ -192,7 +240,7 @@ public class StageTests
         Assert.Equal(1, p.data.playerinfo.zuanshi);
         // the next init carries it; a device without the stage's grade takes it from resTollgateInfo
         PlayerPrefs.DeleteKey("unlock" + DataManager.playerinfo.account + 0);
-        Game.Reenter();
+        Reenter();
         Assert.Equal(1, DataManager.desTollgateIndex);
         Assert.Equal(1, DataManager.mypack[1201].commodityNumber);
         Assert.True(HeadlessLoop.RunUntil(() => TollgateMGR.loadUnlock(0) == UnLockType.good, 10));
@@ -205,7 +253,7 @@ public class StageTests
         p.tollgates.tollgateInfo.Add(new TollgateInfo { tollgateindex = 0, score = (int)TollgateScoreType.beautiful });
         p.data.tollgateIndex = 1;
         p.data.playerinfo.saodangJuan = 5;
-        Game.Reenter();
+        Reenter();
         Assert.True(HeadlessLoop.RunUntil(() => TollgateMGR.loadUnlock(0) == UnLockType.beautiful, 10));   // synced (48/49)
         Main m = Scene();
         TollgateMGR.show(false);
@@ -227,5 +275,58 @@ public class StageTests
         Assert.Equal(2, p.sweeps[0]);
         Assert.Equal(3, p.data.playerinfo.saodangJuan);
         Assert.Equal(2, DataManager.mypack[1201].commodityNumber);
+    }
+
+    [Fact]
+    public void AStageWithTheShootingGameAndAChoiceSpendsAHint()
+    {
+        Servers.Player p = Enter();
+        p.tollgates.tollgateInfo.Add(new TollgateInfo { tollgateindex = 0, score = (int)TollgateScoreType.good });
+        p.data.tollgateIndex = 1;
+        p.data.playerinfo.linggan = 2;
+        Reenter();
+        Assert.True(HeadlessLoop.RunUntil(() => TollgateMGR.loadUnlock(0) == UnLockType.good, 10));
+        Main m = Scene();
+        TollgateMGR.show(false);
+        Assert.True(HeadlessLoop.RunUntil(() => m.tollgatemgr.hasInitEnd, 10));
+        m.tollgatemgr.selectTollgateBtn(1);
+        m.tollgatemgr.EnterTollgateBtn();
+        m.tollgatemgr.enterWindow.EnterBtn();
+        Assert.True(HeadlessLoop.RunUntil(() => m.tollgate.gameObject.activeSelf && m.tollgate.title.text == "追踪", 10));
+        Assert.True(Tap(m, () => m.sc.hasShow() && m.sc.okbtn.activeSelf));
+        Assert.Equal(-82.7f, m.tollgate.linggan.animObj.anchoredPosition.y);   // the hint marks the worst option, the third
+        Assert.Equal(1, p.data.playerinfo.linggan);
+        Assert.Equal((int)TollgateScoreType.beautiful, p.tollgates.tollgateInfo.Find(t => t.tollgateindex == 1).score);
+    }
+
+    [Fact]
+    public void AStageWithTheCarRaceRunsItInTheRunScene()
+    {
+        Servers.Player p = Enter();
+        p.tollgates.tollgateInfo.Add(new TollgateInfo { tollgateindex = 0, score = (int)TollgateScoreType.good });
+        p.tollgates.tollgateInfo.Add(new TollgateInfo { tollgateindex = 1, score = (int)TollgateScoreType.good });
+        p.data.tollgateIndex = 2;
+        Reenter();
+        Assert.True(HeadlessLoop.RunUntil(() => TollgateMGR.loadUnlock(1) == UnLockType.good, 10));
+        Main m = Scene();
+        CarRun car = null;
+        OnRunScene(c => car = c);
+        TollgateMGR.show(false);
+        Assert.True(HeadlessLoop.RunUntil(() => m.tollgatemgr.hasInitEnd, 10));
+        m.tollgatemgr.selectTollgateBtn(2);
+        m.tollgatemgr.EnterTollgateBtn();
+        m.tollgatemgr.enterWindow.EnterBtn();
+        Assert.True(HeadlessLoop.RunUntil(() => m.tollgate.gameObject.activeSelf && m.tollgate.title.text == "飙车", 10));
+        Assert.True(Tap(m, () => car != null));
+        Assert.Equal(10000, car.maxWalkLen);
+        Assert.True(HeadlessLoop.RunUntil(() => car.walkLen >= 5000, 30));   // the race runs, faster each second
+        var other = new GameObject("car");   // an oncoming car; the crash that takes the last blood ends it
+        other.AddComponent<CarOther>().type = cartype.car;
+        car.mycar.curblood = 100;
+        car.mycar.onHitOther(other.AddComponent<Collider>());
+        Assert.Equal("跑了：" + (int)car.walkLen + "米", car.carui.endwindow.showtxt.text);
+        car.carui.endwindow.closeBtn();
+        Assert.True(Tap(m, () => m.sc.hasShow() && m.sc.okbtn.activeSelf));
+        Assert.True(p.bestScores[2] >= 5000);
     }
 }
