@@ -324,9 +324,67 @@ public class StageTests
         other.AddComponent<CarOther>().type = cartype.car;
         car.mycar.curblood = 100;
         car.mycar.onHitOther(other.AddComponent<Collider>());
+        UnityEngine.Object.Destroy(other);
         Assert.Equal("跑了：" + (int)car.walkLen + "米", car.carui.endwindow.showtxt.text);
         car.carui.endwindow.closeBtn();
         Assert.True(Tap(m, () => m.sc.hasShow() && m.sc.okbtn.activeSelf));
         Assert.True(p.bestScores[2] >= 5000);
+    }
+
+    [Fact]
+    public void TheMainPagesTestButtonsOpenTheMiniGames()
+    {
+        Enter();
+        Main m = Scene();
+        m.testHit();
+        Assert.True(HeadlessLoop.RunUntil(() => m.gamehit.gameObject.activeSelf && m.gamehit.saytxt.text == "打跑跟踪的人", 10));
+        Assert.True(Tap(m, () => m.gameObject.activeSelf));   // the main page again (its own showing is the main page's job)
+        CarRun car = null;
+        OnRunScene(c => car = c);
+        m.testRun();
+        Assert.True(HeadlessLoop.RunUntil(() => car != null && car.walkLen > 0, 10));
+        Assert.False(m.gameObject.activeSelf || m.cam.gameObject.activeSelf);
+        Assert.Equal(10000, car.maxWalkLen);
+        var other = new GameObject("car");
+        other.AddComponent<CarOther>().type = cartype.car;
+        car.mycar.curblood = 100;
+        car.mycar.onHitOther(other.AddComponent<Collider>());
+        UnityEngine.Object.Destroy(other);
+        car.carui.endwindow.closeBtn();
+        Assert.True(HeadlessLoop.RunUntil(() => m.gameObject.activeSelf && UnityEngine.SceneManagement.SceneManager.GetSceneByName("run").name == null, 10));
+    }
+
+    [Fact]
+    public void APagesStarBoxGivesItsAwardOnceItsStarsAreThere()
+    {
+        Servers.Player p = Enter();
+        for (int i = 0; i < 5; i++)   // 5 stages cleared perfectly: 20 stars, the 16-star box
+            p.tollgates.tollgateInfo.Add(new TollgateInfo { tollgateindex = i, score = (int)TollgateScoreType.beautiful });
+        p.data.tollgateIndex = 5;
+        Reenter();
+        Assert.True(HeadlessLoop.RunUntil(() => TollgateMGR.loadUnlock(4) == UnLockType.beautiful, 10));
+        Main m = Scene();
+        TollgateMGR.show(false);
+        Assert.True(HeadlessLoop.RunUntil(() => m.tollgatemgr.hasInitEnd, 10));
+        Assert.Equal("20", m.tollgatemgr.lingjiangValue.text);
+        Assert.True(m.tollgatemgr.hasCanLingquBX(0));
+        Assert.False(m.tollgatemgr.hasCanLingquBX(1));
+        m.tollgatemgr.onGetJiangli16();
+        m.tollgatemgr.onGetJiangli24();   // a box not reached: the server gives nothing
+        Assert.True(HeadlessLoop.RunUntil(() => m.popui.huoqutishi.hasShow() && p.data.pack.commoditys.Count > 0, 10));
+        Assert.Equal(16, p.data.pack.commoditys.Find(c => c.commodityKey == 1).number);
+        Assert.Null(p.data.pack.commoditys.Find(c => c.commodityKey == 2));
+        Assert.Equal(new[] { true, false, false }, p.data.pageAwards[0].states);
+    }
+
+    [Fact]
+    public void EnteringAStageNotUnlockedIsRefusedAndTheStagesResynced()
+    {
+        Servers.Player p = Enter();
+        Scene();
+        TollgateEnterWindow.EnterTollgate(3);   // a device out of step with the store
+        Assert.True(Shown("关卡记录重置:关卡未解锁"));
+        Assert.Equal(60, p.data.playerinfo.tili);
+        Assert.False(Main.self.tollgate.gameObject.activeSelf);
     }
 }
