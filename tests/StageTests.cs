@@ -352,6 +352,9 @@ public class StageTests
         UnityEngine.Object.Destroy(other);
         car.carui.endwindow.closeBtn();
         Assert.True(HeadlessLoop.RunUntil(() => m.gameObject.activeSelf && UnityEngine.SceneManagement.SceneManager.GetSceneByName("run").name == null, 10));
+        // this main scene goes with the test: its race handler (never removed, as one main scene lives on) goes too
+        UnityEngine.SceneManagement.SceneManager.sceneLoaded -= (UnityEngine.Events.UnityAction<UnityEngine.SceneManagement.Scene, UnityEngine.SceneManagement.LoadSceneMode>)
+            Delegate.CreateDelegate(typeof(UnityEngine.Events.UnityAction<UnityEngine.SceneManagement.Scene, UnityEngine.SceneManagement.LoadSceneMode>), m, "onRunLoad");
     }
 
     [Fact]
