@@ -11,7 +11,6 @@ using Xunit;
 [Collection("Net2")]
 public class StageTests
 {
-    static StageTests() { Application.logMessageReceived += (c, s, t) => { if (t == LogType.Exception) Console.WriteLine("STACK " + s); }; }
     // ---- the scene's objects: a window as its prefab gives it, each reference field a child holding the part
 
     static T Make<T>(string name = null) where T : Component { return (T)Make(typeof(T), null, name ?? typeof(T).Name, 3); }
@@ -92,9 +91,9 @@ public class StageTests
         m.pack = Make<GiftPack>();
         m.pack.gameObject.SetActive(false);
         m.cam = Make<Camera>();
-        var yd = new GameObject("yd");
-        new GameObject("save").transform.SetParent(yd.transform, false);
-        m.ydct = (CubeTransparent)Make(typeof(CubeTransparent), yd.transform, "ydct", 3);
+        m.ydct = (CubeTransparent)Make(typeof(CubeTransparent), new GameObject("yd").transform, "ydct", 3);   // the guide
+        m.ydct.center.gameObject.AddComponent<Image>();
+        new GameObject("save").transform.SetParent(m.ydct.transform.parent, false);
         return m;
     }
 
@@ -320,11 +319,11 @@ public class StageTests
         Assert.True(Tap(m, () => car != null));
         Assert.Equal(10000, car.maxWalkLen);
         Assert.True(HeadlessLoop.RunUntil(() => car.walkLen >= 5000, 30));   // the race runs, faster each second
-        var other = new GameObject("car");   // an oncoming car; the crash that takes the last blood ends it
+        var other = new GameObject("car");
+        other.SetActive(false);   // an oncoming car; the crash that takes the last blood ends it
         other.AddComponent<CarOther>().type = cartype.car;
         car.mycar.curblood = 100;
         car.mycar.onHitOther(other.AddComponent<Collider>());
-        UnityEngine.Object.Destroy(other);
         Assert.Equal("跑了：" + (int)car.walkLen + "米", car.carui.endwindow.showtxt.text);
         car.carui.endwindow.closeBtn();
         Assert.True(Tap(m, () => m.sc.hasShow() && m.sc.okbtn.activeSelf));
@@ -346,10 +345,10 @@ public class StageTests
         Assert.False(m.gameObject.activeSelf || m.cam.gameObject.activeSelf);
         Assert.Equal(10000, car.maxWalkLen);
         var other = new GameObject("car");
+        other.SetActive(false);
         other.AddComponent<CarOther>().type = cartype.car;
         car.mycar.curblood = 100;
         car.mycar.onHitOther(other.AddComponent<Collider>());
-        UnityEngine.Object.Destroy(other);
         car.carui.endwindow.closeBtn();
         Assert.True(HeadlessLoop.RunUntil(() => m.gameObject.activeSelf && UnityEngine.SceneManagement.SceneManager.GetSceneByName("run").name == null, 10));
         // this main scene goes with the test: its race handler (never removed, as one main scene lives on) goes too
