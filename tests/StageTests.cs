@@ -88,7 +88,11 @@ public class StageTests
         m.gameclick.gameObject.SetActive(false);
         m.gamehit = Make<gameHit>();
         m.gamehit.gameObject.SetActive(false);
-        m.pack = Make<GiftPack>();
+        m.pack = Make<GiftPack>();   // the bag: a grid of slots cloned from its template
+        m.pack.p.gameObject.AddComponent<ScrollRect>();
+        m.pack.p.templateResPath = string.Empty;
+        m.pack.p.itemtemplate = Make<PackElement_pack>("slot").gameObject;
+        m.pack.p.itemtemplate.GetComponent<PackElement_pack>().mypack = m.pack;
         m.pack.gameObject.SetActive(false);
         m.cam = Make<Camera>();
         m.ydct = (CubeTransparent)Make(typeof(CubeTransparent), new GameObject("yd").transform, "ydct", 3);   // the guide
@@ -133,6 +137,7 @@ public class StageTests
     /// <summary>A player's taps, one every few frames, until done: OK on a message, the mini-game's own taps, else the page.</summary>
     static bool Tap(Main m, Func<bool> done, int frames = 6000)
     {
+        bool used = false;
         for (int i = 0; i < frames && !done(); i++)
         {
             HeadlessLoop.Tick();
@@ -159,6 +164,12 @@ public class StageTests
                         m.gamehit.addHit(true);
                 }
                 Input.Tap();
+            }
+            else if (m.pack.gameObject.activeSelf)
+            {
+                if (m.pack.use.gameObject.activeSelf && !used)
+                    m.pack.use.useBtn();   // hand over the item the page asks for (the bag shows it first), once
+                used |= m.pack.use.gameObject.activeSelf;
             }
             else if (m.tollgate.select.activeSelf)
             {
@@ -388,5 +399,28 @@ public class StageTests
         Assert.True(Shown("关卡记录重置:关卡未解锁"));
         Assert.Equal(60, p.data.playerinfo.tili);
         Assert.False(Main.self.tollgate.gameObject.activeSelf);
+    }
+
+    [Fact]
+    public void AShoppingStageTakesTheTaskItemFromTheBag()
+    {
+        Servers.Player p = Enter();
+        for (int i = 0; i < 3; i++)
+            p.tollgates.tollgateInfo.Add(new TollgateInfo { tollgateindex = i, score = (int)TollgateScoreType.good });
+        p.data.tollgateIndex = 3;
+        p.data.pack.commoditys.Add(new PackCommodity { commodityKey = 1203, number = 2 });
+        Reenter();
+        Assert.True(HeadlessLoop.RunUntil(() => TollgateMGR.loadUnlock(2) == UnLockType.good, 10));
+        Main m = Scene();
+        TollgateMGR.show(false);
+        Assert.True(HeadlessLoop.RunUntil(() => m.tollgatemgr.hasInitEnd, 10));
+        m.tollgatemgr.selectTollgateBtn(3);
+        m.tollgatemgr.EnterTollgateBtn();
+        m.tollgatemgr.enterWindow.EnterBtn();
+        Assert.True(HeadlessLoop.RunUntil(() => m.tollgate.gameObject.activeSelf && m.tollgate.title.text == "购物", 10));
+        string seen = null;
+        Assert.True(Tap(m, () => (seen = m.tollgate.content.text.Contains("全买到了") ? m.tollgate.content.text : seen) != null && m.sc.hasShow() && m.sc.okbtn.activeSelf));
+        Assert.Equal(1, p.data.pack.commoditys.Find(c => c.commodityKey == 1203).number);
+        Assert.Equal(1, DataManager.mypack[1203].commodityNumber);
     }
 }
