@@ -104,9 +104,12 @@ public partial class Servers
                 return true;
             }
             case eCommand.reqCMD:
-                // cmd 1: the newest opened stage.
+                // cmd 1: the newest opened stage; another cmd is left (unread) for another part's handler.
                 if (Serializer.Deserialize<CommonCMD>(body).cmd != 1)
+                {
+                    body.Position = 0;
                     return false;
+                }
                 k.Send(eCommand.resCMD, new CommonCMD { cmd = p.data.openedTollgateIndex });
                 return true;
             case eCommand.reqUseLingGan:
