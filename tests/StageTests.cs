@@ -385,8 +385,8 @@ public class StageTests
         m.tollgatemgr.onGetJiangli16();
         m.tollgatemgr.onGetJiangli24();   // a box not reached: the server gives nothing
         Assert.True(HeadlessLoop.RunUntil(() => m.popui.huoqutishi.hasShow() && p.data.pack.commoditys.Count > 0, 10));
-        Assert.Equal(16, p.data.pack.commoditys.Find(c => c.commodityKey == 1).number);
-        Assert.Null(p.data.pack.commoditys.Find(c => c.commodityKey == 2));
+        Assert.Equal(16, p.data.pack.commoditys.Find(c => c.commodityKey == 1204).number);
+        Assert.Null(p.data.pack.commoditys.Find(c => c.commodityKey == 1205));
         Assert.Equal(new[] { true, false, false }, p.data.pageAwards[0].states);
     }
 
