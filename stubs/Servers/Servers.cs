@@ -315,6 +315,8 @@ public partial class Servers
                 }
                 p = new Player { data = NewPlayer(r, (nextID++).ToString()) };
                 NewTasks(p);
+
+                p.data.openedTollgateIndex = Rows("tollgate").Count;   // every stage shipped is open
                 players.Add(k.account, p);
                 NewEventsPlayer(p);
                 p.link = k;
