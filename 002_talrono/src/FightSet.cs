@@ -219,7 +219,7 @@ public class FightSet : MonoBehaviour
             FightSetMSG.saveFightSet(TeamType.fangshou);
         }
 
-        if (entertype == EnterFightSetType.onlySet)
+        if (entertype == EnterFightSetType.juqing)
         {
             if (DataManager.getFightConfigRoleKeys(TeamType.maoxian).Count == 0)
             {
@@ -250,7 +250,7 @@ public class FightSet : MonoBehaviour
         }
         else
         {
-            // For the juqing entry the screen only closes back to the main view.
+            // For the onlySet entry (the main page's team setup) the screen only closes back to the main view.
             hide();
             Main.self.show();
         }

@@ -1,1 +1,13 @@
 -- Run by MyUpdateInfo.onUpdateEnd once the update has ended (LuaMGR.dofile("logic/common")).
+
+-- The ranking page's description button (FightOrder.btnDes): what the list of the shown tab (1..4) ranks by.
+fightdes = {}
+fightdes.des = {
+  "冲关榜：按通过的关卡数排名",
+  "挑战榜：按挑战积分排名，挑战胜利获得积分并提升段位",
+  "好感榜：按最高的卡牌等级排名",
+  "人气榜：按卡牌获得的人气票排名，使用人气卷为喜欢的卡牌投票",
+}
+function fightdes.showFightDes(transform, type)
+  lucall.popOKWindow(fightdes.des[type], nil)
+end
