@@ -1,0 +1,186 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using UnityEngine.Events;
+using UnityEngine.UI;
+using Xunit;
+
+// The fight jobs of the main scene (an engine scene, not written): the team setup and its battle, the
+// PvP challenge and the ranking, each from the method its button or calling window calls, against the
+// stand-in game server.
+[Collection("Net2")]
+public class FightTests : IDisposable
+{
+    // ---- the main scene's objects these jobs read, as its prefabs give them
+
+    readonly Dictionary<Type, Component> made = new Dictionary<Type, Component>();
+    readonly List<GameObject> roots = new List<GameObject>();
+    readonly Dictionary<Type, Component> building = new Dictionary<Type, Component>();   // the objects being made, for back references
+
+    /// <summary>
+    /// A window of the scene: a component on a new object and, for each public field that holds a scene
+    /// object, a child made the same way (an array's entries six, named 1..6), but the windows made before
+    /// and the objects it is part of are referred to, not made again; serializable parts, empty strings,
+    /// events and sprites made, as the engine's serialization leaves them. Built inactive, opened by Open.
+    /// </summary>
+    T Make<T>() where T : Component
+    {
+        if (!made.TryGetValue(typeof(T), out Component c))
+            made[typeof(T)] = c = Make(typeof(T), null, typeof(T).Name);
+        return (T)c;
+    }
+
+    Component Make(Type t, Transform parent, string name)
+    {
+        bool game = t.Assembly == typeof(Fight).Assembly;
+        if (game && (made.TryGetValue(t, out Component c) || building.TryGetValue(t, out c)))
+            return c;
+        var go = new GameObject(name);
+        go.AddComponent<RectTransform>();
+        if (parent != null)
+            go.transform.SetParent(parent, false);
+        else
+        {
+            go.SetActive(false);
+            roots.Add(go);
+        }
+        c = t == typeof(RectTransform) || t == typeof(Transform) ? go.transform : (Component)typeof(GameObject).GetMethod("AddComponent", Type.EmptyTypes).MakeGenericMethod(t).Invoke(go, null);
+        if (c is Image img)
+            img.sprite = new Sprite();
+        if (!game || building.ContainsKey(t))
+            return c;
+        building[t] = c;
+        Fill(c, go.transform);
+        building.Remove(t);
+        return c;
+    }
+
+    int depth;
+
+    void Fill(object c, Transform at)
+    {
+        foreach (FieldInfo f in c.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
+        {
+            if (f.IsDefined(typeof(HideInInspector)) || f.GetValue(c) != null && !(f.GetValue(c) is string) || f.FieldType.IsArray && f.FieldType.GetArrayRank() > 1)
+                continue;
+            Type e = f.FieldType.IsArray ? f.FieldType.GetElementType() : f.FieldType;
+            Func<string, object> one = n =>
+                e == typeof(Sprite) ? new Sprite { name = n }
+                : e == typeof(GameObject) ? Make(typeof(RectTransform), at, n).gameObject
+                : typeof(Component).IsAssignableFrom(e) ? Make(e, at, n)
+                : Serialized(e);
+            if (f.FieldType == typeof(string))
+                f.SetValue(c, f.GetValue(c) ?? string.Empty);
+            else if (f.FieldType == typeof(UnityEvent))
+                f.SetValue(c, new UnityEvent());
+            else if (e == typeof(Sprite) || e == typeof(GameObject) || typeof(Component).IsAssignableFrom(e) && !e.IsAbstract && e != typeof(MonoBehaviour) || e.Assembly == typeof(Fight).Assembly && e.IsClass && e.IsSerializable)
+            {
+                if (!f.FieldType.IsArray)
+                    f.SetValue(c, one(f.Name));
+                else
+                {
+                    Array a = Array.CreateInstance(e, 6);
+                    for (int i = 0; i < 6; i++)
+                        a.SetValue(one((i + 1).ToString()), i);
+                    f.SetValue(c, a);
+                }
+            }
+        }
+
+        object Serialized(Type e)
+        {
+            if (depth > 3)
+                return null;
+            object o = Activator.CreateInstance(e);
+            depth++;
+            Fill(o, at);
+            depth--;
+            return o;
+        }
+    }
+
+    /// <summary>Activates the made objects (Awake sees their references), all but those given.</summary>
+    void Open(params Component[] closed)
+    {
+        foreach (GameObject r in roots)
+            r.SetActive(!closed.Any(x => x.gameObject == r));
+    }
+
+    public void Dispose()
+    {
+        foreach (GameObject r in roots)
+            UnityEngine.Object.DestroyImmediate(r);
+        if (Main.self)
+            UnityEngine.Object.DestroyImmediate(Main.self.gameObject);
+        HeadlessLoop.Paced = true;
+    }
+
+    /// <summary>The main scene's Main, which stays closed (the main page is not these jobs'), as Main.self.</summary>
+    Main MakeMain()
+    {
+        var m = new GameObject("Main").AddComponent<Main>();
+        m.gameObject.SetActive(false);
+        made[typeof(Main)] = m;
+        Main.self = m;
+        Make<Music>();
+        m.bar = Make<Toolbar>();
+        m.popui = Make<PopUI>();
+        m.ydct = Make<CubeTransparent>();
+        m.cam = Make<Camera>();
+        m.fight = Make<Fight>();
+        m.fightconfig = Make<FightSet>();
+        // the set's tabs as the scene wires them: the challenge's (0) attack, the stage's (1) adventure, the main page's (2) defence
+        SingleSelectBtn[] tabs = m.fightconfig.selectGroup.selectBtns;
+        foreach (SingleSelectBtn b in tabs)
+            b.group = m.fightconfig.selectGroup;
+        tabs[0].onSelect.AddListener(m.fightconfig.onSelJinGong);
+        tabs[1].onSelect.AddListener(m.fightconfig.onSelMaoXian);
+        tabs[2].onSelect.AddListener(m.fightconfig.onSelFangShou);
+        m.fight.zhandouKaishiEffect.AddComponent<Animator>().Play("kaishi");   // the effect's controller plays its start clip
+        for (int i = 0; i < 6; i++)   // the fighters as the editor's PresetFight.preSetFight left them in the prefab
+        {
+            m.fight.roles[i].anim = (Animator)Make(typeof(Animator), m.fight.roles[i].transform, "anim");
+            m.fight.roles[i].moveRect = (RectTransform)m.fight.roles[i].transform;
+        }
+        Pack p = m.fightconfig.p;
+        p.gameObject.AddComponent<ScrollRect>();
+        p.itemtemplate = Make(typeof(PackElement_Card), p.transform, "card").gameObject;
+        return m;
+    }
+
+    /// <summary>Gives a stored player merged cards, as a card draw and merge leave them.</summary>
+    static void GiveRoles(Servers.Player sp, params int[] keys)
+    {
+        foreach (int key in keys)
+            sp.data.rolelist.rolelist.Add(new talrono.evderex.RoleInfo { key = key, lv = 3, roleStar = 1, pinjie = 0, xieZhanRoleKey = -1, dateRemainSecond = -2 });
+    }
+
+    // ---- the jobs
+
+    [Fact]
+    public void StageFightSavesTheTeamAndPlaysTheServersFight()
+    {
+        Servers.Player sp = Game.Enter();
+        GiveRoles(sp, 201, 202);
+        Game.Reenter();
+        Main m = MakeMain();
+        Open(m.fight, m.ydct);
+        HeadlessLoop.Paced = false;
+
+        int[] result = null;
+        m.fightconfig.show(new[] { new ConfigFightRoleKeyAndLv(204, 1, 1, 0), new ConfigFightRoleKeyAndLv(-1, 0, 0, 0), new ConfigFightRoleKeyAndLv(-1, 0, 0, 0) }, (blood, max) => result = new[] { blood, max });
+        Assert.True(HeadlessLoop.RunUntil(() => m.fightconfig.p.hasInit, 10));
+        m.fightconfig.addRoleToSite(201);
+        m.fightconfig.addRoleToSite(202);
+        m.fightconfig.okbtn();
+        Assert.True(HeadlessLoop.RunUntil(() => result != null, 60));
+
+        Assert.Equal(new[] { 201, 202 }, sp.data.maoXianRoleKeys);
+        Assert.Equal(3 * 5 + 4 * 5, result[1]);   // hp times (level + stars + grade + 1) of each: blood as the server gave it
+        Assert.True(result[0] > 0 && result[0] <= result[1]);
+        Game.Reenter();
+        Assert.Equal(new List<int> { 201, 202 }, DataManager.fightConfigRoleMaoXian);
+    }
+}
