@@ -21,7 +21,7 @@ public class FightTests : IDisposable
 
     /// <summary>
     /// A window of the scene: a component on a new object and, for each public field that holds a scene
-    /// object, a child made the same way (an array's entries six, named 1..6), but the windows made before
+    /// object, a child made the same way (an array's entries eight, named 1..8), but the windows made before
     /// and the objects it is part of are referred to, not made again; serializable parts, empty strings,
     /// events and sprites made, as the engine's serialization leaves them. Built inactive, opened by Open.
     /// </summary>
@@ -81,8 +81,8 @@ public class FightTests : IDisposable
                     f.SetValue(c, one(f.Name));
                 else
                 {
-                    Array a = Array.CreateInstance(e, 6);
-                    for (int i = 0; i < 6; i++)
+                    Array a = Array.CreateInstance(e, 8);
+                    for (int i = 0; i < 8; i++)
                         a.SetValue(one((i + 1).ToString()), i);
                     f.SetValue(c, a);
                 }
@@ -126,9 +126,11 @@ public class FightTests : IDisposable
         Main.self = m;
         Make<Music>();
         m.bar = Make<Toolbar>();
+        m.bar.icons = Enum.GetValues(typeof(ResValueType)).Cast<ResValueType>().Select(t => new Sprite { name = t.ToString() }).ToArray();
         m.popui = Make<PopUI>();
         m.ydct = Make<CubeTransparent>();
         m.cam = Make<Camera>();
+        m.sc = Make<Score>();
         m.fight = Make<Fight>();
         m.fightconfig = Make<FightSet>();
         // the set's tabs as the scene wires them: the challenge's (0) attack, the stage's (1) adventure, the main page's (2) defence
@@ -139,7 +141,7 @@ public class FightTests : IDisposable
         tabs[1].onSelect.AddListener(m.fightconfig.onSelMaoXian);
         tabs[2].onSelect.AddListener(m.fightconfig.onSelFangShou);
         m.fight.zhandouKaishiEffect.AddComponent<Animator>().Play("kaishi");   // the effect's controller plays its start clip
-        for (int i = 0; i < 6; i++)   // the fighters as the editor's PresetFight.preSetFight left them in the prefab
+        for (int i = 0; i < 6; i++)   // the six fighters as the editor's PresetFight.preSetFight left them in the prefab
         {
             m.fight.roles[i].anim = (Animator)Make(typeof(Animator), m.fight.roles[i].transform, "anim");
             m.fight.roles[i].moveRect = (RectTransform)m.fight.roles[i].transform;
@@ -149,6 +151,8 @@ public class FightTests : IDisposable
         p.itemtemplate = Make(typeof(PackElement_Card), p.transform, "card").gameObject;
         return m;
     }
+
+    static string Shown(string path) { return GameObject.Find(path)?.GetComponent<Text>().text; }
 
     /// <summary>Gives a stored player merged cards, as a card draw and merge leave them.</summary>
     static void GiveRoles(Servers.Player sp, params int[] keys)
@@ -166,7 +170,7 @@ public class FightTests : IDisposable
         GiveRoles(sp, 201, 202);
         Game.Reenter();
         Main m = MakeMain();
-        Open(m.fight, m.ydct);
+        Open(m.fight, m.sc, m.ydct);
         HeadlessLoop.Paced = false;
 
         int[] result = null;
@@ -182,5 +186,50 @@ public class FightTests : IDisposable
         Assert.True(result[0] > 0 && result[0] <= result[1]);
         Game.Reenter();
         Assert.Equal(new List<int> { 201, 202 }, DataManager.fightConfigRoleMaoXian);
+    }
+
+    [Fact]
+    public void ChallengeSpendsTicketsMovesThePointsAndRefusesWithNoTicketsLeft()
+    {
+        Servers.Player sp = Game.Enter();
+        GiveRoles(sp, 201, 202, 203);
+        sp.data.fightRolekeys.AddRange(new[] { 201, 202, 203 });
+        Game.Reenter();
+        Main m = MakeMain();
+        m.mainpage = Make<MainPageView>();
+        m.challenge = Make<ChallengeManager>();
+        m.challenge.otherView.cardpos = new[] { 0, 1, 2, 3, 4 };   // the carousel's slots of its five cards
+        ChallengeRole view = m.challenge.otherRoleViewTemp.AddComponent<ChallengeRole>();
+        Fill(view, view.transform);
+        Transform heads = Make(typeof(RectTransform), view.transform, "cards").transform;   // the card heads' row
+        foreach (Image head in view.cardHead)
+            head.transform.SetParent(heads, false);
+        Make(typeof(Button), Make(typeof(RectTransform), view.transform, "bg").transform, "btn");
+        GameObject select = Make(typeof(RectTransform), PopWindow.self.transform, "selectWindow").gameObject;
+        Make(typeof(Text), Make(typeof(RectTransform), select.transform, "img").transform, "des");
+        Make(typeof(Button), select.transform, "ok");
+        select.SetActive(false);
+        PopWindow.self.selectWindow = select;
+        Open(m.fight, m.sc, m.ydct, m.mainpage, m.challenge);
+        HeadlessLoop.Paced = false;
+
+        m.OpenChallenge();
+        ChallengeRole[] shown = null;
+        Assert.True(HeadlessLoop.RunUntil(() => (shown = m.challenge.otherView.cards.Take(5).Select(c => c.GetComponentInChildren<ChallengeRole>()).ToArray()).All(r => r != null && r.nametxt.text != string.Empty), 10));
+        Assert.Equal(5, shown.Select(r => r.info.playerKey).Distinct().Count());
+        Assert.DoesNotContain(shown, r => r.info.playerKey == long.Parse(sp.data.playerinfo.roleID));
+
+        ChallengeRole standIn = shown.First(r => r.info.playerKey < 0);
+        standIn.challengebtn(null);
+        Assert.True(HeadlessLoop.RunUntil(() => m.sc.duanweitxt.text != string.Empty, 30));
+        Assert.Equal("+10", m.sc.duanweitxt.text);
+        Assert.Equal(10, DataManager.fightLevelScore);
+        Assert.Equal(sp.data.playerinfo.myFightOrder, DataManager.playerinfo.fightorder);
+        Assert.Equal(0, DataManager.playerinfo.tiaozhanjuan.value);
+        Assert.Equal(0, sp.data.playerinfo.tiaoZhanJuan);
+
+        standIn.challengebtn(null);   // no tickets left: the client offers to buy and asks the server nothing
+        Assert.True(HeadlessLoop.RunUntil(() => Shown("selectWindow/img/des") == "挑战卷不足，是否购买", 5));
+        Assert.Equal(10, sp.data.duanweiScore);
     }
 }
