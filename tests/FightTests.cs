@@ -154,6 +154,15 @@ public class FightTests : IDisposable
 
     static string Shown(string path) { return GameObject.Find(path)?.GetComponent<Text>().text; }
 
+    /// <summary>The OK window's text, the missing art's notices ("lost res:…") closed as a player closes them.</summary>
+    static string Notice()
+    {
+        string t = Shown("okWindow/img/des");
+        if (t != null && t.StartsWith("lost res:"))
+            Game.Do("press ok");
+        return t;
+    }
+
     /// <summary>Gives a stored player merged cards, as a card draw and merge leave them.</summary>
     static void GiveRoles(Servers.Player sp, params int[] keys)
     {
@@ -219,8 +228,8 @@ public class FightTests : IDisposable
         Assert.Equal(5, shown.Select(r => r.info.playerKey).Distinct().Count());
         Assert.DoesNotContain(shown, r => r.info.playerKey == long.Parse(sp.data.playerinfo.roleID));
 
-        ChallengeRole standIn = shown.First(r => r.info.playerKey < 0);
-        standIn.challengebtn(null);
+        ChallengeRole other = shown[0];   // the store's players have no defence team and the stand-ins are weak: a win
+        other.challengebtn(null);
         Assert.True(HeadlessLoop.RunUntil(() => m.sc.duanweitxt.text != string.Empty, 30));
         Assert.Equal("+10", m.sc.duanweitxt.text);
         Assert.Equal(10, DataManager.fightLevelScore);
@@ -228,8 +237,65 @@ public class FightTests : IDisposable
         Assert.Equal(0, DataManager.playerinfo.tiaozhanjuan.value);
         Assert.Equal(0, sp.data.playerinfo.tiaoZhanJuan);
 
-        standIn.challengebtn(null);   // no tickets left: the client offers to buy and asks the server nothing
+        other.challengebtn(null);   // no tickets left: the client offers to buy and asks the server nothing
         Assert.True(HeadlessLoop.RunUntil(() => Shown("selectWindow/img/des") == "挑战卷不足，是否购买", 5));
         Assert.Equal(10, sp.data.duanweiScore);
+    }
+
+    [Fact]
+    public void RankingListsTheStoredPlayersShowsItsDescriptionAndTakesAFanTicket()
+    {
+        Servers.Player sp = Game.Enter();
+        GiveRoles(sp, 201, 203);
+        sp.data.fightRolekeys.AddRange(new[] { 201, 203 });
+        sp.data.duanweiScore = 1000000;
+        sp.data.duanwei = 4;
+        sp.data.playerinfo.renqiquannum = 1;
+        Game.Reenter();
+        Main m = MakeMain();
+        FightOrder order = m.forder = Make<FightOrder>();
+        SingleSelectBtn[] tabs = order.selectgroup.selectBtns;
+        for (int i = 0; i < 4; i++)   // the tabs as the scene wires them: the progress, challenge, affection and popularity lists
+        {
+            int type = i + 1;
+            tabs[i].group = order.selectgroup;
+            tabs[i].onSelect.AddListener(() => order.selectBtn(type));
+            tabs[i].unSelect.AddListener(() => order.selectBtnUnsel(type));
+        }
+        Pack[] packs = { order.packcg, order.packtz, order.packhg, order.packrq };
+        Type[] rows = { typeof(PackElement_order_cg), typeof(PackElement_order_tz), typeof(PackElement_order_hg), typeof(PackElement_order_rq) };
+        for (int i = 0; i < 4; i++)
+        {
+            packs[i].gameObject.AddComponent<ScrollRect>();
+            packs[i].itemtemplate = Make(rows[i], packs[i].transform, "row").gameObject;
+        }
+        Make(typeof(RectTransform), order.transform, "head2");
+        order.waitbg.SetActive(false);
+        Open(m.fight, m.sc, m.ydct, order);
+        HeadlessLoop.Paced = false;
+
+        m.OpenFightOrder();
+        Assert.True(HeadlessLoop.RunUntil(() => order.packcg.dataCount > 0 && !order.waitbg.activeSelf, 10));
+        tabs[1].OnPointerDown(null);
+        Assert.True(HeadlessLoop.RunUntil(() => order.packtz.dataCount > 0 && !order.waitbg.activeSelf, 10));
+        Assert.Equal("1", order.myOrder.text);
+        PackElement_order_tz first = order.packtz.search<PackElement_order_tz>(e => e.elementRowIndex == 0);
+        Assert.Equal(DataManager.playerinfo.name, first.nametxt.text);
+        Assert.Equal("<color='#00BFFF'>钻石</color>", first.duanweiName.text);
+
+        order.btnDes();
+        Assert.True(HeadlessLoop.RunUntil(() => Notice() == "挑战榜：按挑战积分排名，挑战胜利获得积分并提升段位", 5));
+
+        tabs[3].OnPointerDown(null);
+        Assert.True(HeadlessLoop.RunUntil(() => order.packrq.dataCount > 0 && !order.waitbg.activeSelf, 10));
+        PackElement_order_rq card = order.packrq.search<PackElement_order_rq>(e => ((talrono.evderex.RankPlayerInfo_rq)e.data).cardkey == 203);
+        int tickets = ((talrono.evderex.RankPlayerInfo_rq)card.data).ticketNumber;
+        card.touPiaoBtn();
+        Assert.True(HeadlessLoop.RunUntil(() => sp.data.playerinfo.renqiquannum == 0, 5));
+        Assert.Equal(0, DataManager.playerinfo.renQiJuan.value);
+        DataManager.ranklistrq = null;
+        MSGRankList.sendReqRankList(4);   // the list again, as the server now counts it
+        Assert.True(HeadlessLoop.RunUntil(() => DataManager.ranklistrq != null, 5));
+        Assert.Equal(tickets + 1, DataManager.ranklistrq.plistrq.Find(x => x.cardkey == 203).ticketNumber);
     }
 }

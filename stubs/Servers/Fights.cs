@@ -12,7 +12,7 @@ using talrono.evderex;
 
 public partial class Servers
 {
-    /// <summary>The fan tickets given to each role key (reqRqTicket), for the popularity list.</summary>
+    /// <summary>The fan tickets given to each role key (reqRqTicket), for the popularity list of the role config's cards.</summary>
     readonly Dictionary<int, int> rqTickets = new Dictionary<int, int>();
 
     /// <summary>True when it answered the command.</summary>
@@ -231,8 +231,9 @@ public partial class Servers
             case 4:
             {
                 var res = new ResRankList_rq();
-                foreach (KeyValuePair<int, int> t in rqTickets.OrderByDescending(x => x.Value))
-                    res.plistrq.Add(new RankPlayerInfo_rq { cardkey = t.Key, ticketNumber = t.Value });
+                foreach (JsonData r in Rows("role"))
+                    res.plistrq.Add(new RankPlayerInfo_rq { cardkey = (int)r["key"], ticketNumber = rqTickets.TryGetValue((int)r["key"], out int n) ? n : 0 });
+                res.plistrq.Sort((a, b) => b.ticketNumber - a.ticketNumber);
                 if (res.plistrq.Count >= 3)
                     res.PreWeakFrist.AddRange(res.plistrq.Take(3));
                 k.Send(eCommand.resRankListrq, res);
