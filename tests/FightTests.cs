@@ -198,15 +198,17 @@ public class FightTests : IDisposable
     }
 
     [Fact]
-    public void ChallengeSpendsTicketsMovesThePointsAndRefusesWithNoTicketsLeft()
+    public void ChallengeSpendsTicketsMovesThePointsAndWithNoneLeftOffersToBuy()
     {
         Servers.Player sp = Game.Enter();
         GiveRoles(sp, 201, 202, 203);
         sp.data.fightRolekeys.AddRange(new[] { 201, 202, 203 });
+        sp.data.playerinfo.zuanshi = 60;
         Game.Reenter();
         Main m = MakeMain();
         m.mainpage = Make<MainPageView>();
         m.challenge = Make<ChallengeManager>();
+        m.zuanshisc = Make<ZuanshiSC>();
         m.challenge.otherView.cardpos = new[] { 0, 1, 2, 3, 4 };   // the carousel's slots of its five cards
         ChallengeRole view = m.challenge.otherRoleViewTemp.AddComponent<ChallengeRole>();
         Fill(view, view.transform);
@@ -219,7 +221,7 @@ public class FightTests : IDisposable
         Make(typeof(Button), select.transform, "ok");
         select.SetActive(false);
         PopWindow.self.selectWindow = select;
-        Open(m.fight, m.sc, m.ydct, m.mainpage, m.challenge);
+        Open(m.fight, m.sc, m.ydct, m.mainpage, m.challenge, m.zuanshisc);
         HeadlessLoop.Paced = false;
 
         m.OpenChallenge();
@@ -240,6 +242,10 @@ public class FightTests : IDisposable
         other.challengebtn(null);   // no tickets left: the client offers to buy and asks the server nothing
         Assert.True(HeadlessLoop.RunUntil(() => Shown("selectWindow/img/des") == "挑战卷不足，是否购买", 5));
         Assert.Equal(10, sp.data.duanweiScore);
+        m.zuanshisc.buyTiaoZhanQuanBtn();   // the shop's ticket button, which the offer opens
+        Assert.True(HeadlessLoop.RunUntil(() => sp.data.playerinfo.tiaoZhanJuan == 5, 5));
+        Assert.Equal(10, sp.data.playerinfo.zuanshi);
+        Assert.Equal(5, DataManager.playerinfo.tiaozhanjuan.value);
     }
 
     [Fact]

@@ -52,7 +52,7 @@ public partial class Servers
             {
                 var r = Serializer.Deserialize<startFightWithOtherPlayer>(body);
                 Player o = players.Values.FirstOrDefault(x => long.Parse(x.data.playerinfo.roleID) == r.otherPlayerKey);
-                ChallengePlayerInfo other = o != null ? ChallengerOf(o) : StandIn((int)-r.otherPlayerKey - 1);
+                ChallengePlayerInfo other = o != null ? ChallengerOf(o) : StandIn((int)Math.Max(0, -r.otherPlayerKey - 1));
                 talrono.evderex.PlayerInfo pi = p.data.playerinfo;
                 int use = (int)Row("globalSet", "challengeUseQuan")["number"];
                 FightResult re;
