@@ -204,6 +204,7 @@ public class FightTests : IDisposable
         GiveRoles(sp, 201, 202, 203);
         sp.data.fightRolekeys.AddRange(new[] { 201, 202, 203 });
         sp.data.playerinfo.zuanshi = 60;
+        sp.data.duanweiScore = 25;   // 5 short of the second rank (dwanwei)
         Game.Reenter();
         Main m = MakeMain();
         m.mainpage = Make<MainPageView>();
@@ -234,14 +235,16 @@ public class FightTests : IDisposable
         other.challengebtn(null);
         Assert.True(HeadlessLoop.RunUntil(() => m.sc.duanweitxt.text != string.Empty, 30));
         Assert.Equal("+10", m.sc.duanweitxt.text);
-        Assert.Equal(10, DataManager.fightLevelScore);
+        Assert.Equal(35, DataManager.fightLevelScore);
+        Assert.Equal(2, DataManager.fightLevel);
+        Assert.True(ChallengeManager.fightLevelChangeState);
         Assert.Equal(sp.data.playerinfo.myFightOrder, DataManager.playerinfo.fightorder);
         Assert.Equal(0, DataManager.playerinfo.tiaozhanjuan.value);
         Assert.Equal(0, sp.data.playerinfo.tiaoZhanJuan);
 
         other.challengebtn(null);   // no tickets left: the client offers to buy and asks the server nothing
         Assert.True(HeadlessLoop.RunUntil(() => Shown("selectWindow/img/des") == "挑战卷不足，是否购买", 5));
-        Assert.Equal(10, sp.data.duanweiScore);
+        Assert.Equal(35, sp.data.duanweiScore);
         m.zuanshisc.buyTiaoZhanQuanBtn();   // the shop's ticket button, which the offer opens
         Assert.True(HeadlessLoop.RunUntil(() => sp.data.playerinfo.tiaoZhanJuan == 5, 5));
         Assert.Equal(10, sp.data.playerinfo.zuanshi);
