@@ -1,0 +1,310 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using UnityEngine.Events;
+using UnityEngine.UI;
+using Xunit;
+
+// The fight jobs of the main scene (an engine scene, not written): the team setup and its battle, the
+// PvP challenge and the ranking, each from the method its button or calling window calls, against the
+// stand-in game server.
+[Collection("Net2")]
+public class FightTests : IDisposable
+{
+    // ---- the main scene's objects these jobs read, as its prefabs give them
+
+    readonly Dictionary<Type, Component> made = new Dictionary<Type, Component>();
+    readonly List<GameObject> roots = new List<GameObject>();
+    readonly Dictionary<Type, Component> building = new Dictionary<Type, Component>();   // the objects being made, for back references
+
+    /// <summary>
+    /// A window of the scene: a component on a new object and, for each public field that holds a scene
+    /// object, a child made the same way (an array's entries eight, named 1..8), but the windows made before
+    /// and the objects it is part of are referred to, not made again; serializable parts, empty strings,
+    /// events and sprites made, as the engine's serialization leaves them. Built inactive, opened by Open.
+    /// </summary>
+    T Make<T>() where T : Component
+    {
+        if (!made.TryGetValue(typeof(T), out Component c))
+            made[typeof(T)] = c = Make(typeof(T), null, typeof(T).Name);
+        return (T)c;
+    }
+
+    Component Make(Type t, Transform parent, string name)
+    {
+        bool game = t.Assembly == typeof(Fight).Assembly;
+        if (game && (made.TryGetValue(t, out Component c) || building.TryGetValue(t, out c)))
+            return c;
+        var go = new GameObject(name);
+        go.AddComponent<RectTransform>();
+        if (parent != null)
+            go.transform.SetParent(parent, false);
+        else
+        {
+            go.SetActive(false);
+            roots.Add(go);
+        }
+        c = t == typeof(RectTransform) || t == typeof(Transform) ? go.transform : (Component)typeof(GameObject).GetMethod("AddComponent", Type.EmptyTypes).MakeGenericMethod(t).Invoke(go, null);
+        if (c is Image img)
+            img.sprite = new Sprite();
+        if (!game || building.ContainsKey(t))
+            return c;
+        building[t] = c;
+        Fill(c, go.transform);
+        building.Remove(t);
+        return c;
+    }
+
+    int depth;
+
+    void Fill(object c, Transform at)
+    {
+        foreach (FieldInfo f in c.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
+        {
+            if (f.IsDefined(typeof(HideInInspector)) || f.GetValue(c) != null && !(f.GetValue(c) is string) || f.FieldType.IsArray && f.FieldType.GetArrayRank() > 1)
+                continue;
+            Type e = f.FieldType.IsArray ? f.FieldType.GetElementType() : f.FieldType;
+            Func<string, object> one = n =>
+                e == typeof(Sprite) ? new Sprite { name = n }
+                : e == typeof(GameObject) ? Make(typeof(RectTransform), at, n).gameObject
+                : typeof(Component).IsAssignableFrom(e) ? Make(e, at, n)
+                : Serialized(e);
+            if (f.FieldType == typeof(string))
+                f.SetValue(c, f.GetValue(c) ?? string.Empty);
+            else if (f.FieldType == typeof(UnityEvent))
+                f.SetValue(c, new UnityEvent());
+            else if (e == typeof(Sprite) || e == typeof(GameObject) || typeof(Component).IsAssignableFrom(e) && !e.IsAbstract && e != typeof(MonoBehaviour) || e.Assembly == typeof(Fight).Assembly && e.IsClass && e.IsSerializable)
+            {
+                if (!f.FieldType.IsArray)
+                    f.SetValue(c, one(f.Name));
+                else
+                {
+                    Array a = Array.CreateInstance(e, 8);
+                    for (int i = 0; i < 8; i++)
+                        a.SetValue(one((i + 1).ToString()), i);
+                    f.SetValue(c, a);
+                }
+            }
+        }
+
+        object Serialized(Type e)
+        {
+            if (depth > 3)
+                return null;
+            object o = Activator.CreateInstance(e);
+            depth++;
+            Fill(o, at);
+            depth--;
+            return o;
+        }
+    }
+
+    /// <summary>Activates the made objects (Awake sees their references), all but those given.</summary>
+    void Open(params Component[] closed)
+    {
+        foreach (GameObject r in roots)
+            r.SetActive(!closed.Any(x => x.gameObject == r));
+    }
+
+    public void Dispose()
+    {
+        foreach (GameObject r in roots)
+            UnityEngine.Object.DestroyImmediate(r);
+        if (Main.self)
+            UnityEngine.Object.DestroyImmediate(Main.self.gameObject);
+        HeadlessLoop.Paced = true;
+    }
+
+    /// <summary>The main scene's Main, which stays closed (the main page is not these jobs'), as Main.self.</summary>
+    Main MakeMain()
+    {
+        var m = new GameObject("Main").AddComponent<Main>();
+        m.gameObject.SetActive(false);
+        made[typeof(Main)] = m;
+        Main.self = m;
+        Make<Music>();
+        m.bar = Make<Toolbar>();
+        m.bar.icons = Enum.GetValues(typeof(ResValueType)).Cast<ResValueType>().Select(t => new Sprite { name = t.ToString() }).ToArray();
+        m.popui = Make<PopUI>();
+        m.ydct = Make<CubeTransparent>();
+        m.cam = Make<Camera>();
+        m.sc = Make<Score>();
+        m.fight = Make<Fight>();
+        m.fightconfig = Make<FightSet>();
+        // the set's tabs as the scene wires them: the challenge's (0) attack, the stage's (1) adventure, the main page's (2) defence
+        SingleSelectBtn[] tabs = m.fightconfig.selectGroup.selectBtns;
+        foreach (SingleSelectBtn b in tabs)
+            b.group = m.fightconfig.selectGroup;
+        tabs[0].onSelect.AddListener(m.fightconfig.onSelJinGong);
+        tabs[1].onSelect.AddListener(m.fightconfig.onSelMaoXian);
+        tabs[2].onSelect.AddListener(m.fightconfig.onSelFangShou);
+        m.fight.zhandouKaishiEffect.AddComponent<Animator>().Play("kaishi");   // the effect's controller plays its start clip
+        for (int i = 0; i < 6; i++)   // the six fighters as the editor's PresetFight.preSetFight left them in the prefab
+        {
+            m.fight.roles[i].anim = (Animator)Make(typeof(Animator), m.fight.roles[i].transform, "anim");
+            m.fight.roles[i].moveRect = (RectTransform)m.fight.roles[i].transform;
+        }
+        Pack p = m.fightconfig.p;
+        p.gameObject.AddComponent<ScrollRect>();
+        p.itemtemplate = Make(typeof(PackElement_Card), p.transform, "card").gameObject;
+        return m;
+    }
+
+    static string Shown(string path) { return GameObject.Find(path)?.GetComponent<Text>().text; }
+
+    /// <summary>The OK window's text, the missing art's notices ("lost res:…") closed as a player closes them.</summary>
+    static string Notice()
+    {
+        string t = Shown("okWindow/img/des");
+        if (t != null && t.StartsWith("lost res:"))
+            Game.Do("press ok");
+        return t;
+    }
+
+    /// <summary>Gives a stored player merged cards, as a card draw and merge leave them.</summary>
+    static void GiveRoles(Servers.Player sp, params int[] keys)
+    {
+        foreach (int key in keys)
+            sp.data.rolelist.rolelist.Add(new talrono.evderex.RoleInfo { key = key, lv = 3, roleStar = 1, pinjie = 0, xieZhanRoleKey = -1, dateRemainSecond = -2 });
+    }
+
+    // ---- the jobs
+
+    [Fact]
+    public void StageFightSavesTheTeamAndPlaysTheServersFight()
+    {
+        Servers.Player sp = Game.Enter();
+        GiveRoles(sp, 201, 202);
+        Game.Reenter();
+        Main m = MakeMain();
+        Open(m.fight, m.sc, m.ydct);
+        HeadlessLoop.Paced = false;
+
+        int[] result = null;
+        m.fightconfig.show(new[] { new ConfigFightRoleKeyAndLv(204, 1, 1, 0), new ConfigFightRoleKeyAndLv(-1, 0, 0, 0), new ConfigFightRoleKeyAndLv(-1, 0, 0, 0) }, (blood, max) => result = new[] { blood, max });
+        Assert.True(HeadlessLoop.RunUntil(() => m.fightconfig.p.hasInit, 10));
+        m.fightconfig.addRoleToSite(201);
+        m.fightconfig.addRoleToSite(202);
+        m.fightconfig.okbtn();
+        Assert.True(HeadlessLoop.RunUntil(() => result != null, 60));
+
+        Assert.Equal(new[] { 201, 202 }, sp.data.maoXianRoleKeys);
+        Assert.Equal(3 * 5 + 4 * 5, result[1]);   // hp times (level + stars + grade + 1) of each: blood as the server gave it
+        Assert.True(result[0] > 0 && result[0] <= result[1]);
+        Game.Reenter();
+        Assert.Equal(new List<int> { 201, 202 }, DataManager.fightConfigRoleMaoXian);
+    }
+
+    [Fact]
+    public void ChallengeSpendsTicketsMovesThePointsAndWithNoneLeftOffersToBuy()
+    {
+        Servers.Player sp = Game.Enter();
+        GiveRoles(sp, 201, 202, 203);
+        sp.data.fightRolekeys.AddRange(new[] { 201, 202, 203 });
+        sp.data.playerinfo.zuanshi = 60;
+        sp.data.duanweiScore = 25;   // 5 short of the second rank (dwanwei)
+        Game.Reenter();
+        Main m = MakeMain();
+        m.mainpage = Make<MainPageView>();
+        m.challenge = Make<ChallengeManager>();
+        m.zuanshisc = Make<ZuanshiSC>();
+        m.challenge.otherView.cardpos = new[] { 0, 1, 2, 3, 4 };   // the carousel's slots of its five cards
+        ChallengeRole view = m.challenge.otherRoleViewTemp.AddComponent<ChallengeRole>();
+        Fill(view, view.transform);
+        Transform heads = Make(typeof(RectTransform), view.transform, "cards").transform;   // the card heads' row
+        foreach (Image head in view.cardHead)
+            head.transform.SetParent(heads, false);
+        Make(typeof(Button), Make(typeof(RectTransform), view.transform, "bg").transform, "btn");
+        GameObject select = Make(typeof(RectTransform), PopWindow.self.transform, "selectWindow").gameObject;
+        Make(typeof(Text), Make(typeof(RectTransform), select.transform, "img").transform, "des");
+        Make(typeof(Button), select.transform, "ok");
+        select.SetActive(false);
+        PopWindow.self.selectWindow = select;
+        Open(m.fight, m.sc, m.ydct, m.mainpage, m.challenge, m.zuanshisc);
+        HeadlessLoop.Paced = false;
+
+        m.OpenChallenge();
+        ChallengeRole[] shown = null;
+        Assert.True(HeadlessLoop.RunUntil(() => (shown = m.challenge.otherView.cards.Take(5).Select(c => c.GetComponentInChildren<ChallengeRole>()).ToArray()).All(r => r != null && r.nametxt.text != string.Empty), 10));
+        Assert.Equal(5, shown.Select(r => r.info.playerKey).Distinct().Count());
+        Assert.DoesNotContain(shown, r => r.info.playerKey == long.Parse(sp.data.playerinfo.roleID));
+
+        ChallengeRole other = shown[0];   // the store's players have no defence team and the stand-ins are weak: a win
+        other.challengebtn(null);
+        Assert.True(HeadlessLoop.RunUntil(() => m.sc.duanweitxt.text != string.Empty, 30));
+        Assert.Equal("+10", m.sc.duanweitxt.text);
+        Assert.Equal(35, DataManager.fightLevelScore);
+        Assert.Equal(2, DataManager.fightLevel);
+        Assert.True(ChallengeManager.fightLevelChangeState);
+        Assert.Equal(sp.data.playerinfo.myFightOrder, DataManager.playerinfo.fightorder);
+        Assert.Equal(0, DataManager.playerinfo.tiaozhanjuan.value);
+        Assert.Equal(0, sp.data.playerinfo.tiaoZhanJuan);
+
+        other.challengebtn(null);   // no tickets left: the client offers to buy and asks the server nothing
+        Assert.True(HeadlessLoop.RunUntil(() => Shown("selectWindow/img/des") == "挑战卷不足，是否购买", 5));
+        Assert.Equal(35, sp.data.duanweiScore);
+        m.zuanshisc.buyTiaoZhanQuanBtn();   // the shop's ticket button, which the offer opens
+        Assert.True(HeadlessLoop.RunUntil(() => sp.data.playerinfo.tiaoZhanJuan == 5, 5));
+        Assert.Equal(10, sp.data.playerinfo.zuanshi);
+        Assert.Equal(5, DataManager.playerinfo.tiaozhanjuan.value);
+    }
+
+    [Fact]
+    public void RankingListsTheStoredPlayersShowsItsDescriptionAndTakesAFanTicket()
+    {
+        Servers.Player sp = Game.Enter();
+        GiveRoles(sp, 201, 203);
+        sp.data.fightRolekeys.AddRange(new[] { 201, 203 });
+        sp.data.duanweiScore = 1000000;
+        sp.data.duanwei = 4;
+        sp.data.playerinfo.renqiquannum = 1;
+        Game.Reenter();
+        Main m = MakeMain();
+        FightOrder order = m.forder = Make<FightOrder>();
+        SingleSelectBtn[] tabs = order.selectgroup.selectBtns;
+        for (int i = 0; i < 4; i++)   // the tabs as the scene wires them: the progress, challenge, affection and popularity lists
+        {
+            int type = i + 1;
+            tabs[i].group = order.selectgroup;
+            tabs[i].onSelect.AddListener(() => order.selectBtn(type));
+            tabs[i].unSelect.AddListener(() => order.selectBtnUnsel(type));
+        }
+        Pack[] packs = { order.packcg, order.packtz, order.packhg, order.packrq };
+        Type[] rows = { typeof(PackElement_order_cg), typeof(PackElement_order_tz), typeof(PackElement_order_hg), typeof(PackElement_order_rq) };
+        for (int i = 0; i < 4; i++)
+        {
+            packs[i].gameObject.AddComponent<ScrollRect>();
+            packs[i].itemtemplate = Make(rows[i], packs[i].transform, "row").gameObject;
+        }
+        Make(typeof(RectTransform), order.transform, "head2");
+        order.waitbg.SetActive(false);
+        Open(m.fight, m.sc, m.ydct, order);
+        HeadlessLoop.Paced = false;
+
+        m.OpenFightOrder();
+        Assert.True(HeadlessLoop.RunUntil(() => order.packcg.dataCount > 0 && !order.waitbg.activeSelf, 10));
+        tabs[1].OnPointerDown(null);
+        Assert.True(HeadlessLoop.RunUntil(() => order.packtz.dataCount > 0 && !order.waitbg.activeSelf, 10));
+        Assert.Equal("1", order.myOrder.text);
+        PackElement_order_tz first = order.packtz.search<PackElement_order_tz>(e => e.elementRowIndex == 0);
+        Assert.Equal(DataManager.playerinfo.name, first.nametxt.text);
+        Assert.Equal("<color='#00BFFF'>钻石</color>", first.duanweiName.text);
+
+        order.btnDes();
+        Assert.True(HeadlessLoop.RunUntil(() => Notice() == "挑战榜：按挑战积分排名，挑战胜利获得积分并提升段位", 5));
+
+        tabs[3].OnPointerDown(null);
+        Assert.True(HeadlessLoop.RunUntil(() => order.packrq.dataCount > 0 && !order.waitbg.activeSelf, 10));
+        PackElement_order_rq card = order.packrq.search<PackElement_order_rq>(e => ((talrono.evderex.RankPlayerInfo_rq)e.data).cardkey == 203);
+        int tickets = ((talrono.evderex.RankPlayerInfo_rq)card.data).ticketNumber;
+        card.touPiaoBtn();
+        Assert.True(HeadlessLoop.RunUntil(() => sp.data.playerinfo.renqiquannum == 0, 5));
+        Assert.Equal(0, DataManager.playerinfo.renQiJuan.value);
+        DataManager.ranklistrq = null;
+        MSGRankList.sendReqRankList(4);   // the list again, as the server now counts it
+        Assert.True(HeadlessLoop.RunUntil(() => DataManager.ranklistrq != null, 5));
+        Assert.Equal(tickets + 1, DataManager.ranklistrq.plistrq.Find(x => x.cardkey == 203).ticketNumber);
+    }
+}
