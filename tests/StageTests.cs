@@ -349,6 +349,9 @@ public class StageTests
         m.testHit();
         Assert.True(HeadlessLoop.RunUntil(() => m.gamehit.gameObject.activeSelf && m.gamehit.saytxt.text == "打跑跟踪的人", 10));
         Assert.True(Tap(m, () => m.gameObject.activeSelf));   // the main page again (its own showing is the main page's job)
+        m.testClick();
+        Assert.True(HeadlessLoop.RunUntil(() => m.gameclick.gameObject.activeSelf && m.gameclick.describeTxt.text == "打死张三", 10));
+        Assert.True(Tap(m, () => m.gameObject.activeSelf));
         CarRun car = null;
         OnRunScene(c => car = c);
         m.testRun();
