@@ -181,11 +181,9 @@ public class PackElement_XiaoXi : PackElement {
         });
         
         MyPackData[] pds = xx.itemData.awards.ConvertAll((talrono.evderex.awardInfo a) => {
-            MyPackData c = Main.self.pack.addCommodity(a.key, a.number);
-            // addCommodity's result gets its count overwritten with the granted amount, so the
-            // popup shows what this claim added.
-            c.commodityNumber = a.number;
-            return c;
+            // The popup gets a copy holding the granted amount, so it shows what this claim added and
+            // the pack's own entry keeps its total.
+            return new MyPackData(a.number, Main.self.pack.addCommodity(a.key, a.number).config);
         }).ToArray();
 
         bool isVips = isVip(pds);
