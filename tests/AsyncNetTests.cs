@@ -39,13 +39,14 @@ public class AsyncNetTests
         return rec;
     }
 
-    static (AsyncNet.AsyncNet server, AsyncNet.AsyncNet client, IOContext link) Connect(Func<netReadBuff, IOContext, bool> check, byte[] hello)
+    static (AsyncNet.AsyncNet server, AsyncNet.AsyncNet client, IOContext link) Connect(Func<netReadBuff, IOContext, bool> check, byte[] hello, Action<object, string> clientLost = null)
     {
         var server = new AsyncNet.AsyncNet();
         server.recLinkAcion = check;
         int port = FreePort();
         server.startListen(port, "127.0.0.1");
         var client = new AsyncNet.AsyncNet();
+        client.linkLostAction = clientLost;   // before the hello: a refusal may drop the link at once
         var linked = new ManualResetEventSlim();
         IOContext link = null;
         client.linkTo("127.0.0.1", port, (ioc, err) => { link = ioc; linked.Set(); });
@@ -80,8 +81,7 @@ public class AsyncNetTests
     public void RefusedLinkIsDroppedAndAClosedPeerRaisesLinkLost()
     {
         var refused = new ManualResetEventSlim();
-        var (server, client, link) = Connect((buff, ioc) => buff.bts[0] == 7, new byte[] { 1 });
-        client.linkLostAction = (session, info) => refused.Set();
+        var (server, client, link) = Connect((buff, ioc) => buff.bts[0] == 7, new byte[] { 1 }, (session, info) => refused.Set());
         Assert.True(refused.Wait(5000));
         server.stopListen();
 
