@@ -140,36 +140,41 @@ public class CompanionTests
     [Fact]
     public void SignInIsStoredOncePerDayAndBoxesOnce()
     {
-        Servers.Player p = Game.Enter();
-        QianDaoWindow w = Calendar();
-        Assert.True(w.qiandaobtn.interactable);
-        int day = DateTime.Now.AddHours(-5).Day;
-        qiandaoConfig c = qiandaoConfigLoader.GetConfig(day);
-        int before = p.data.playerinfo.zuanshi + p.data.playerinfo.gongde + p.data.playerinfo.tili;
-        w.OnQianDao();
-        w.OnQianDao();   // the second press of the day does nothing
-        Assert.Equal(new[] { day }, DataManager.qianDaoList.ToArray());
-        Assert.True(HeadlessLoop.RunUntil(() => p.data.qiandaoDates.Contains(day), 10));
-        Net2.sendMSG(eCommand.reqQiandao, new CommonCMD());   // nor does a second request
-        Game.Reenter();
-        Assert.Equal(new[] { day }, p.data.qiandaoDates.ToArray());
-        Assert.Equal(before + c.number, p.data.playerinfo.zuanshi + p.data.playerinfo.gongde + p.data.playerinfo.tili);
-        Assert.Contains(day, DataManager.qianDaoList);
-        Assert.False(Calendar().qiandaobtn.interactable);
+        Game.Clock(12);   // noon: the calendar offers today (before 05:10 it offers no day, or yesterday's)
+        try
+        {
+            Servers.Player p = Game.Enter();
+            QianDaoWindow w = Calendar();
+            Assert.True(w.qiandaobtn.interactable);
+            int day = DateTime.Now.AddHours(-5).Day;
+            qiandaoConfig c = qiandaoConfigLoader.GetConfig(day);
+            int before = p.data.playerinfo.zuanshi + p.data.playerinfo.gongde + p.data.playerinfo.tili;
+            w.OnQianDao();
+            w.OnQianDao();   // the second press of the day does nothing
+            Assert.Equal(new[] { day }, DataManager.qianDaoList.ToArray());
+            Assert.True(HeadlessLoop.RunUntil(() => p.data.qiandaoDates.Contains(day), 10));
+            Net2.sendMSG(eCommand.reqQiandao, new CommonCMD());   // nor does a second request
+            Game.Reenter();
+            Assert.Equal(new[] { day }, p.data.qiandaoDates.ToArray());
+            Assert.Equal(before + c.number, p.data.playerinfo.zuanshi + p.data.playerinfo.gongde + p.data.playerinfo.tili);
+            Assert.Contains(day, DataManager.qianDaoList);
+            Assert.False(Calendar().qiandaobtn.interactable);
 
-        // nine signed days open the first box, once
-        p.data.qiandaoDates.AddRange(Enumerable.Range(1, 31).Where(d => d != day).Take(8));
-        Game.Reenter();
-        w = Calendar();
-        int zuanshi = p.data.playerinfo.zuanshi;
-        Assert.True(w.baoXiangBtns[0].isCanLingqu());
-        w.onGetJiangLi5();
-        Net2.sendMSG(eCommand.reqQDBaoXiang, new CommonCMD { cmd = 1 });
-        Assert.True(HeadlessLoop.RunUntil(() => p.data.qiandaoBaoXiangStates[0], 10));
-        Game.Reenter();
-        Assert.Equal(zuanshi + qiandaoConfigLoader.GetConfig(32).number, p.data.playerinfo.zuanshi);
-        Assert.True(DataManager.baoXiangLingquState[0]);
-        Assert.False(Calendar().baoXiangBtns[0].isCanLingqu());
+            // nine signed days open the first box, once
+            p.data.qiandaoDates.AddRange(Enumerable.Range(1, 31).Where(d => d != day).Take(8));
+            Game.Reenter();
+            w = Calendar();
+            int zuanshi = p.data.playerinfo.zuanshi;
+            Assert.True(w.baoXiangBtns[0].isCanLingqu());
+            w.onGetJiangLi5();
+            Net2.sendMSG(eCommand.reqQDBaoXiang, new CommonCMD { cmd = 1 });
+            Assert.True(HeadlessLoop.RunUntil(() => p.data.qiandaoBaoXiangStates[0], 10));
+            Game.Reenter();
+            Assert.Equal(zuanshi + qiandaoConfigLoader.GetConfig(32).number, p.data.playerinfo.zuanshi);
+            Assert.True(DataManager.baoXiangLingquState[0]);
+            Assert.False(Calendar().baoXiangBtns[0].isCanLingqu());
+        }
+        finally { Game.Clock(null); }
     }
 
     // The main page's sign-in window, shown as Main shows it after init.

@@ -61,14 +61,6 @@ public class EventTests
 
     static string Shown(string path) { return GameObject.Find(path)?.GetComponent<Text>().text; }
 
-    /// <summary>The device's clock (this machine's local time) shows the given hour: the zone is moved.</summary>
-    static void Clock(int? hour)
-    {
-        int off = hour == null ? 0 : ((hour.Value - DateTime.UtcNow.Hour) % 24 + 36) % 24 - 12;
-        Environment.SetEnvironmentVariable("TZ", hour == null ? null : "Etc/GMT" + (off > 0 ? "-" : "+") + Math.Abs(off));
-        TimeZoneInfo.ClearCachedData();
-    }
-
     /// <summary>MainPageView.loadHD loads the huod scene; the scene gives the event window, built here.</summary>
     static HuoDongWindow OpenEvents()
     {
@@ -109,11 +101,11 @@ public class EventTests
         HuoDongWindow w = OpenEvents();
         try
         {
-            Clock(12);
+            Game.Clock(12);
             Game.Do("press lingquBtn");
             Assert.True(HeadlessLoop.RunUntil(() => DataManager.playerinfo.tili.value == 120, 10));
         }
-        finally { Clock(null); }
+        finally { Game.Clock(null); }
         Assert.True(p.data.isLingQuHuoDongOne);
         Assert.Equal(120, p.data.playerinfo.tili);
         Assert.False(w.lingquBtn.interactable);
@@ -135,11 +127,11 @@ public class EventTests
         OpenEvents();
         try
         {
-            Clock(15);
+            Game.Clock(15);
             Game.Do("press lingquBtn");
             Assert.True(HeadlessLoop.RunUntil(() => tishi.cv[0].number.text == "x0", 10));
         }
-        finally { Clock(null); }
+        finally { Game.Clock(null); }
         Assert.Equal(60, DataManager.playerinfo.tili.value);
         Assert.False(p.data.isLingQuHuoDongOne || p.data.isLingQuHuoDongTwo);
         Assert.Equal(60, p.data.playerinfo.tili);

@@ -1,3 +1,4 @@
+using System;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -23,6 +24,14 @@ public static class Game
         Do("press server", "press enterBtn");
         Assert.True(HeadlessLoop.RunUntil(() => DataManager.hasInitEnd, 10));
         return servers.PlayerOf(DataManager.playerinfo.account);
+    }
+
+    /// <summary>The device's clock (this machine's local time) shows the given hour, null its own: the zone is moved.</summary>
+    public static void Clock(int? hour)
+    {
+        int off = hour == null ? 0 : ((hour.Value - DateTime.UtcNow.Hour) % 24 + 36) % 24 - 12;
+        Environment.SetEnvironmentVariable("TZ", hour == null ? null : "Etc/GMT" + (off > 0 ? "-" : "+") + Math.Abs(off));
+        TimeZoneInfo.ClearCachedData();
     }
 
     /// <summary>The same player enters again, so the init carries what the store now holds.</summary>
