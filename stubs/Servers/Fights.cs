@@ -54,7 +54,7 @@ public partial class Servers
                 Player o = players.Values.FirstOrDefault(x => long.Parse(x.data.playerinfo.roleID) == r.otherPlayerKey);
                 ChallengePlayerInfo other = o != null ? ChallengerOf(o) : StandIn((int)Math.Max(0, -r.otherPlayerKey - 1));
                 talrono.evderex.PlayerInfo pi = p.data.playerinfo;
-                int use = (int)Row("globalSet", "challengeUseQuan")["number"];
+                int use = Global("challengeUseQuan");
                 FightResult re;
                 if (pi.tiaoZhanJuan < use)
                     re = new FightResult { otherIcon = other.icon };   // no tickets: no fight, nothing changes
@@ -64,7 +64,7 @@ public partial class Servers
                     re = FightOf(Team(p, p.data.fightRolekeys), other.configRole);
                     if (re.iswin)
                     {
-                        p.data.duanweiScore += (int)Row("globalSet", "challengeWinJiFen")["number"];
+                        p.data.duanweiScore += Global("challengeWinJiFen");
                         foreach (JsonData d in Rows("dwanwei"))
                             if ((int)d["potint"] <= p.data.duanweiScore && (int)d["key"] > p.data.duanwei)
                                 p.data.duanwei = (int)d["key"];
@@ -76,17 +76,6 @@ public partial class Servers
                 re.duanweiScore = p.data.duanweiScore;
                 re.myOrder = pi.myFightOrder = OrderOf(p);
                 k.Send(eCommand.resFightResult, re);
-                return true;
-            }
-            case eCommand.reqBuyTiaoZhanQuan:
-            {
-                talrono.evderex.PlayerInfo pi = p.data.playerinfo;
-                int price = (int)Row("globalSet", "buyTiaoZhanQuanOnceZuanshi")["number"];
-                if (pi.zuanshi >= price)
-                {
-                    pi.zuanshi -= price;
-                    pi.tiaoZhanJuan += (int)Row("globalSet", "buyTiaoZhanQuanOnceNumber")["number"];
-                }
                 return true;
             }
             case eCommand.reqRankList:
@@ -107,15 +96,6 @@ public partial class Servers
         }
     }
 
-    /// <summary>The row of a keyed-by-name table (globalSet).</summary>
-    JsonData Row(string table, string key)
-    {
-        foreach (JsonData r in Rows(table))
-            if ((string)r["key"] == key)
-                return r;
-        return null;
-    }
-
     /// <summary>A player's place in the challenge ranking: by points, then by who came first.</summary>
     int OrderOf(Player p)
     {
@@ -125,7 +105,7 @@ public partial class Servers
     /// <summary>The stored roles of a team's keys (-1 and unknown keys left out).</summary>
     static List<talrono.evderex.RoleInfo> Team(Player p, List<int> keys)
     {
-        return keys.Select(key => p.data.rolelist.rolelist.Find(x => x.key == key)).Where(x => x != null).ToList();
+        return keys.Select(key => RoleOf(p, key)).Where(x => x != null).ToList();
     }
 
     ChallengePlayerInfo ChallengerOf(Player o)

@@ -34,13 +34,9 @@ public partial class Servers
             {
                 var r = Serializer.Deserialize<ReqRoleGift>(body);
                 talrono.evderex.RoleInfo ri = RoleOf(p, r.rolekey);
-                PackCommodity pc = p.data.pack.commoditys.Find(x => x.commodityKey == r.commodityKey);
                 JsonData c = Row("commodity", r.commodityKey);
-                if (ri == null || ri.roleStar < 1 || pc == null || r.number < 1 || pc.number < r.number || c == null)
+                if (ri == null || ri.roleStar < 1 || c == null || !TakeFromPack(p, r.commodityKey, r.number))
                     return true;
-                pc.number -= r.number;
-                if (pc.number == 0)
-                    p.data.pack.commoditys.Remove(pc);
                 AddExp(k, ri, 0, (c.ContainsKey("exp") ? (int)c["exp"] : 0) * r.number);
                 return true;
             }

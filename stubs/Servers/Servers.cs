@@ -359,6 +359,18 @@ public partial class Servers
         return null;
     }
 
+    /// <summary>Takes a number of a pack item from a stored player; false, and nothing taken, when it holds fewer.</summary>
+    public bool TakeFromPack(Player p, int key, int number)
+    {
+        PackCommodity pc = p.data.pack.commoditys.Find(x => x.commodityKey == key);
+        if (pc == null || number <= 0 || pc.number < number)
+            return false;
+        pc.number -= number;
+        if (pc.number == 0)
+            p.data.pack.commoditys.Remove(pc);
+        return true;
+    }
+
     /// <summary>The number of a globalSet row (the client's gameconfig).</summary>
     public int Global(string key)
     {

@@ -75,7 +75,7 @@ public partial class Servers
                 {
                     var all = new List<int>();
                     foreach (JsonData c in Rows("commodity"))
-                        if (c.ContainsKey("priceIn") && (int)c["priceIn"] > 0 && !c.ContainsKey("source") && TypeOf(c) != "PF" && TypeOf(c) != "RW")
+                        if (c.ContainsKey("priceIn") && (int)c["priceIn"] > 0 && TypeOf(c) != "TS" && TypeOf(c) != "PF" && TypeOf(c) != "RW")
                             all.Insert(random.Next(all.Count + 1), (int)c["key"]);
                     p.offers = all.GetRange(0, Math.Min(12, all.Count));
                 }
@@ -86,13 +86,13 @@ public partial class Servers
             }
             case eCommand.reqBuyCommodity:
             {
-                // a currency pack (a row with source: key, number, daily limit) costs diamonds, a skin diamonds, anything else merit
+                // a currency pack (a TS row, its source: key, number, daily limit) costs diamonds, a skin diamonds, anything else merit
                 var r = Serializer.Deserialize<ReqBuyCommodity>(body);
                 JsonData c = Row("commodity", r.commodityKey);
                 if (c == null || r.number <= 0 || !c.ContainsKey("priceIn"))
                     return true;
                 int price = (int)c["priceIn"] * r.number;
-                if (c.ContainsKey("source"))
+                if (TypeOf(c) == "TS")
                 {
                     JsonData s = c["source"];
                     p.scBought.TryGetValue(r.commodityKey, out int bought);
@@ -122,13 +122,9 @@ public partial class Servers
             {
                 // sold for its price in merit
                 var r = Serializer.Deserialize<ReqSellCommodity>(body);
-                PackCommodity pc = p.data.pack.commoditys.Find(x => x.commodityKey == r.commodityKey);
                 JsonData c = Row("commodity", r.commodityKey);
-                if (pc == null || r.number <= 0 || pc.number < r.number)
+                if (!TakeFromPack(p, r.commodityKey, r.number))
                     return true;
-                pc.number -= r.number;
-                if (pc.number == 0)
-                    p.data.pack.commoditys.Remove(pc);
                 pi.gongde += (c != null && c.ContainsKey("priceIn") ? (int)c["priceIn"] : 0) * r.number;
                 return true;
             }

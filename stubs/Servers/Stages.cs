@@ -17,15 +17,6 @@ public partial class Servers
         public DateTime sweepDay;
     }
 
-    /// <summary>The number of a globalSet row (the client's gameconfig values).</summary>
-    int Set(string key)
-    {
-        foreach (JsonData r in Rows("globalSet"))
-            if ((string)r["key"] == key)
-                return (int)r["number"];
-        throw new KeyNotFoundException(key);
-    }
-
     /// <summary>The grade stored for a stage (TollgateScoreType), 0 when it has none.</summary>
     static int Grade(Player p, int key)
     {
@@ -54,7 +45,7 @@ public partial class Servers
             {
                 // A stage is open when it is the next one to play or one played before, within the opened ones.
                 int key = Serializer.Deserialize<ReqEnterTollgate>(body).tollgateKey;
-                int tili = Set("tollgateUseTili");
+                int tili = Global("tollgateUseTili");
                 string err = key > p.data.tollgateIndex || key >= p.data.openedTollgateIndex || Row("tollgate", key) == null ? "关卡未解锁" : pi.tili < tili ? "体力不足" : "OK";
                 if (err == "OK")
                     pi.tili -= tili;
@@ -68,8 +59,8 @@ public partial class Servers
             {
                 // A sweep is a perfect clear of a stage cleared perfectly before, once per ticket and stamina, a few a day.
                 var r = Serializer.Deserialize<ReqTollgateResultMSG>(body);
-                int tili = Set("saoDangUseTili");
-                bool ok = Grade(p, r.TollgateKey) == (int)TollgateScoreType.beautiful && Swept(p, r.TollgateKey) < Set("maxSaoDangTimes") && pi.tili >= tili && pi.saodangJuan > 0;
+                int tili = Global("saoDangUseTili");
+                bool ok = Grade(p, r.TollgateKey) == (int)TollgateScoreType.beautiful && Swept(p, r.TollgateKey) < Global("maxSaoDangTimes") && pi.tili >= tili && pi.saodangJuan > 0;
                 if (ok)
                 {
                     p.sweeps[r.TollgateKey] = Swept(p, r.TollgateKey) + 1;
@@ -82,7 +73,7 @@ public partial class Servers
             case eCommand.reqSaoDangTimes:
             {
                 int key = Serializer.Deserialize<CommonCMD>(body).cmd;
-                k.Send(eCommand.resSaoDangTimes, new ResSaoDangTimes { saoDangTimes = Set("maxSaoDangTimes") - Swept(p, key) });
+                k.Send(eCommand.resSaoDangTimes, new ResSaoDangTimes { saoDangTimes = Global("maxSaoDangTimes") - Swept(p, key) });
                 return true;
             }
             case eCommand.reqPageAward:
@@ -100,7 +91,7 @@ public partial class Servers
                 if (n < 1 || n > 3 || states[r.btnIndex] || stars < 8 + 8 * n)
                     return true;
                 states[r.btnIndex] = true;
-                Award(p, Set("stageStarAwardId" + n), Set("stageStarBoxNum" + n));
+                Award(p, Global("stageStarAwardId" + n), Global("stageStarBoxNum" + n));
                 return true;
             }
             case eCommand.reqCMD:
@@ -119,10 +110,7 @@ public partial class Servers
             case eCommand.reqTollgateTask:
             {
                 // A task item handed over on a shopping page leaves the pack.
-                int key = Serializer.Deserialize<CommonCMD>(body).cmd;
-                PackCommodity pc = p.data.pack.commoditys.Find(x => x.commodityKey == key);
-                if (pc != null && --pc.number <= 0)
-                    p.data.pack.commoditys.Remove(pc);
+                TakeFromPack(p, Serializer.Deserialize<CommonCMD>(body).cmd, 1);
                 return true;
             }
             default:
