@@ -12,13 +12,19 @@ public static class Game
 
     public static void Do(params string[] commands) { foreach (string c in commands) Player.Command(c); }
 
-    /// <summary>A new guest enters the game; the server's stored player is returned.</summary>
-    public static Servers.Player Enter()
+    /// <summary>Launch with no saved account: the login page is ready when it offers the ways to log in.</summary>
+    public static void Launch()
     {
         PlayerPrefs.DeleteKey("acount");
         PlayerPrefs.DeleteKey("pass");
         Player.Start();
         Assert.True(HeadlessLoop.RunUntil(() => GameObject.Find("LoginCV/selLoginType/bg/yk") != null, 30));
+    }
+
+    /// <summary>A new guest enters the game; the server's stored player is returned.</summary>
+    public static Servers.Player Enter()
+    {
+        Launch();
         Do("press yk", "press serverListBtn");
         Assert.True(HeadlessLoop.RunUntil(() => PlayerPrefs.HasKey("acount") && GameObject.Find("server") != null, 10));
         Do("press server", "press enterBtn");

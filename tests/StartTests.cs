@@ -14,14 +14,7 @@ public class StartTests
     static readonly Servers servers;
     static StartTests() { servers = Game.servers; }
 
-    // Launch with no saved account: the login page is ready when it offers the ways to log in.
-    static void Launch()
-    {
-        PlayerPrefs.DeleteKey("acount");
-        PlayerPrefs.DeleteKey("pass");
-        Player.Start();
-        Assert.True(HeadlessLoop.RunUntil(() => GameObject.Find("LoginCV/selLoginType/bg/yk") != null, 30));
-    }
+    static void Launch() { Game.Launch(); }
 
     static void Do(params string[] commands) { Game.Do(commands); }
 
