@@ -9,6 +9,7 @@ using UnityEngine.EventSystems;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
+using static Game;
 
 // Events, share, recharge and VIP, the live room and error reporting, each from the method its button or
 // calling window calls, on the main scene's objects that the job reads (the engine scenes are not written).
@@ -17,16 +18,6 @@ public class EventTests
 {
     static readonly Servers servers = Game.servers;
     static HuoquWupinTishi tishi;
-
-    static GameObject Go(string name, Transform parent, bool active = true)
-    {
-        var go = new GameObject(name);
-        go.AddComponent<RectTransform>();
-        go.transform.SetParent(parent, false);
-        go.SetActive(active);
-        return go;
-    }
-    static T Add<T>(string name, Transform parent) where T : Component { return Go(name, parent).AddComponent<T>(); }
 
     /// <summary>
     /// The main scene's objects these jobs read: Main (its Start, which sets Main.self and closes the wait

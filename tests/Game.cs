@@ -10,6 +10,17 @@ public static class Game
     public static readonly Servers servers;
     static Game() { servers = Servers.Start(Servers.DataDir()); }
 
+    /// <summary>A scene object with a RectTransform under parent (a root when null).</summary>
+    public static GameObject Go(string name, Transform parent, bool active = true)
+    {
+        var go = new GameObject(name);
+        go.AddComponent<RectTransform>();
+        if (parent != null) go.transform.SetParent(parent, false);
+        go.SetActive(active);
+        return go;
+    }
+    public static T Add<T>(string name, Transform parent, bool active = true) where T : Component { return Go(name, parent, active).AddComponent<T>(); }
+
     public static void Do(params string[] commands) { foreach (string c in commands) Player.Command(c); }
 
     /// <summary>Launch with no saved account: the login page is ready when it offers the ways to log in.</summary>

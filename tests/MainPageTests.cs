@@ -3,22 +3,13 @@ using Spine.Unity;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static Game;
 
 // The main page after init (issue 10): Main.Start with the Lua it loads, the notices and the mail, the gift code.
 // The main scene is an engine scene: each test builds the objects these jobs read, as the scene gives them.
 [Collection("Net2")]
 public class MainPageTests
 {
-    static GameObject Go(string name, Transform parent, bool active = true)
-    {
-        var go = new GameObject(name);
-        go.AddComponent<RectTransform>();
-        if (parent != null) go.transform.SetParent(parent, false);
-        go.SetActive(active);
-        return go;
-    }
-    static T Add<T>(string name, Transform parent, bool active = true) where T : Component { return Go(name, parent, active).AddComponent<T>(); }
-
     /// <summary>A list as the scene has it: a scroll view with its content and an inactive row template.</summary>
     static Pack List<E>(string name, Transform parent, System.Action<E> row) where E : PackElement
     {
