@@ -179,11 +179,10 @@ public partial class Servers
     }
 
     /// <summary>The seconds left of each role's date as the init carries them, -1 once it has ended.</summary>
-    static Player DatesLeft(Player p)
+    static void DatesLeft(Player p)
     {
         foreach (KeyValuePair<int, DateTime> d in p.dateEnds)
             RoleOf(p, d.Key).dateRemainSecond = d.Value > DateTime.Now ? (int)Math.Ceiling((d.Value - DateTime.Now).TotalSeconds) : -1;
-        return p;
     }
 
     static talrono.evderex.RoleInfo RoleOf(Player p, int key)

@@ -314,11 +314,10 @@ public partial class Servers
                     break;
                 }
                 p = new Player { data = NewPlayer(r, (nextID++).ToString()) };
-                NewTasks(p);
-
                 p.data.openedTollgateIndex = Rows("tollgate").Count;   // every stage shipped is open
-                players.Add(k.account, p);
+                NewTasks(p);
                 NewEventsPlayer(p);
+                players.Add(k.account, p);
                 p.link = k;
                 var pi = p.data.playerinfo;
                 k.Send(eCommand.resCreatePlayer, new ResCreatePlayer { isReapeate = false, isFeifa = false, otherErrorInfo = string.Empty, roleID = pi.roleID, createTime = pi.createTime, playerName = pi.name });
@@ -328,7 +327,8 @@ public partial class Servers
                 if (p != null)
                 {
                     ShopInit(p);
-                    k.Send(eCommand.resgameInit, DatesLeft(p).data);
+                    DatesLeft(p);
+                    k.Send(eCommand.resgameInit, p.data);
                 }
                 break;
             case eCommand.reqTollgateInfo:
