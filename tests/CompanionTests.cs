@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using LuaInterface;
 using Spine.Unity;
 using talrono.evderex;
@@ -25,37 +24,9 @@ public class CompanionTests
         return g;
     }
 
-    // A component whose unset widget references (objects, texts, images, buttons, ...) are children of
-    // its own, as the scene's inspector sets them (sprite lists get blank sprites); then activated.
-    static T Ui<T>(Transform parent, string name = null) where T : Component
-    {
-        T c = Go(name ?? typeof(T).Name, parent).AddComponent<T>();
-        Wire(c);
-        c.gameObject.SetActive(true);
-        return c;
-    }
-
-    static void Wire<T>(T c) where T : Component
-    {
-        foreach (FieldInfo f in typeof(T).GetFields(BindingFlags.Public | BindingFlags.Instance))
-        {
-            if (f.GetValue(c) != null)
-                continue;
-            if (f.FieldType == typeof(GameObject))
-                f.SetValue(c, Go(f.Name, c.transform));
-            else if (f.FieldType == typeof(RectTransform))
-                f.SetValue(c, Go(f.Name, c.transform).transform);
-            else if (f.FieldType == typeof(Sprite[]))
-                f.SetValue(c, Enumerable.Range(0, 8).Select(i => new Sprite()).ToArray());
-            else if (new[] { typeof(Text), typeof(Image), typeof(Button), typeof(InputField), typeof(Animator), typeof(AudioSource), typeof(SkeletonGraphic) }.Contains(f.FieldType))
-            {
-                GameObject g = Go(f.Name, c.transform);
-                var w = (Component)typeof(GameObject).GetMethod("AddComponent", Type.EmptyTypes).MakeGenericMethod(f.FieldType).Invoke(g, null);
-                w.gameObject.SetActive(true);
-                f.SetValue(c, w);
-            }
-        }
-    }
+    // A component whose unset references are children of its own, as the scene's inspector sets them
+    // (tests/Scene.cs); then activated.
+    static T Ui<T>(Transform parent, string name = null) where T : Component { return new Scene().Make<T>(parent, name); }
 
     // The main scene's Main with what the jobs read of it (Main itself is not started: its object stays
     // inactive), its pages, pack and popups, and the music.

@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using UnityEngine;
-using UnityEngine.Events;
 using UnityEngine.UI;
 using Xunit;
 
@@ -15,103 +13,12 @@ public class FightTests : IDisposable
 {
     // ---- the main scene's objects these jobs read, as its prefabs give them
 
-    readonly Dictionary<Type, Component> made = new Dictionary<Type, Component>();
-    readonly List<GameObject> roots = new List<GameObject>();
-    readonly Dictionary<Type, Component> building = new Dictionary<Type, Component>();   // the objects being made, for back references
-
-    /// <summary>
-    /// A window of the scene: a component on a new object and, for each public field that holds a scene
-    /// object, a child made the same way (an array's entries eight, named 1..8), but the windows made before
-    /// and the objects it is part of are referred to, not made again; serializable parts, empty strings,
-    /// events and sprites made, as the engine's serialization leaves them. Built inactive, opened by Open.
-    /// </summary>
-    T Make<T>() where T : Component
-    {
-        if (!made.TryGetValue(typeof(T), out Component c))
-            made[typeof(T)] = c = Make(typeof(T), null, typeof(T).Name);
-        return (T)c;
-    }
-
-    Component Make(Type t, Transform parent, string name)
-    {
-        bool game = t.Assembly == typeof(Fight).Assembly;
-        if (game && (made.TryGetValue(t, out Component c) || building.TryGetValue(t, out c)))
-            return c;
-        var go = new GameObject(name);
-        go.AddComponent<RectTransform>();
-        if (parent != null)
-            go.transform.SetParent(parent, false);
-        else
-        {
-            go.SetActive(false);
-            roots.Add(go);
-        }
-        c = t == typeof(RectTransform) || t == typeof(Transform) ? go.transform : (Component)typeof(GameObject).GetMethod("AddComponent", Type.EmptyTypes).MakeGenericMethod(t).Invoke(go, null);
-        if (c is Image img)
-            img.sprite = new Sprite();
-        if (!game || building.ContainsKey(t))
-            return c;
-        building[t] = c;
-        Fill(c, go.transform);
-        building.Remove(t);
-        return c;
-    }
-
-    int depth;
-
-    void Fill(object c, Transform at)
-    {
-        foreach (FieldInfo f in c.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
-        {
-            if (f.IsDefined(typeof(HideInInspector)) || f.GetValue(c) != null && !(f.GetValue(c) is string) || f.FieldType.IsArray && f.FieldType.GetArrayRank() > 1)
-                continue;
-            Type e = f.FieldType.IsArray ? f.FieldType.GetElementType() : f.FieldType;
-            Func<string, object> one = n =>
-                e == typeof(Sprite) ? new Sprite { name = n }
-                : e == typeof(GameObject) ? Make(typeof(RectTransform), at, n).gameObject
-                : typeof(Component).IsAssignableFrom(e) ? Make(e, at, n)
-                : Serialized(e);
-            if (f.FieldType == typeof(string))
-                f.SetValue(c, f.GetValue(c) ?? string.Empty);
-            else if (f.FieldType == typeof(UnityEvent))
-                f.SetValue(c, new UnityEvent());
-            else if (e == typeof(Sprite) || e == typeof(GameObject) || typeof(Component).IsAssignableFrom(e) && !e.IsAbstract && e != typeof(MonoBehaviour) || e.Assembly == typeof(Fight).Assembly && e.IsClass && e.IsSerializable)
-            {
-                if (!f.FieldType.IsArray)
-                    f.SetValue(c, one(f.Name));
-                else
-                {
-                    Array a = Array.CreateInstance(e, 8);
-                    for (int i = 0; i < 8; i++)
-                        a.SetValue(one((i + 1).ToString()), i);
-                    f.SetValue(c, a);
-                }
-            }
-        }
-
-        object Serialized(Type e)
-        {
-            if (depth > 3)
-                return null;
-            object o = Activator.CreateInstance(e);
-            depth++;
-            Fill(o, at);
-            depth--;
-            return o;
-        }
-    }
-
-    /// <summary>Activates the made objects (Awake sees their references), all but those given.</summary>
-    void Open(params Component[] closed)
-    {
-        foreach (GameObject r in roots)
-            r.SetActive(!closed.Any(x => x.gameObject == r));
-    }
+    readonly Scene ui = new Scene();   // tests/Scene.cs: the windows made before are referred to, not made again
+    T Make<T>() where T : Component { return ui.Make<T>(); }
 
     public void Dispose()
     {
-        foreach (GameObject r in roots)
-            UnityEngine.Object.DestroyImmediate(r);
+        ui.Clear();
         if (Main.self)
             UnityEngine.Object.DestroyImmediate(Main.self.gameObject);
         HeadlessLoop.Paced = true;
@@ -122,7 +29,7 @@ public class FightTests : IDisposable
     {
         var m = new GameObject("Main").AddComponent<Main>();
         m.gameObject.SetActive(false);
-        made[typeof(Main)] = m;
+        ui.Add(m);
         Main.self = m;
         Make<Music>();
         m.bar = Make<Toolbar>();
@@ -143,12 +50,12 @@ public class FightTests : IDisposable
         m.fight.zhandouKaishiEffect.AddComponent<Animator>().Play("kaishi");   // the effect's controller plays its start clip
         for (int i = 0; i < 6; i++)   // the six fighters as the editor's PresetFight.preSetFight left them in the prefab
         {
-            m.fight.roles[i].anim = (Animator)Make(typeof(Animator), m.fight.roles[i].transform, "anim");
+            m.fight.roles[i].anim = (Animator)ui.Make(typeof(Animator), m.fight.roles[i].transform, "anim");
             m.fight.roles[i].moveRect = (RectTransform)m.fight.roles[i].transform;
         }
         Pack p = m.fightconfig.p;
         p.gameObject.AddComponent<ScrollRect>();
-        p.itemtemplate = Make(typeof(PackElement_Card), p.transform, "card").gameObject;
+        p.itemtemplate = ui.Make(typeof(PackElement_Card), p.transform, "card").gameObject;
         return m;
     }
 
@@ -179,7 +86,7 @@ public class FightTests : IDisposable
         GiveRoles(sp, 201, 202);
         Game.Reenter();
         Main m = MakeMain();
-        Open(m.fight, m.sc, m.ydct);
+        ui.Open(m.fight, m.sc, m.ydct);
         HeadlessLoop.Paced = false;
 
         int[] result = null;
@@ -212,17 +119,17 @@ public class FightTests : IDisposable
         m.zuanshisc = Make<ZuanshiSC>();
         m.challenge.otherView.cardpos = new[] { 0, 1, 2, 3, 4 };   // the carousel's slots of its five cards
         ChallengeRole view = m.challenge.otherRoleViewTemp.AddComponent<ChallengeRole>();
-        Fill(view, view.transform);
-        Transform heads = Make(typeof(RectTransform), view.transform, "cards").transform;   // the card heads' row
+        ui.Fill(view, view.transform);
+        Transform heads = ui.Make(typeof(RectTransform), view.transform, "cards").transform;   // the card heads' row
         foreach (Image head in view.cardHead)
             head.transform.SetParent(heads, false);
-        Make(typeof(Button), Make(typeof(RectTransform), view.transform, "bg").transform, "btn");
-        GameObject select = Make(typeof(RectTransform), PopWindow.self.transform, "selectWindow").gameObject;
-        Make(typeof(Text), Make(typeof(RectTransform), select.transform, "img").transform, "des");
-        Make(typeof(Button), select.transform, "ok");
+        ui.Make(typeof(Button), ui.Make(typeof(RectTransform), view.transform, "bg").transform, "btn");
+        GameObject select = ui.Make(typeof(RectTransform), PopWindow.self.transform, "selectWindow").gameObject;
+        ui.Make(typeof(Text), ui.Make(typeof(RectTransform), select.transform, "img").transform, "des");
+        ui.Make(typeof(Button), select.transform, "ok");
         select.SetActive(false);
         PopWindow.self.selectWindow = select;
-        Open(m.fight, m.sc, m.ydct, m.mainpage, m.challenge, m.zuanshisc);
+        ui.Open(m.fight, m.sc, m.ydct, m.mainpage, m.challenge, m.zuanshisc);
         HeadlessLoop.Paced = false;
 
         m.OpenChallenge();
@@ -276,11 +183,11 @@ public class FightTests : IDisposable
         for (int i = 0; i < 4; i++)
         {
             packs[i].gameObject.AddComponent<ScrollRect>();
-            packs[i].itemtemplate = Make(rows[i], packs[i].transform, "row").gameObject;
+            packs[i].itemtemplate = ui.Make(rows[i], packs[i].transform, "row").gameObject;
         }
-        Make(typeof(RectTransform), order.transform, "head2");
+        ui.Make(typeof(RectTransform), order.transform, "head2");
         order.waitbg.SetActive(false);
-        Open(m.fight, m.sc, m.ydct, order);
+        ui.Open(m.fight, m.sc, m.ydct, order);
         HeadlessLoop.Paced = false;
 
         m.OpenFightOrder();

@@ -1,7 +1,5 @@
 using System;
-using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -11,72 +9,15 @@ using Xunit;
 [Collection("Net2")]
 public class RoleTests
 {
-    // ---- the scene's objects: a window is its component with every object reference it names filled
-    // in by a child object; the main scene's windows that others name are one object each.
+    // ---- the scene's objects (tests/Scene.cs); the main scene's windows that others name are one object each.
 
-    static readonly Type[] windows = { typeof(RoleCultivate), typeof(RoleInteract), typeof(Toolbar), typeof(PopUI), typeof(Music), typeof(GiftPack) };
-    readonly Dictionary<Type, Component> scene = new Dictionary<Type, Component>();
-
-    T Make<T>(Transform parent = null) where T : Component { return (T)Make(typeof(T), parent, 0, true); }
-
-    Component Make(Type t, Transform parent, int depth, bool shared)
-    {
-        shared &= Array.IndexOf(windows, t) >= 0;
-        if (shared && scene.TryGetValue(t, out Component c))
-            return c;
-        var go = new GameObject(t.Name);
-        go.AddComponent<RectTransform>();
-        if (parent != null)
-            go.transform.SetParent(parent, false);
-        else
-            go.SetActive(false);
-        c = t == typeof(RectTransform) || t == typeof(Transform) ? go.transform : Add(go, t);
-        if (shared)
-            scene[t] = c;
-        return (Component)Fill(c, go.transform, depth);
-    }
-
-    object Fill(object c, Transform at, int depth)
-    {
-        for (Type b = c.GetType(); depth < 6 && b != null && b.Assembly != typeof(Component).Assembly; b = b.BaseType)
-            foreach (FieldInfo f in b.GetFields(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly))
-                if (f.GetValue(c) == null || f.GetValue(c) is Array a && a.Length == 0)
-                    f.SetValue(c, Value(f.FieldType, at, depth + 1, true));
-        return c;
-    }
-
-    // An array's slots are objects of their own (six equipment images are six objects).
-    object Value(Type t, Transform parent, int depth, bool shared)
-    {
-        if (t.IsArray && t.GetArrayRank() == 1 && Value(t.GetElementType(), parent, depth, false) != null)
-        {
-            Array a = Array.CreateInstance(t.GetElementType(), t == typeof(Sprite[]) ? 12 : 6);
-            for (int i = 0; i < a.Length; i++)
-                a.SetValue(Value(t.GetElementType(), parent, depth, false), i);
-            return a;
-        }
-        if (t == typeof(GameObject))
-            return Make(typeof(Transform), parent, depth, false).gameObject;
-        if (typeof(Component).IsAssignableFrom(t) && !t.IsAbstract && t != typeof(Main))
-            return Make(t, parent, depth, shared);
-        if (t == typeof(string))
-            return string.Empty;
-        if (t.IsSerializable && t.IsClass && t.Assembly == typeof(Main).Assembly && t.GetConstructor(Type.EmptyTypes) != null)
-            return Fill(Activator.CreateInstance(t), parent, depth);
-        if (t == typeof(Sprite) || t.Namespace == "UnityEngine.Events" && !t.IsAbstract && t.GetConstructor(Type.EmptyTypes) != null)
-            return Activator.CreateInstance(t);
-        return null;
-    }
-
-    static Component Add(GameObject go, Type t)
-    {
-        return (Component)typeof(GameObject).GetMethod("AddComponent", Type.EmptyTypes).MakeGenericMethod(t).Invoke(go, null);
-    }
+    Scene ui;
+    T Make<T>(Transform parent = null) where T : Component { return ui.Make<T>(parent); }
 
     /// <summary>The main scene's Main (never started: the scene is loaded) with the windows the role jobs use.</summary>
     Main MainScene()
     {
-        scene.Clear();
+        ui = new Scene();
         var go = new GameObject("Main");
         go.SetActive(false);
         Main m = go.AddComponent<Main>();
@@ -218,7 +159,7 @@ public class RoleTests
     void ListOf<T>(Pack pack) where T : PackElement
     {
         pack.gameObject.AddComponent<ScrollRect>().horizontal = false;
-        pack.itemtemplate = Make(typeof(T), pack.transform, 0, false).gameObject;
+        pack.itemtemplate = ui.Make(typeof(T), pack.transform, typeof(T).Name).gameObject;
         pack.itemtemplate.AddComponent<Button>();
     }
 

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -12,93 +11,24 @@ using Xunit;
 public class ShopTests
 {
     static readonly Servers servers = Game.servers;
-    static readonly List<GameObject> scene = new List<GameObject>();
+    static Scene ui = new Scene();
 
-    /// <summary>
-    /// A T on a new inactive object, as its prefab gives it: set runs first, then every reference field
-    /// still empty gets a part of the field's name (a child with the component, a [Serializable] group
-    /// filled the same way, blank art, 12-long arrays, empty strings and events).
-    /// </summary>
-    static T Make<T>(Transform parent = null, Action<T> set = null) where T : Component
-    {
-        var go = new GameObject(typeof(T).Name);
-        go.AddComponent<RectTransform>();
-        go.SetActive(false);
-        if (parent == null)
-            scene.Add(go);
-        else
-            go.transform.SetParent(parent, false);
-        go.AddComponent<Canvas>();
-        T t = go.AddComponent<T>();
-        set?.Invoke(t);
-        Fill(t, go.transform, 0);
-        return t;
-    }
-
-    static void Fill(object o, Transform at, int depth)
-    {
-        foreach (FieldInfo f in o.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
-        {
-            object v = f.GetValue(o);
-            if (!f.IsDefined(typeof(HideInInspector)) && (v == null || v is UnityEngine.Object u && !u))
-                f.SetValue(o, Part(f.FieldType, f.Name, at, depth));
-        }
-    }
-
-    static object Part(Type t, string name, Transform at, int depth)
-    {
-        if (t == typeof(string))
-            return string.Empty;
-        if (t == typeof(Sprite))
-            return new Sprite();
-        if (t.IsArray && t.GetArrayRank() == 1 && typeof(UnityEngine.Object).IsAssignableFrom(t.GetElementType()))
-        {
-            Array a = Array.CreateInstance(t.GetElementType(), 12);
-            for (int i = 0; i < a.Length; i++)
-                a.SetValue(Part(t.GetElementType(), name + i, at, depth), i);
-            return a;
-        }
-        if (t == typeof(GameObject) || t == typeof(Transform) || t == typeof(RectTransform))
-        {
-            var go = new GameObject(name);
-            go.AddComponent<RectTransform>();
-            go.transform.SetParent(at, false);
-            return t == typeof(GameObject) ? go : (object)go.transform;
-        }
-        bool engine = t.Namespace != null && t.Namespace.StartsWith("UnityEngine");
-        if (typeof(Component).IsAssignableFrom(t) && !t.IsAbstract && t != typeof(MonoBehaviour) && (engine ? depth < 3 : depth < 2))
-        {
-            var c = (Component)typeof(GameObject).GetMethod("AddComponent", Type.EmptyTypes).MakeGenericMethod(t).Invoke(Part(typeof(GameObject), name, at, depth), null);
-            if (c is Pack)
-                c.gameObject.AddComponent<ScrollRect>().horizontal = false;
-            if (c is Image i)
-                i.sprite = new Sprite();
-            Fill(c, c.transform, depth + 1);
-            return c;
-        }
-        if (t.IsClass && t.GetConstructor(Type.EmptyTypes) != null && (t.IsDefined(typeof(SerializableAttribute)) && t.Assembly == typeof(Main).Assembly || typeof(UnityEngine.Events.UnityEventBase).IsAssignableFrom(t)))
-        {
-            object o = Activator.CreateInstance(t);
-            if (!(o is UnityEngine.Events.UnityEventBase))
-                Fill(o, ((GameObject)Part(typeof(GameObject), name, at, depth)).transform, depth);
-            return o;
-        }
-        return null;
-    }
+    /// <summary>A window as its prefab gives it (tests/Scene.cs).</summary>
+    static T Make<T>(Transform parent = null) where T : Component { return ui.Make<T>(parent); }
 
     /// <summary>The parts of the main scene these jobs read: Main's bar, diamond screen, pop-ups and icons, and the select window.</summary>
     static Main Scene()
     {
-        foreach (GameObject g in scene)
-            UnityEngine.Object.DestroyImmediate(g);
-        scene.Clear();
+        ui.Clear();
+        ui = new Scene { Length = n => 12, Made = c => { if (c is Pack) c.gameObject.AddComponent<ScrollRect>().horizontal = false; } };
         var go = new GameObject("Main");
         go.SetActive(false);
-        scene.Add(go);
+        ui.roots.Add(go);
         Main m = Main.self = go.AddComponent<Main>();
         m.bar = Make<Toolbar>();
         m.zuanshisc = Make<ZuanshiSC>();
-        m.zuanshisc.scPack.itemtemplate = Make<PackElement_SC>(m.zuanshisc.transform, e => Part(typeof(GameObject), "nameimg", (e.cv = Make<CommodityView>(e.transform)).transform, 0)).gameObject;
+        m.zuanshisc.scPack.itemtemplate = Make<PackElement_SC>(m.zuanshisc.transform).gameObject;
+        Game.Go("nameimg", m.zuanshisc.scPack.itemtemplate.GetComponent<PackElement_SC>().cv.transform);
         m.popui = Make<PopUI>();
         m.popui.gameObject.SetActive(true);
         m.commonIcon = Make<StaticIconRes>();
@@ -106,8 +36,8 @@ public class ShopTests
         m.pack = Make<GiftPack>();
         m.pack.p.itemtemplate = Make<PackElement_pack>(m.pack.transform).gameObject;
         TaobaoCity tb = m.taobao = Make<TaobaoCity>();
-        tb.tiantingPack.itemtemplate = Make<PackElement_commodity>(tb.transform, e => e.city = tb).gameObject;
-        tb.shenMiPack.itemtemplate = Make<PackElement_commodity>(tb.transform, e => e.city = tb).gameObject;
+        tb.tiantingPack.itemtemplate = Make<PackElement_commodity>(tb.transform).gameObject;
+        tb.shenMiPack.itemtemplate = Make<PackElement_commodity>(tb.transform).gameObject;
         tb.pifuPack.itemtemplate = Make<PackElement_PiFuTB>(tb.transform).gameObject;
         tb.pifubtn.group = tb.tqbtn.group;
         tb.tqbtn.onSelect.AddListener(tb.tqBtn);
@@ -116,11 +46,10 @@ public class ShopTests
         tb.pifubtn.unSelect.AddListener(tb.btnPifuClose);
         m.ck = Make<ChouKa>();
         Make<RenwuWindow>().listenRenwuInfo();   // as Main.Start does: a draw can finish an achievement
-        GameObject sel = (GameObject)Part(typeof(GameObject), "selectWindow", PopWindow.self.transform, 0);
-        sel.SetActive(false);
-        ((Text)Part(typeof(Text), "des", ((GameObject)Part(typeof(GameObject), "img", sel.transform, 0)).transform, 0)).text = string.Empty;
-        Part(typeof(Button), "ok", sel.transform, 0);
-        Part(typeof(Button), "cancel", sel.transform, 0);
+        GameObject sel = Game.Go("selectWindow", PopWindow.self.transform, false);
+        Game.Add<Text>("des", Game.Go("img", sel.transform).transform).text = string.Empty;
+        Game.Add<Button>("ok", sel.transform);
+        Game.Add<Button>("cancel", sel.transform);
         PopWindow.self.selectWindow = sel;
         return m;
     }

@@ -1,5 +1,4 @@
 using System;
-using System.Reflection;
 using talrono.evderex;
 using UnityEngine;
 using UnityEngine.UI;
@@ -11,64 +10,20 @@ using Xunit;
 [Collection("Net2")]
 public class StageTests
 {
-    // ---- the scene's objects: a window as its prefab gives it, each reference field a child holding the part
+    // ---- the scene's objects (tests/Scene.cs), each part in a panel of its own, as code that hides a part's parent expects
 
-    static T Make<T>(string name = null) where T : Component { return (T)Make(typeof(T), null, name ?? typeof(T).Name, 3); }
-
-    static Component Make(Type t, Transform parent, string name, int depth)
+    static global::Scene ui;
+    static T Make<T>(string name = null) where T : Component
     {
-        var go = new GameObject(name);
-        go.AddComponent<RectTransform>();
-        go.SetActive(false);
-        if (parent != null)   // each part in a panel of its own, as code that hides a part's parent expects
-        {
-            var panel = new GameObject(name + "Panel");
-            panel.AddComponent<RectTransform>();
-            panel.transform.SetParent(parent, false);
-            go.transform.SetParent(panel.transform, false);
-        }
-        Component c = typeof(Transform).IsAssignableFrom(t) ? go.transform : (Component)typeof(GameObject).GetMethod("AddComponent", Type.EmptyTypes).MakeGenericMethod(t).Invoke(go, null);
-        Fill(c, go.transform, depth);
-        go.SetActive(true);
-        return c;
-    }
-
-    static readonly System.Collections.Generic.List<Type> building = new System.Collections.Generic.List<Type>();
-
-    /// <summary>A reference back to a window being built (its owner) is left for the test to set.</summary>
-    static object Fill(object o, Transform at, int depth)
-    {
-        if (depth <= 0 || o.GetType().Assembly != typeof(Main).Assembly)
-            return o;
-        building.Add(o.GetType());
-        foreach (FieldInfo f in o.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
-            if (f.GetValue(o) == null && !f.IsNotSerialized && !building.Contains(f.FieldType))
-                f.SetValue(o, Part(f.FieldType, at, f.Name, depth - 1));
-        building.RemoveAt(building.Count - 1);
-        return o;
-    }
-
-    static object Part(Type t, Transform parent, string name, int depth)
-    {
-        if (t == typeof(GameObject))
-            return Make(typeof(Transform), parent, name, 0).gameObject;
-        if (typeof(Component).IsAssignableFrom(t) && !t.IsAbstract && t != typeof(Main))
-            return Make(t, parent, name, depth);
-        if (t.IsSZArray && (t.GetElementType() == typeof(GameObject) || typeof(Component).IsAssignableFrom(t.GetElementType())))
-        {
-            Array a = Array.CreateInstance(t.GetElementType(), name == "views" || name == "lingjiangBtns" ? 3 : name == "awardlist" || name == "awards" ? 5 : 8);
-            for (int i = 0; i < a.Length; i++)
-                a.SetValue(Part(t.GetElementType(), parent, name + i, depth), i);
-            return a;
-        }
-        if (t.IsSerializable && t.IsClass && t.Assembly == typeof(Main).Assembly && t.GetConstructor(Type.EmptyTypes) != null)
-            return Fill(Activator.CreateInstance(t), parent, depth + 1);   // a serialized plain class: its parts sit on the owner
-        return t.IsSZArray ? Array.CreateInstance(t.GetElementType(), 16) : null;
+        T t = ui.Make<T>(null, name);
+        t.gameObject.SetActive(true);
+        return t;
     }
 
     /// <summary>The main scene's Main (inactive: its own start is the main page's job) with the stage windows.</summary>
     static Main Scene()
     {
+        ui = new global::Scene { Panels = true, Length = n => n == "views" || n == "lingjiangBtns" ? 3 : n == "awardlist" || n == "awards" ? 5 : 8 };
         var go = new GameObject("Main");
         go.SetActive(false);
         Main m = go.AddComponent<Main>();
@@ -95,7 +50,7 @@ public class StageTests
         m.pack.p.itemtemplate.GetComponent<PackElement_pack>().mypack = m.pack;
         m.pack.gameObject.SetActive(false);
         m.cam = Make<Camera>();
-        m.ydct = (CubeTransparent)Make(typeof(CubeTransparent), new GameObject("yd").transform, "ydct", 3);   // the guide
+        m.ydct = (CubeTransparent)ui.Make(typeof(CubeTransparent), new GameObject("yd").transform, "ydct");   // the guide
         m.ydct.center.gameObject.AddComponent<Image>();
         new GameObject("save").transform.SetParent(m.ydct.transform.parent, false);
         return m;
