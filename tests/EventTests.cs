@@ -101,13 +101,22 @@ public class EventTests
         Assert.Equal(120, p.data.playerinfo.tili);
         Assert.False(w.lingquBtn.interactable);
 
+        // the pack is paid for with its tier's recharge row (5): off device the pay SDK answers nothing
         Game.Do("press buy1");
+        Assert.True(HeadlessLoop.RunUntil(() => Shown("okWindow/img/des") == "no sdk pay", 10));
+        HeadlessLoop.RunFrames(5);
+        Assert.True(DataManager.canBuyHuodong[0]);
+        Assert.Equal(120, p.data.playerinfo.tili);
+        servers.Paid(p, 5, "0");
         Assert.True(HeadlessLoop.RunUntil(() => !DataManager.canBuyHuodong[0], 10));
         Assert.Equal(180, DataManager.playerinfo.tili.value);
         Assert.Equal(1000, DataManager.playerinfo.gongde.value);
         Assert.False(GameObject.Find("bg/buy1").GetComponent<Button>().interactable);
         Assert.Equal(new[] { false, true, true }, p.data.isBuyTodayHuoDong);
+        // a second paid order of the pack the same day gives nothing
+        servers.Paid(p, 5, "0");
         Assert.Equal(180, p.data.playerinfo.tili);
+        Assert.Equal(0, p.data.playerinfo.zuanshi);
     }
 
     [Fact]
@@ -134,6 +143,10 @@ public class EventTests
         Servers.Player p = Game.Enter();
         LuaMGR.dofile("logic/huodong");
         SDKRec sdk = GameObject.Find("SDKRec").GetComponent<SDKRec>();
+        // the share's text is fetched and handed on; the share plugin is the device's part (absent here)
+        SDKRec.share();
+        Assert.True(HeadlessLoop.RunUntil(() => Shown("okWindow/img/des")?.StartsWith("ex:") == true, 10));
+        Assert.DoesNotContain(PopWindow.self.txtwindows, t => t.gameObject.activeSelf && t.txt.text.StartsWith("分享出错"));
         // the share SDK's answers (off device it gives none): two shares the same day
         sdk.ShareRe("ok");
         sdk.ShareRe("ok");

@@ -43,23 +43,6 @@ public partial class Servers
                 k.Send(eCommand.resLingQuHuoDong, new CommonCMD { err_code = eErrorCode.OK, cmd = d.playerinfo.tili });
                 return true;
             }
-            case eCommand.reqHuodong:
-            {
-                // One of the day's three packs: the award list (key, number pairs) of its tier in dailyRecharge.
-                int index = Serializer.Deserialize<CommonCMD>(body).cmd;
-                if (index < 0 || index >= d.isBuyTodayHuoDong.Count || !d.isBuyTodayHuoDong[index])
-                    return true;
-                d.isBuyTodayHuoDong[index] = false;
-                var res = new protomsg.resHuodong { index = index };
-                JsonData award = Row("dailyRecharge", 1)["award" + (index + 1)];
-                for (int i = 0; i + 1 < award.Count; i += 2)
-                {
-                    Award(p, (int)award[i], (int)award[i + 1]);
-                    res.awards.Add(new protomsg.awardInfo { key = (int)award[i], number = (int)award[i + 1] });
-                }
-                k.Send(eCommand.resHuodong, res);
-                return true;
-            }
             case eCommand.reqShareOnce:
                 if (!d.tadayHasShare)
                 {
@@ -130,15 +113,34 @@ public partial class Servers
 
     /// <summary>
     /// The billing side's paid switch, called by a test alone: the player's order for the recharge row is
-    /// paid. The row's diamonds (doubled on that row's first recharge) are added; a privilege row (key below
-    /// 5) makes its VIP level current for the row's vip keepday. The client is sent its new diamond total; a
-    /// player's first recharge of all is pushed as resHasFristCZ.
+    /// paid, attachinfo the order's own. An order for one of the day's packs (attachinfo the pack's index,
+    /// the row its tier's rechargeId in dailyRecharge) gives that pack's award pairs, once a day, pushed as
+    /// resHuodong. Any other order adds the row's diamonds (doubled on that row's first recharge); a privilege
+    /// row (key below 5) makes its VIP level current for the row's vip keepday. The client is sent its new
+    /// diamond total; a player's first recharge of all is pushed as resHasFristCZ.
     /// </summary>
-    public void Paid(Player p, int rechargeKey)
+    public void Paid(Player p, int rechargeKey, string attachinfo = "")
     {
         lock (this)
         {
             GameInitInfo d = p.data;
+            JsonData day = Row("dailyRecharge", 1);
+            int pack;
+            if (int.TryParse(attachinfo, out pack) && pack >= 0 && pack < d.isBuyTodayHuoDong.Count && (int)day["rechargeId" + (pack + 1)] == rechargeKey)
+            {
+                if (!d.isBuyTodayHuoDong[pack])
+                    return;
+                d.isBuyTodayHuoDong[pack] = false;
+                var res = new protomsg.resHuodong { index = pack };
+                JsonData award = day["award" + (pack + 1)];
+                for (int i = 0; i + 1 < award.Count; i += 2)
+                {
+                    Award(p, (int)award[i], (int)award[i + 1]);
+                    res.awards.Add(new protomsg.awardInfo { key = (int)award[i], number = (int)award[i + 1] });
+                }
+                p.link.Send(eCommand.resHuodong, res);
+                return;
+            }
             List<int> keys = Rows("recharge").Cast<JsonData>().Select(r => (int)r["key"]).OrderBy(x => x).ToList();
             int index = keys.IndexOf(rechargeKey);
             int diamonds = (int)Row("recharge", rechargeKey)["getZuanshi"];

@@ -1,5 +1,14 @@
 -- Run by MyUpdateInfo.onUpdateEnd once the update has ended (LuaMGR.dofile("logic/common")).
 
+-- the value of a field in a config table's row of a key (one row a line), as text
+function configField(file, key, field)
+  for line in lucall.getConfig(file):gmatch("[^\n]+") do
+    if line:match('"key":%s*' .. key .. '[,}]') then
+      return line:match('"' .. field .. '":%s*"?([^",}]*)')
+    end
+  end
+end
+
 -- The ranking page's description button (FightOrder.btnDes): what the list of the shown tab (1..4) ranks by.
 fightdes = {}
 fightdes.des = {

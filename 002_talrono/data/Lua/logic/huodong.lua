@@ -25,13 +25,15 @@ function huodong.load(name, img)
 	lucall.setIMG(img, "gg/" .. name)
 end
 
--- one of the day's packs, once a day: reqHuodong (238) CommonCMD{cmd = index}, answered by resHuodong
+-- one of the day's packs, once a day: paid for with its tier's recharge row (Config/dailyRecharge rechargeId1..3),
+-- the pack's index as the order's attachinfo; the paid order is answered by resHuodong
 local function buy(index)
 	if not DataManager.canBuyHuodong[index] then
 		lucall.popOKWindow("今日已购买", nil)
 		return
 	end
-	lucall.sendMSG(238, string.char(0x18, index))
+	local id = configField("Config/dailyRecharge", 1, "rechargeId" .. (index + 1))
+	lucall.pay(tonumber(configField("Config/recharge", id, "money")), id, configField("Config/recharge", id, "name"), tostring(index))
 end
 
 function buy1() buy(0) end

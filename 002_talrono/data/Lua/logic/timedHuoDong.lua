@@ -27,11 +27,7 @@ end
 
 -- the value of a field in the config row of a key (one row a line)
 function timedHuoDong.config(key, field)
-  for line in lucall.getConfig("Config/timedGift"):gmatch("[^\n]+") do
-    if line:match('"key":%s*' .. key .. '[,}]') then
-      return line:match('"' .. field .. '":%s*"?([^",}]*)')
-    end
-  end
+  return configField("Config/timedGift", key, field)
 end
 
 function init(main)
