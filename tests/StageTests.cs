@@ -185,6 +185,7 @@ public class StageTests
         m.tollgatemgr.enterWindow.EnterBtn();
         Assert.True(HeadlessLoop.RunUntil(() => m.tollgate.gameObject.activeSelf && m.tollgate.title.text == "初遇", 10));
         Assert.Equal(50, p.data.playerinfo.tili);
+        Assert.Equal(50, DataManager.playerinfo.tili.value);   // pushed (193) with the entry
         Assert.True(Tap(m, () => m.sc.hasShow() && m.sc.okbtn.activeSelf));
         Assert.True(m.sc.wanmei.activeSelf);
         Assert.Equal((int)TollgateScoreType.beautiful, p.tollgates.tollgateInfo.Find(t => t.tollgateindex == 0).score);
@@ -239,6 +240,7 @@ public class StageTests
         Assert.True(Shown("本关扫荡次数已经用完"));
         Assert.Equal(2, p.sweeps[0]);
         Assert.Equal(3, p.data.playerinfo.saodangJuan);
+        Assert.Equal(40, DataManager.playerinfo.tili.value);
         Assert.Equal(2, DataManager.mypack[1201].commodityNumber);
     }
 

@@ -48,7 +48,10 @@ public partial class Servers
                 int tili = Global("tollgateUseTili");
                 string err = key > p.data.tollgateIndex || key >= p.data.openedTollgateIndex || Row("tollgate", key) == null ? "关卡未解锁" : pi.tili < tili ? "体力不足" : "OK";
                 if (err == "OK")
+                {
                     pi.tili -= tili;
+                    k.Send(eCommand.resTiLiTongBu, new CommonCMD { cmd = pi.tili });
+                }
                 k.Send(eCommand.reqEnterTollgate, new ResEnterTollgate { errorinfo = err, tollgatekey = key });
                 return true;
             }
@@ -66,6 +69,7 @@ public partial class Servers
                     p.sweeps[r.TollgateKey] = Swept(p, r.TollgateKey) + 1;
                     pi.tili -= tili;
                     pi.saodangJuan--;
+                    k.Send(eCommand.resTiLiTongBu, new CommonCMD { cmd = pi.tili });
                 }
                 k.Send(eCommand.resTollgateResult, ok ? Result(p, r) : new ResTollgateResultMSG());
                 return true;
