@@ -70,6 +70,22 @@ public class FightTests : IDisposable
         return t;
     }
 
+    /// <summary>Until done, a player's tap every few frames, on the stage's page while it shows.</summary>
+    static bool Tap(Main m, Func<bool> done)
+    {
+        int frame = 0;
+        return HeadlessLoop.RunUntil(() =>
+        {
+            if (++frame % 10 == 0)
+            {
+                Input.Tap();
+                if (m.tollgate.gameObject.activeSelf)
+                    m.tollgate.next();
+            }
+            return done();
+        }, 60);
+    }
+
     /// <summary>Gives a stored player merged cards, as a card draw and merge leave them.</summary>
     static void GiveRoles(Servers.Player sp, params int[] keys)
     {
@@ -84,22 +100,30 @@ public class FightTests : IDisposable
     {
         Servers.Player sp = Game.Enter();
         GiveRoles(sp, 201, 202);
+        sp.data.tollgateIndex = 4;   // stage 4: a pk page, a choice, branch2
         Game.Reenter();
         Main m = MakeMain();
-        ui.Open(m.fight, m.sc, m.ydct);
+        m.tollgate = Make<Tollgate>();
+        m.tollgate.scoreFlyEff.rect = (RectTransform)m.tollgate.scoreFlyEff.transform;   // the prefab's values
+        m.tollgate.scoreFlyEff.speed = 0.3f;
+        m.pack = Make<GiftPack>();   // the score adds the stage's awards to it
+        ui.Open(m.fight, m.sc, m.ydct, m.tollgate, m.pack);
         HeadlessLoop.Paced = false;
 
-        int[] result = null;
-        m.fightconfig.show(new[] { new ConfigFightRoleKeyAndLv(204, 1, 1, 0), new ConfigFightRoleKeyAndLv(-1, 0, 0, 0), new ConfigFightRoleKeyAndLv(-1, 0, 0, 0) }, (blood, max) => result = new[] { blood, max });
-        Assert.True(HeadlessLoop.RunUntil(() => m.fightconfig.p.hasInit, 10));
+        TollgateEnterWindow.EnterTollgate(4);   // its pk page opens the set with the page's enemies
+        Assert.True(HeadlessLoop.RunUntil(() => m.tollgate.title.text == "对决", 10));
+        Assert.True(Tap(m, () => m.fightconfig.p.hasInit));
         m.fightconfig.addRoleToSite(201);
         m.fightconfig.addRoleToSite(202);
         m.fightconfig.okbtn();
-        Assert.True(HeadlessLoop.RunUntil(() => result != null, 60));
+        Assert.True(Tap(m, () => m.tollgate.select.activeSelf));   // the fight hands its blood back; the stage's choice
 
         Assert.Equal(new[] { 201, 202 }, sp.data.maoXianRoleKeys);
-        Assert.Equal(3 * 5 + 4 * 5, result[1]);   // hp times (level + stars + grade + 1) of each: blood as the server gave it
-        Assert.True(result[0] > 0 && result[0] <= result[1]);
+        Assert.Equal(3 * 5 + 4 * 5, m.fight.myTotalMaxBlood);   // hp times (level + stars + grade + 1) of each: blood as the server gave it
+        Assert.True(m.fight.roles.Skip(3).Sum(r => r.curBlood) > 0);
+        m.tollgate.onSelectItem(0);
+        Assert.True(Tap(m, () => sp.tollgates.tollgateInfo.Exists(t => t.tollgateindex == 4)));   // the score sent (35)
+        Assert.Equal((int)talrono.evderex.TollgateScoreType.good, sp.tollgates.tollgateInfo.Find(t => t.tollgateindex == 4).score);   // won, the best choice
         Game.Reenter();
         Assert.Equal(new List<int> { 201, 202 }, DataManager.fightConfigRoleMaoXian);
     }
