@@ -99,7 +99,7 @@ public class FightTests : IDisposable
     public void StageFightSavesTheTeamAndPlaysTheServersFight()
     {
         Servers.Player sp = Game.Enter();
-        GiveRoles(sp, 201, 202);
+        GiveRoles(sp, 201, 202, 205);   // 205: a male card
         sp.data.tollgateIndex = 4;   // stage 4: a pk page, a choice, branch2
         Game.Reenter();
         Main m = MakeMain();
@@ -115,17 +115,18 @@ public class FightTests : IDisposable
         Assert.True(Tap(m, () => m.fightconfig.p.hasInit));
         m.fightconfig.addRoleToSite(201);
         m.fightconfig.addRoleToSite(202);
+        m.fightconfig.addRoleToSite(205);
         m.fightconfig.okbtn();
         Assert.True(Tap(m, () => m.tollgate.select.activeSelf));   // the fight hands its blood back; the stage's choice
 
-        Assert.Equal(new[] { 201, 202 }, sp.data.maoXianRoleKeys);
-        Assert.Equal(3 * 5 + 4 * 5, m.fight.myTotalMaxBlood);   // hp times (level + stars + grade + 1) of each: blood as the server gave it
+        Assert.Equal(new[] { 201, 202, 205 }, sp.data.maoXianRoleKeys);
+        Assert.Equal(3 * 5 + 4 * 5 + 5 * 5, m.fight.myTotalMaxBlood);   // hp times (level + stars + grade + 1) of each: blood as the server gave it
         Assert.True(m.fight.roles.Skip(3).Sum(r => r.curBlood) > 0);
         m.tollgate.onSelectItem(0);
         Assert.True(Tap(m, () => sp.tollgates.tollgateInfo.Exists(t => t.tollgateindex == 4)));   // the score sent (35)
         Assert.Equal((int)talrono.evderex.TollgateScoreType.good, sp.tollgates.tollgateInfo.Find(t => t.tollgateindex == 4).score);   // won, the best choice
         Game.Reenter();
-        Assert.Equal(new List<int> { 201, 202 }, DataManager.fightConfigRoleMaoXian);
+        Assert.Equal(new List<int> { 201, 202, 205 }, DataManager.fightConfigRoleMaoXian);
     }
 
     [Fact]
