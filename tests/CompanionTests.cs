@@ -174,11 +174,10 @@ public class CompanionTests
         RenwuWindow.doChengjiuRenwu(27);   // a card draw reports the achievement
         Assert.True(HeadlessLoop.RunUntil(() => p.data.renWuList.Find(t => t.key == 27).dostate == 2, 10));
         w.open();
-        Assert.True(HeadlessLoop.RunUntil(() => w.pchengjiu.gameObject.activeSelf, 10));
+        Assert.True(HeadlessLoop.RunUntil(() => w.pchengjiu.gameObject.activeSelf && Task(w.pchengjiu, 27) != null, 10));
         int zuanshi = DataManager.playerinfo.zuanshi.value;
         Task(w.pchengjiu, 27).onButton();
-        Assert.True(HeadlessLoop.RunUntil(() => DataManager.playerinfo.zuanshi.value == zuanshi + 50, 10));
-        Assert.Equal(3, Task(w.pchengjiu, 27).getData<RenWuData>().dostate);
+        Assert.True(HeadlessLoop.RunUntil(() => DataManager.playerinfo.zuanshi.value == zuanshi + 50 && Task(w.pchengjiu, 27)?.getData<RenWuData>().dostate == 3, 10));
 
         Net2.sendMSG(eCommand.reqQiandao, new CommonCMD());   // signing in finishes the sign-in task: pushed
         Assert.True(HeadlessLoop.RunUntil(() => DataManager.renwuList.Find(t => t.key == 1).dostate == 2, 10));

@@ -37,7 +37,7 @@ public static class Game
     {
         Launch();
         Do("press yk", "press serverListBtn");
-        Assert.True(HeadlessLoop.RunUntil(() => PlayerPrefs.HasKey("acount") && GameObject.Find("server") != null, 10));
+        Assert.True(HeadlessLoop.RunUntil(() => PlayerPrefs.HasKey("acount") && GameObject.Find("server") != null && GameObject.Find("PopWindow/wait") == null, 10));
         Do("press server", "press enterBtn");
         Assert.True(HeadlessLoop.RunUntil(() => DataManager.hasInitEnd, 10));
         return servers.PlayerOf(DataManager.playerinfo.account);

@@ -147,8 +147,7 @@ public class ShopTests
         Game.Reenter();
         GiftPack gp = Scene().pack;
         gp.show(40, (c, n) => { });
-        Assert.True(HeadlessLoop.RunUntil(() => gp.p.hasInit, 5));
-        Assert.Equal("玫瑰", gp.use.namet.text);
+        Assert.True(HeadlessLoop.RunUntil(() => gp.p.hasInit && gp.use.namet.text == "玫瑰", 5));
         Assert.Equal("x3", gp.use.numbert.text);
         gp.showSuipian();
         Assert.True(HeadlessLoop.RunUntil(() => gp.use.namet.text == "雨伞", 5));
@@ -202,8 +201,7 @@ public class ShopTests
         Game.Reenter();
         TaobaoCity tb = Scene().taobao;
         tb.showPifu(null, DataManager.myroles[201]);
-        Assert.True(HeadlessLoop.RunUntil(() => tb.selpifu != null, 5));
-        Assert.Equal("林夕·夏装", tb.showinfo.name.text);
+        Assert.True(HeadlessLoop.RunUntil(() => tb.selpifu != null && tb.showinfo.name.text == "林夕·夏装", 5));
         tb.btnBuy();
         Assert.True(HeadlessLoop.RunUntil(() => Stored(() => p.data.playerinfo.zuanshi) == 50, 5));
         Assert.Equal(50, DataManager.playerinfo.zuanshi.value);

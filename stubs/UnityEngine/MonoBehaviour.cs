@@ -122,9 +122,11 @@ namespace UnityEngine
             HeadlessLoop.coroutines.Remove(this);
         }
 
-        // Runs the routine up to its next yield; a yielded IEnumerator runs nested, in place.
+        // Runs the routine up to its next yield; a yielded IEnumerator runs nested, in place. As in the engine,
+        // a nested routine that ends without yielding once lets its caller go on in the next frame, not this one.
         internal void Step()
         {
+            bool nestedYielded = true;
             while (!done)
             {
                 if (stack.Count == 0) { Stop(); return; }
@@ -133,9 +135,16 @@ namespace UnityEngine
                 try { more = top.MoveNext(); }
                 catch (Exception e) { Debug.LogException(e); Stop(); return; }
                 if (done) return;
-                if (!more) { stack.Pop(); continue; }
+                if (!more)
+                {
+                    stack.Pop();
+                    if (nestedYielded || stack.Count == 0) continue;
+                    waitingFor = null;
+                    yieldedInFrame = HeadlessLoop.FrameCount;
+                    return;
+                }
                 object y = top.Current;
-                if (y is IEnumerator nested) { stack.Push(nested); continue; }
+                if (y is IEnumerator nested) { stack.Push(nested); nestedYielded = false; continue; }
                 waitingFor = y;
                 yieldedInFrame = HeadlessLoop.FrameCount;
                 if (y is WaitForSeconds w) resumeAt = Time.time + w.seconds;

@@ -1,9 +1,10 @@
 // Stands in for UnityEngine.SceneManagement. Scenes are not stored, so loading a scene by name gives an
-// empty scene of that name. As in the engine, LoadScene / LoadSceneAsync complete at the start of the
-// next frame: Single mode destroys the objects of every other loaded scene (raising sceneUnloaded for
-// each) and makes the new scene active; then sceneLoaded and the OnLevelWasLoaded message go out.
-// Build indices are handed out by name in the order scenes are first loaded (the start-up scene,
-// named "Startup", is 0). DontDestroyOnLoad objects live in a scene of their own that never unloads.
+// empty scene of that name; a scene is found by its name whatever its case, as in the engine. As in the
+// engine, LoadScene / LoadSceneAsync complete at the start of the next frame: Single mode destroys the
+// objects of every other loaded scene (raising sceneUnloaded for each) and makes the new scene active;
+// then sceneLoaded and the OnLevelWasLoaded message go out. Build indices are handed out by name in the
+// order scenes are first loaded (the start-up scene, named "Startup", is 0). DontDestroyOnLoad objects
+// live in a scene of their own that never unloads.
 using System.Collections.Generic;
 using UnityEngine.Events;
 
@@ -46,7 +47,7 @@ namespace UnityEngine.SceneManagement
 
         public static Scene GetSceneByName(string name)
         {
-            foreach (SceneData s in scenes) if (s.name == name) return new Scene(s);
+            foreach (SceneData s in scenes) if (string.Equals(s.name, name, System.StringComparison.OrdinalIgnoreCase)) return new Scene(s);
             return default(Scene);
         }
         public static Scene GetSceneByBuildIndex(int buildIndex)
