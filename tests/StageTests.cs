@@ -50,8 +50,29 @@ public class StageTests
         m.pack.p.itemtemplate.GetComponent<PackElement_pack>().mypack = m.pack;
         m.pack.gameObject.SetActive(false);
         m.cam = Make<Camera>();
-        m.ydct = (CubeTransparent)ui.Make(typeof(CubeTransparent), new GameObject("yd").transform, "ydct");   // the guide
+        var yd = new GameObject("yd");
+        yd.AddComponent<RectTransform>();
+        m.yd = yd.AddComponent<Yindao>();
+        m.ydct = (CubeTransparent)ui.Make(typeof(CubeTransparent), yd.transform, "ydct");   // the guide
         m.ydct.center.gameObject.AddComponent<Image>();
+        m.fight = Make<Fight>();   // a stage's pk page: the team set and its fight (FightTests' scene)
+        m.fight.zhandouKaishiEffect.AddComponent<Animator>().Play("kaishi");
+        for (int i = 0; i < 6; i++)
+        {
+            m.fight.roles[i].anim = (Animator)ui.Make(typeof(Animator), m.fight.roles[i].transform, "anim");
+            m.fight.roles[i].moveRect = (RectTransform)m.fight.roles[i].transform;
+        }
+        m.fight.gameObject.SetActive(false);
+        m.fightconfig = Make<FightSet>();
+        SingleSelectBtn[] tabs = m.fightconfig.selectGroup.selectBtns;
+        foreach (SingleSelectBtn b in tabs)
+            b.group = m.fightconfig.selectGroup;
+        tabs[0].onSelect.AddListener(m.fightconfig.onSelJinGong);
+        tabs[1].onSelect.AddListener(m.fightconfig.onSelMaoXian);
+        tabs[2].onSelect.AddListener(m.fightconfig.onSelFangShou);
+        m.fightconfig.p.gameObject.AddComponent<ScrollRect>();
+        m.fightconfig.p.itemtemplate = ui.Make(typeof(PackElement_Card), m.fightconfig.p.transform, "card").gameObject;
+        m.fightconfig.gameObject.SetActive(false);
         new GameObject("save").transform.SetParent(m.ydct.transform.parent, false);
         return m;
     }
@@ -120,6 +141,16 @@ public class StageTests
                 }
                 Input.Tap();
             }
+            else if (m.fightconfig.gameObject.activeSelf)
+            {
+                // the team: at the guide's first fight (step 2) the three cards it lends, then OK
+                if (m.fightconfig.p.hasInit && !m.fightconfig.fs[0].hasRole())
+                    foreach (int lent in new[] { 3, 0, 6 })
+                        m.fightconfig.addRoleToSite(lent);
+                m.fightconfig.okbtn();
+            }
+            else if (m.fight.gameObject.activeSelf)
+                Input.Tap();   // the guide's tap that starts the fight
             else if (m.pack.gameObject.activeSelf)
             {
                 if (m.pack.use.gameObject.activeSelf && !used)
@@ -164,7 +195,7 @@ public class StageTests
         DataManager.tollgateRefreshTime = DateTime.Now.AddMinutes(-1);
         DataManager.needRefreshOpenTollgate = true;
         TollgateMGR.show(false);
-        Assert.True(HeadlessLoop.RunUntil(() => m.tollgatemgr.hasInitEnd && DataManager.opendTollgateIndex == 5, 10));
+        Assert.True(HeadlessLoop.RunUntil(() => m.tollgatemgr.hasInitEnd && DataManager.opendTollgateIndex == 13, 10));
         m.tollgatemgr.selectTollgateBtn(0);
         m.tollgatemgr.EnterTollgateBtn();
         TollgateEnterWindow w = m.tollgatemgr.enterWindow;
@@ -186,9 +217,14 @@ public class StageTests
         Assert.True(HeadlessLoop.RunUntil(() => m.tollgate.gameObject.activeSelf && m.tollgate.title.text == "初遇", 10));
         Assert.Equal(50, p.data.playerinfo.tili);
         Assert.Equal(50, DataManager.playerinfo.tili.value);   // pushed (193) with the entry
+        // a new player's first stage is the guide's (step 2): its fight is played with the three cards it lends
         Assert.True(Tap(m, () => m.sc.hasShow() && m.sc.okbtn.activeSelf));
         Assert.True(m.sc.wanmei.activeSelf);
         Assert.Equal((int)TollgateScoreType.beautiful, p.tollgates.tollgateInfo.Find(t => t.tollgateindex == 0).score);
+        Assert.False(DataManager.myroles.ContainsKey(3) || DataManager.myroles.ContainsKey(0) || DataManager.myroles.ContainsKey(6));
+        m.sc.closeBtn();
+        Assert.Equal(3, DataManager.yindaoStep);
+        Assert.True(HeadlessLoop.RunUntil(() => p.data.yindaoStep == 3, 10));
     }
 
     [Fact]
