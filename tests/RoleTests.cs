@@ -26,6 +26,7 @@ public class RoleTests
         m.popui = Make<PopUI>();
         m.commonIcon = Make<StaticIconRes>();
         m.mainpage = Make<MainPageView>();
+        m.mainpage.renwu.listenRenwuInfo();   // as Main.Start does: a chat or a gift can finish an achievement
         Make<RoleInteract>();   // beside the card list, not in it
         m.rc = Make<RoleCultivate>();
         ListOf<PackElement_Card>(m.rc.p);
@@ -258,9 +259,11 @@ public class RoleTests
         Assert.True(HeadlessLoop.RunUntil(() => chat.sel.Find("1").gameObject.activeSelf, 10));
         Assert.Equal("一起去看海吧。", chat.sel.Find("1").GetComponentInChildren<Text>().text);
         chat.selBtn(chat.sel.Find("1").gameObject);
-        // the chat ends by itself; its score 10 gives 10 x 10 experience (below level 40) for 1 energy
+        Assert.True(HeadlessLoop.RunUntil(() => chat.sel.Find("1").gameObject.activeSelf && chat.sel.Find("1").GetComponentInChildren<Text>().text == "我来准备吃的。", 10));
+        chat.selBtn(chat.sel.Find("1").gameObject);
+        // the chat ends by itself; its score 20 gives 20 x 10 experience (below level 40) for 1 energy: level 2 (150) and 50 over
         Assert.True(HeadlessLoop.RunUntil(() => ri.yuehuiEndEffectChat.activeSelf, 10));
-        Assert.Equal((100, 100, 59, 59), (DataManager.myroles[201].lvOverflowExp, Stored(p, 201).lvOverflowExp, p.data.playerinfo.jingli, DataManager.playerinfo.jingli.value));
+        Assert.Equal((2, 50, 2, 50, 59, 59), (DataManager.myroles[201].lv, DataManager.myroles[201].lvOverflowExp, Stored(p, 201).lv, Stored(p, 201).lvOverflowExp, p.data.playerinfo.jingli, DataManager.playerinfo.jingli.value));
     }
 
     [Fact]
