@@ -111,6 +111,29 @@ public class Scene
         return null;
     }
 
+    /// <summary>Main's team set and its fight (a stage's pk page, the challenge), wired as the main scene wires them.</summary>
+    public void Fights(Main m)
+    {
+        m.fight = Make<Fight>();
+        m.fightconfig = Make<FightSet>();
+        // the set's tabs: the challenge's (0) attack, the stage's (1) adventure, the main page's (2) defence
+        SingleSelectBtn[] tabs = m.fightconfig.selectGroup.selectBtns;
+        foreach (SingleSelectBtn b in tabs)
+            b.group = m.fightconfig.selectGroup;
+        tabs[0].onSelect.AddListener(m.fightconfig.onSelJinGong);
+        tabs[1].onSelect.AddListener(m.fightconfig.onSelMaoXian);
+        tabs[2].onSelect.AddListener(m.fightconfig.onSelFangShou);
+        m.fight.zhandouKaishiEffect.AddComponent<Animator>().Play("kaishi");   // the effect's controller plays its start clip
+        for (int i = 0; i < 6; i++)   // the six fighters as the editor's PresetFight.preSetFight left them in the prefab
+        {
+            m.fight.roles[i].anim = (Animator)Make(typeof(Animator), m.fight.roles[i].transform, "anim");
+            m.fight.roles[i].moveRect = (RectTransform)m.fight.roles[i].transform;
+        }
+        Pack p = m.fightconfig.p;
+        p.gameObject.AddComponent<ScrollRect>();
+        p.itemtemplate = Make(typeof(PackElement_Card), p.transform, "card").gameObject;
+    }
+
     /// <summary>Opens the roots (Awake sees their references), all but those given.</summary>
     public void Open(params Component[] closed)
     {

@@ -55,25 +55,7 @@ public class StageTests
         m.yd = yd.AddComponent<Yindao>();
         m.ydct = (CubeTransparent)ui.Make(typeof(CubeTransparent), yd.transform, "ydct");   // the guide
         m.ydct.center.gameObject.AddComponent<Image>();
-        m.fight = Make<Fight>();   // a stage's pk page: the team set and its fight (FightTests' scene)
-        m.fight.zhandouKaishiEffect.AddComponent<Animator>().Play("kaishi");
-        for (int i = 0; i < 6; i++)
-        {
-            m.fight.roles[i].anim = (Animator)ui.Make(typeof(Animator), m.fight.roles[i].transform, "anim");
-            m.fight.roles[i].moveRect = (RectTransform)m.fight.roles[i].transform;
-        }
-        m.fight.gameObject.SetActive(false);
-        m.fightconfig = Make<FightSet>();
-        SingleSelectBtn[] tabs = m.fightconfig.selectGroup.selectBtns;
-        foreach (SingleSelectBtn b in tabs)
-            b.group = m.fightconfig.selectGroup;
-        tabs[0].onSelect.AddListener(m.fightconfig.onSelJinGong);
-        tabs[1].onSelect.AddListener(m.fightconfig.onSelMaoXian);
-        tabs[2].onSelect.AddListener(m.fightconfig.onSelFangShou);
-        m.fightconfig.p.gameObject.AddComponent<ScrollRect>();
-        m.fightconfig.p.itemtemplate = ui.Make(typeof(PackElement_Card), m.fightconfig.p.transform, "card").gameObject;
-        m.fightconfig.gameObject.SetActive(false);
-        new GameObject("save").transform.SetParent(m.ydct.transform.parent, false);
+        ui.Fights(m);   // a stage's pk page
         return m;
     }
 
