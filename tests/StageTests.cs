@@ -55,6 +55,7 @@ public class StageTests
         m.yd = yd.AddComponent<Yindao>();
         m.ydct = (CubeTransparent)ui.Make(typeof(CubeTransparent), yd.transform, "ydct");   // the guide
         m.ydct.center.gameObject.AddComponent<Image>();
+        new GameObject("save").transform.SetParent(m.ydct.transform.parent, false);
         ui.Fights(m);   // a stage's pk page
         return m;
     }
