@@ -18,6 +18,14 @@ public class AsyncNetTests
         }
     }
 
+    class EmptyMsg : ISer
+    {
+        public ushort ser(BinaryWriter bw)
+        {
+            return (ushort)bw.BaseStream.Position;
+        }
+    }
+
     static int FreePort()
     {
         var l = new TcpListener(IPAddress.Loopback, 0);
@@ -74,6 +82,14 @@ public class AsyncNetTests
         rec = WaitMsg(client);
         Assert.Equal(4, rec.buff.msgType);
         Assert.Equal(-9, rec.buff.br.ReadInt32());
+
+        // A message with no body is delivered, and the link carries the next one.
+        server.sendMSG(serverSide.socket, 5, new EmptyMsg());
+        server.sendMSG(serverSide.socket, 6, new IntMsg { value = 8 });
+        Assert.Equal(5, WaitMsg(client).buff.msgType);
+        rec = WaitMsg(client);
+        Assert.Equal(6, rec.buff.msgType);
+        Assert.Equal(8, rec.buff.br.ReadInt32());
         server.stopListen();
     }
 

@@ -527,6 +527,12 @@ namespace AsyncNet
                     arg.SetBuffer(msgManager.headsize, head.bodysize);
 
                     ioc.readBuff.msgType = head.type;
+                    if (head.bodysize == 0)
+                    {
+                        recMsgBuffList.safeEnque(new recvMSGData(ioc.readBuff, ioc));
+                        newReceive(arg);
+                        return;
+                    }
                 }
                 else
                 {
