@@ -27,7 +27,10 @@ public class BlockManager {
         // Destroy takes effect at frame end, so childCount stays stable during this loop.
         for (int a=0; a<decorateParent0.childCount;a++)
         {
-            UnityEngine.Object.Destroy(decorateParent0.GetChild(a).gameObject);
+            if (decorateParent0.GetChild(a) != dep0)
+            {
+                UnityEngine.Object.Destroy(decorateParent0.GetChild(a).gameObject);
+            }
         }
 
         for (int a=0; a<line;a++)
@@ -60,7 +63,10 @@ public class BlockManager {
 
         for (int a = 0; a < decorateParent1.childCount; a++)
         {
-            UnityEngine.Object.Destroy(decorateParent1.GetChild(a).gameObject);
+            if (decorateParent1.GetChild(a) != dep1)
+            {
+                UnityEngine.Object.Destroy(decorateParent1.GetChild(a).gameObject);
+            }
         }
 
         for (int a = 0; a < line; a++)
