@@ -186,7 +186,7 @@ public class ChallengeManager : MonoBehaviour
             bjr = bj;
         }
 
-        mydestxt.text = "战斗力：" + ((int)DataManager.calculateFightRoleProperty(TeamType.maoxian, PropertyType.zhandouli)) + "\n积分：" + DataManager.fightLevelScore;
+        mydestxt.text = "战斗力：" + ((int)DataManager.calculateFightRoleProperty(TeamType.jingong, PropertyType.zhandouli)) + "\n积分：" + DataManager.fightLevelScore;
         property.text = "暴击:"+Math.Round(bjr,2)+"%    速度:" + (int)DataManager.calculateFightRoleProperty(TeamType.jingong, PropertyType.speed);
 
         // Always fills three head views. Keys that are missing or -1 pass null, which shows the
