@@ -21,9 +21,10 @@ public class ClearDocument : MonoBehaviour
         {
             try {
                 var file = File.Open(fp, FileMode.Open);
+                if (file.Length > arr.Length) arr = new byte[file.Length];
                 int len = file.Read(arr, 0, (int)file.Length);
                 string str = Encoding.Default.GetString(arr, 0, len);
-                Regex reg = new Regex("<link*.google*.com*/>");
+                Regex reg = new Regex("<link[^>]*google[^>]*com[^>]*/>");
                 str = reg.Replace(str, string.Empty);
                 var buff = Encoding.Default.GetBytes(str);
                 // The length is set before writing, so a shorter result leaves no old bytes at the
