@@ -156,19 +156,19 @@ public class SDKRec:MonoBehaviour
 			switch (useSdkType)
 			{
 			case sdkType.huawei:
-				StartCoroutine(LoginToServerCheckHuawei(str));
+				FuncTask.self.StartCoroutine(LoginToServerCheckHuawei(str));
 				break;
 			case sdkType.uc:
-				StartCoroutine(LoginToServerCheckUC(str));
+				FuncTask.self.StartCoroutine(LoginToServerCheckUC(str));
 				break;
 			case sdkType.u8:
-				StartCoroutine(LoginToServerCheckU8(str));
+				FuncTask.self.StartCoroutine(LoginToServerCheckU8(str));
 				break;
 			case sdkType.u8jh:
-				StartCoroutine(LoginToServerCheckU8JH(str));
+				FuncTask.self.StartCoroutine(LoginToServerCheckU8JH(str));
 				break;
 			case sdkType.caohua:
-				StartCoroutine(LoginToServerCheckCaoHua(str));
+				FuncTask.self.StartCoroutine(LoginToServerCheckCaoHua(str));
 				break;
 			default:
 				onError("no login check def");
@@ -185,7 +185,7 @@ public class SDKRec:MonoBehaviour
 			{
 				if (!((UpdateAPK3.codeVersionInfo == null) && (str != null) && (str.Contains("5"))))
 				{
-					if (UpdateAPK3.codeVersionInfo.appChild != "tencent")
+					if (UpdateAPK3.codeVersionInfo == null || UpdateAPK3.codeVersionInfo.appChild != "tencent")
 					{
 						onError("渠道登录错误:" + str);
 					}
@@ -219,7 +219,7 @@ public class SDKRec:MonoBehaviour
 	{
 		payre = re;
 		isPaying = true;
-		// Ticks as text serve as the order number for caohua and for the analytics charge request.
+		// Ticks as text serve as the order number for caohua.
 		string curOrder = System.DateTime.Now.Ticks.ToString();
 
 		if (useSdkType == sdkType.yijie)
@@ -242,7 +242,7 @@ public class SDKRec:MonoBehaviour
 		// Example result: "123" + "45.6789" + "678". The integer Range excludes its upper bound,
 		// and the float part brings its decimal text.
 		tempOrderID = UnityEngine.Random.Range(1, 99999).ToString() + UnityEngine.Random.Range(1f, 100f).ToString() + UnityEngine.Random.Range(2, 10000);//防止重复订单号		
-		TDGAVirtualCurrency.OnChargeRequest(curOrder, name, price, "元", 0, string.Empty);
+		TDGAVirtualCurrency.OnChargeRequest(tempOrderID, name, price, "元", 0, string.Empty);
 
 	}
 	string tempOrderID;
