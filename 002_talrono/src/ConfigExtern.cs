@@ -489,6 +489,8 @@ public static class ConfigExtern
 
 	// 关卡的 specialPage 配置
 	public static TollgatePageInfo[] pages = null;
+	private static readonly object pageLoadLock = new object();
+	private static bool pageLoadStarted = false;
 
 	#region 等级经验表使用 ConfigExtern
 	// 角色等级表 使用 ConfigExtern
@@ -680,15 +682,20 @@ public static class ConfigExtern
 		
 		// Assigned last, so a reader that checks pages != null only ever sees the fully built
 		// array.
+		Thread.MemoryBarrier ();
 		pages = pageInfos;
 	}
 
 	/// <summary>
 	/// Returns at once and the data loads in the background. Until it finishes, pages is null and
-	/// getPageConfigs will throw. Calling this again before it finishes starts a second load.
+	/// getPageConfigs will throw. Calling this again before it finishes does not start a second load.
 	/// </summary>
 	public static void initPageData(){
 		if (pages == null) {
+			lock (pageLoadLock) {
+				if (pageLoadStarted) return;
+				pageLoadStarted = true;
+			}
 			string configs = tollgateConfigLoader.getConfigstr ();
 			string pageconfigs = tollgatePageConfigLoader.getConfigstr ();
 			// The config text is read here on the calling thread, and only the JSON parsing is
@@ -959,8 +966,8 @@ public static class ConfigExtern
 		case "R":
 			return rdata;
 		default:
-			// The caller gets null for any other charm type, and getRoleDataUnlocked then throws
-			// when it loops over it.
+			// The caller gets null for any other charm type, and getRoleDataUnlocked then returns
+			// an empty list.
 			return null;
 		}
 	}
@@ -973,6 +980,7 @@ public static class ConfigExtern
 	public static List<dateConfig> getRoleDataUnlocked(string charmtype, int lv){
 		List<dateConfig> result = new List<dateConfig> ();
 		var dc = getRoleDateAll (charmtype);
+		if (dc == null) return result;
 		foreach (var da in dc) {
 			// A date action is unlocked when its level is less than or equal to the given level.
 			if(da.level <= lv) {
@@ -1078,8 +1086,10 @@ public class SerializableDictionary<TKey,TValue> : Dictionary<TKey,TValue>, IXml
 	}
 	
 	public void ReadXml(System.Xml.XmlReader reader) {
-		// Steps past the wrapper start element. An empty self-closing wrapper is not handled here.
+		// Steps past the wrapper start element. An empty self-closing wrapper holds no entries.
+		bool wasEmpty = reader.IsEmptyElement;
 		reader.Read();
+		if (wasEmpty) return;
 		System.Xml.Serialization.XmlSerializer KeySerializer = new System.Xml.Serialization.XmlSerializer(typeof(TKey));
 		System.Xml.Serialization.XmlSerializer ValueSerializer = new System.Xml.Serialization.XmlSerializer(typeof(TValue));
 		while(reader.NodeType != System.Xml.XmlNodeType.EndElement)
