@@ -61,7 +61,7 @@ public static class FightMSG
     }
     /// <summary>
     /// Builds the fixed tutorial fight: three player cards against three identical enemy cards,
-    /// with the player losing (iswin false).
+    /// with the player winning (iswin true).
     /// </summary>
     static void sendTestData()
     {
@@ -114,7 +114,7 @@ public static class FightMSG
         r.maxBlood = 300;
         re.otherRoles.Add(r);
 
-        re.iswin = false;
+        re.iswin = true;
         // Random.Range with int arguments excludes the upper bound: 1 to 3 awards, each with a key
         // and a number in 1..4.
         int tc = UnityEngine.Random.Range(1, 4);
