@@ -18,6 +18,7 @@ public class FuncTask : MonoBehaviour
 	/// </summary>
 	private static List<funcWithParam> updateFunc = new List<funcWithParam>(); 
 	private static List<Action> lateUpdateFunc = new List<Action>(); 
+	private static List<Timer> timers = new List<Timer>();
 	
 	public static FuncTask self{ 
 		get { 
@@ -79,9 +80,13 @@ public class FuncTask : MonoBehaviour
 		if (delay > 0) {
 			// The timer fires on a thread-pool thread, which is why it only enqueues and never
 			// calls ac itself.
-			Timer t = new Timer((o)=>{
+			Timer t = null;
+			t = new Timer((o)=>{
 				ExternFuncs.safeEnque(aclist,ac);
+				lock (timers) { timers.Remove(t); }
+				t.Dispose();
 			});
+			lock (timers) { timers.Add(t); }
 			// A period of 0 makes the timer fire once. A delay of 1.5 becomes 1500 ms.
 			t.Change((long)(delay * 1000),0);
 		}
@@ -93,9 +98,13 @@ public class FuncTask : MonoBehaviour
 	public static void queuedToFrameTask(Action<object> ac,object obj, float delay){
 		funcWithParam fc = new funcWithParam(){ac = ac, obj = obj};
 		// Unlike the overload above, this one always goes through a timer, even for a delay of 0.
-		Timer t = new Timer((o)=>{
+		Timer t = null;
+		t = new Timer((o)=>{
 			ExternFuncs.safeEnque(acParamlist,fc);
+			lock (timers) { timers.Remove(t); }
+			t.Dispose();
 		});
+		lock (timers) { timers.Add(t); }
 		t.Change((long)(delay * 1000),0);
 
 	}
