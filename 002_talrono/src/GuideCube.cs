@@ -3,6 +3,7 @@ using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using System;
 using System.Collections;
+using System.Globalization;
 
 /// <summary>
 /// Dims the screen with four panels (top, bottom, left, right) framed around the center rect,
@@ -311,6 +312,7 @@ public class CubeTransparent : MonoBehaviour {
             }
             if (clickState == 1&&Input.GetMouseButtonUp(0)) {
                 ClickAC();
+                return;
             }
         }
         RectTransform tmpRect = (RectTransform)this.transform;
@@ -357,24 +359,24 @@ public class CubeData : ISerObj{
 
     public string ser() {
         string result = string.Empty;
-        string centerStr = centerSize.x.ToString("f3")+",";
-        centerStr += centerSize.y.ToString("f3")+",";
-        centerStr += centerPos.x.ToString("f3")+",";
-        centerStr += centerPos.y.ToString("f3");
+        string centerStr = centerSize.x.ToString("f3", CultureInfo.InvariantCulture)+",";
+        centerStr += centerSize.y.ToString("f3", CultureInfo.InvariantCulture)+",";
+        centerStr += centerPos.x.ToString("f3", CultureInfo.InvariantCulture)+",";
+        centerStr += centerPos.y.ToString("f3", CultureInfo.InvariantCulture);
         result = strEX.addNameValue(result, "center",centerStr);
         if(txt!=null && txt != string.Empty) {
-            centerStr = txtPos.x.ToString("f3") + ",";
-            centerStr += txtPos.y.ToString("f3") + ",";
-            centerStr += txtSize.x.ToString("f3") + ",";
-            centerStr += txtSize.y.ToString("f3") + ",";
-            // txt is written last in the comma list, so deser's Split keeps only its text up to
-            // the first comma.
+            centerStr = txtPos.x.ToString("f3", CultureInfo.InvariantCulture) + ",";
+            centerStr += txtPos.y.ToString("f3", CultureInfo.InvariantCulture) + ",";
+            centerStr += txtSize.x.ToString("f3", CultureInfo.InvariantCulture) + ",";
+            centerStr += txtSize.y.ToString("f3", CultureInfo.InvariantCulture) + ",";
+            // txt is written last in the comma list, so deser's Split keeps all of its text
+            // after the fourth comma.
             centerStr += txt;
             result = strEX.addNameValue(result, "txt", centerStr);
         }
         if (hasIMG) {
-            centerStr = imgpos.x.ToString("f3") + ",";
-            centerStr += imgpos.y.ToString("f3") + ",";
+            centerStr = imgpos.x.ToString("f3", CultureInfo.InvariantCulture) + ",";
+            centerStr += imgpos.y.ToString("f3", CultureInfo.InvariantCulture) + ",";
             // imgres is a single element after the split, so a name containing a comma gets cut
             // off.
             centerStr += imgres;
@@ -384,9 +386,7 @@ public class CubeData : ISerObj{
             centerStr = wbtxt;
             result = strEX.addNameValue(result, "wb", centerStr);
         }
-        // backAlpha is written with the current culture's ToString and read back with
-        // Convert.ToSingle, so both sides must share the same decimal separator.
-        result = strEX.addNameValue(result, "backAlpha", backAlpha.ToString());
+        result = strEX.addNameValue(result, "backAlpha", backAlpha.ToString(CultureInfo.InvariantCulture));
         result = strEX.addNameValue(result, "lightbg", lightbg);
         return result;
     }
@@ -397,10 +397,10 @@ public class CubeData : ISerObj{
         string tmpStr = strEX.getNameValue(str, "center:");
         if (tmpStr!=null) {
             valueSplit = tmpStr.Split(',');
-            obj.centerSize.x = Convert.ToSingle(valueSplit[0]);
-            obj.centerSize.y = Convert.ToSingle(valueSplit[1]);
-            obj.centerPos.x = Convert.ToSingle(valueSplit[2]);
-            obj.centerPos.y = Convert.ToSingle(valueSplit[3]);
+            obj.centerSize.x = Convert.ToSingle(valueSplit[0], CultureInfo.InvariantCulture);
+            obj.centerSize.y = Convert.ToSingle(valueSplit[1], CultureInfo.InvariantCulture);
+            obj.centerPos.x = Convert.ToSingle(valueSplit[2], CultureInfo.InvariantCulture);
+            obj.centerPos.y = Convert.ToSingle(valueSplit[3], CultureInfo.InvariantCulture);
         }
         else {
             obj.centerPos = Vector2.zero;
@@ -408,19 +408,19 @@ public class CubeData : ISerObj{
         }
         tmpStr = strEX.getNameValue(str, "txt:");
         if (tmpStr != null) {
-            valueSplit = tmpStr.Split(',');
-            obj.txtPos.x = Convert.ToSingle(valueSplit[0]);
-            obj.txtPos.y = Convert.ToSingle(valueSplit[1]);
-            obj.txtSize.x = Convert.ToSingle(valueSplit[2]);
-            obj.txtSize.y = Convert.ToSingle(valueSplit[3]);
+            valueSplit = tmpStr.Split(new char[] { ',' }, 5);
+            obj.txtPos.x = Convert.ToSingle(valueSplit[0], CultureInfo.InvariantCulture);
+            obj.txtPos.y = Convert.ToSingle(valueSplit[1], CultureInfo.InvariantCulture);
+            obj.txtSize.x = Convert.ToSingle(valueSplit[2], CultureInfo.InvariantCulture);
+            obj.txtSize.y = Convert.ToSingle(valueSplit[3], CultureInfo.InvariantCulture);
             obj.txt = valueSplit[4];
         }
         tmpStr = strEX.getNameValue(str, "img:");
         if (tmpStr!=null) {
             obj.hasIMG = true;
             valueSplit = tmpStr.Split(',');
-            obj.imgpos.x = Convert.ToSingle(valueSplit[0]);
-            obj.imgpos.y = Convert.ToSingle(valueSplit[1]);
+            obj.imgpos.x = Convert.ToSingle(valueSplit[0], CultureInfo.InvariantCulture);
+            obj.imgpos.y = Convert.ToSingle(valueSplit[1], CultureInfo.InvariantCulture);
             obj.imgres = valueSplit[2];
         }
         tmpStr = strEX.getNameValue(str, "wb:");
@@ -430,7 +430,7 @@ public class CubeData : ISerObj{
         }
         tmpStr = strEX.getNameValue(str, "backAlpha:");
         if (tmpStr!=null) {
-            obj.backAlpha = Convert.ToSingle(tmpStr);
+            obj.backAlpha = Convert.ToSingle(tmpStr, CultureInfo.InvariantCulture);
         } else {
             // Default dim alpha for records saved without backAlpha.
             obj.backAlpha = 179f / 255f;
