@@ -118,6 +118,23 @@ public class StartTests
     }
 
     [Fact]
+    public void AGameServerThatCannotBeReachedEndsTheWait()
+    {
+        Launch();
+        Do("press yk", "press serverListBtn");
+        Assert.True(HeadlessLoop.RunUntil(() => PlayerPrefs.HasKey("acount") && GameObject.Find("server") != null && GameObject.Find("PopWindow/wait") == null, 10));
+        var closed = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+        closed.Start();
+        int port = ((System.Net.IPEndPoint)closed.LocalEndpoint).Port;
+        closed.Stop();
+        GameObject.Find("LoginCV").GetComponent<Login>().serverlist.useServer.info.serverPort = port;   // the listed server is down
+        Do("press server", "press enterBtn");
+        Assert.True(HeadlessLoop.RunUntil(() => Shown("okWindow/img/des") != null && Shown("okWindow/img/des").StartsWith("连接"), 10));
+        Assert.True(HeadlessLoop.RunUntil(() => GameObject.Find("PopWindow/wait") == null, 2));
+        Assert.NotNull(GameObject.Find("LoginCV/login"));
+    }
+
+    [Fact]
     public void FirstEntryCreatesThePlayer()
     {
         Launch();

@@ -320,9 +320,14 @@ public class Login : MonoBehaviour {
 		}
 		
 		Net2.closeLink();
+		hasLinkToServer = false;
 		DataManager.playerinfo.tdgAcount = TDGAAccount.SetAccount(DataManager.playerinfo.account);
 		DataManager.playerinfo.tdgAcount.SetGameServer(serverlist.useServer.info.name);
 		yield return linkToServer(serverlist.useServer.info.serverip,serverlist.useServer.info.serverPort);
+		if(hasLinkToServer == false){
+			PopWindow.hideWaitWindow();
+			yield break;
+		}
 		
 		re = Net2.sendMSG1<ReqGameServerPass>(eCommand.reqGameServerPass,eCommand.resGameServerPass,new ReqGameServerPass(){pass = res.pass});
 		yield return re;
