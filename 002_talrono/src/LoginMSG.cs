@@ -111,7 +111,7 @@ public static class LoginMSG
         }
         if (DataManager.playerinfo == null)
             DataManager.playerinfo = new PlayerInfo();
-        DataManager.playerinfo.name = res.roleID;
+        DataManager.playerinfo.roleID = res.roleID;
         DataManager.playerinfo.name = res.playerName;
         DataManager.playerinfo.crateTime = res.createTime;
 
