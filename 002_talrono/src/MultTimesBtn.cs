@@ -39,6 +39,9 @@ public class MultTimesBtn : MonoBehaviour, IPointerDownHandler
             else { 
                 // A slow press starts a new run, counting itself as the first press.
                 clicktimes=1;
+                if (clicktimes == needTimes) {
+                    onPointDown.Invoke();
+                }
             }
             preTime = Time.time;
         }
