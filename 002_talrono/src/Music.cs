@@ -32,6 +32,7 @@ public class Music : MonoBehaviour {
 		if(name==null||name==string.Empty)
 		{
 			self.audioloop.Stop();
+			self.curLoopMusic = string.Empty;
 			return self.audioloop;
 		}
 		if(self.curLoopMusic==name)
