@@ -54,7 +54,6 @@ public class MyUpdateInfo : MonoBehaviour
 
             loginscript.loginOkProc(qdname,true);
            
-            GameObject.Find("LoginCV").GetComponent<Login>().loginOkProc(name, true);
             PopWindow.hideWaitWindow();
         };
 
