@@ -332,5 +332,7 @@ public class EventTests
         Assert.True(HeadlessLoop.RunUntil(() => Shown("okWindow/img/des") == "enterProc", 10));
         Game.Do("press ok");
         Assert.True(HeadlessLoop.RunUntil(() => Shown("okWindow/img/des") == "直播间不存在", 10));
+        Game.Do("press ok");   // cmd 100 shows only its own text: no error window follows
+        Assert.False(HeadlessLoop.RunUntil(() => Shown("okWindow/img/des") != null, 1));
     }
 }

@@ -23,8 +23,9 @@ public class NetErrorCatch : MonoBehaviour {
 		if (cmd.attachInfo == "服务器不存在" || cmd.attachInfo == "服务器未开服！") {
 			PopWindow.hideWaitWindow();
 		}
-			// This runs for every cmd value, after the checks above, so another OK window always
-			// follows.
+		if (cmd.cmd != 100 && cmd.cmd != 101) {
+			// This runs for every cmd value other than 100 and 101, after the checks above, so
+			// those get an OK window.
 			if (app.isInTestContext()) {
 				PopWindow.showOKWindow ("服务端数据错误:" + cmd.attachInfo, null);
 			} else {
@@ -32,6 +33,7 @@ public class NetErrorCatch : MonoBehaviour {
 					SDKRec.reStartGame();
 				});
 			}
+		}
 
 		TalkingDataGA.OnEvent2 ("服务端数据错误", DataManager.playerinfo.account, cmd.attachInfo);
 	}
