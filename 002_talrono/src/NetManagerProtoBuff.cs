@@ -88,11 +88,12 @@ public class NetManagerProtoBuff : MonoBehaviour {
 					// new one.
 					closeCurLink();
 					_linkSocket = ioc.socket;
+					re.setconn(null);
 				},0);
 			}
 			else{
 				FuncTask.queuedToFrameTask(()=>{
-					re.errorInfo = erroinfo;
+					re.setconn(erroinfo);
 				},0);
 			}
 		});
