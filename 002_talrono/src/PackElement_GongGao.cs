@@ -52,11 +52,13 @@ public class PackElement_GongGao : PackElement {
         if (d.item.iconres != null && d.item.iconres != string.Empty)
         {
             des.enabled = false;
+            img.enabled = true;
             img.setIMG("gg/" + d.item.iconres);
         }
         else
         {
             img.enabled = false;
+            des.enabled = true;
             des.text = d.item.des;
         }
 
