@@ -50,6 +50,10 @@ public class PackElement_order_cg : PackElement
             TransformExtern.hideAllChild(this.transform);
             return;
         }
+        foreach (Transform child in this.transform)
+        {
+            child.gameObject.SetActive(true);
+        }
         nametxt.text =info.info.name;
         fightPower.text = "战力：" + info.info.zhanli;
         haogan.text = "好感：" + info.info.haogan;
