@@ -82,11 +82,14 @@ public class PackElement_order_rq : PackElement
 
     IEnumerator loadHead(RankPlayerInfo_rq info)
     {
-        // Reads rc when the coroutine starts. A row reset to another card before the load finishes
-        // can still be given the earlier card's sprite.
+        // Reads rc when the coroutine starts. The sprite is applied only if the row still holds
+        // the same card when the load finishes.
         ResLoader.LoadTask<Sprite> headres = ResLoader.LoadOrPeek<Sprite>("icon/" + rc.ename);
         yield return headres;
-        cardHead.sprite = headres.peekResult;
+        if (getInfo() == info)
+        {
+            cardHead.sprite = headres.peekResult;
+        }
     }
 
     public void touPiaoBtn()
