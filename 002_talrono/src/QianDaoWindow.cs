@@ -231,8 +231,9 @@ public class QianDaoWindow : MonoBehaviour , IPresetInspectorBtn
     /// </summary>
     public void preset()
     {
-        foreach ( Transform tt in bg.GetComponent<Transform>())
+        for ( int k = bg.childCount - 1; k >= 0; k--)
         {
+            Transform tt = bg.GetChild( k );
             if ( tt != bg.transform)
             {
                 DestroyImmediate( tt.gameObject);
