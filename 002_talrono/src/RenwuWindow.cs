@@ -23,6 +23,14 @@ public class RenwuWindow : MonoBehaviour {
 	public EffectObj lingquEff;
 
 	bool hasInit = false;
+	bool openProcDone = false;
+
+	void OnDisable()
+	{
+		// A list build cut short by deactivation is started again on the next open.
+		if(openProcDone==false)
+			hasInit=false;
+	}
 
 	bool richanghasreorder=false;
 	bool tiaozhanreorder=false;
@@ -263,6 +271,7 @@ public class RenwuWindow : MonoBehaviour {
 		pchengjiu.gameObject.SetActive(false);
 
 		this.GetComponentInChildren<SingleSelectBtnGroup>().clickDefault();
+		openProcDone=true;
 	}
 
 
