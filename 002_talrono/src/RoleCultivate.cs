@@ -274,7 +274,7 @@ public class RoleCultivate : MonoBehaviour
 						continue;
 					}
 					Debug.Log(sortingli);
-					sortingli = -(int)item.roleStar * 10;
+					sortingli = -(int)item.roleStar * (DataManager.myroles.Count + 1);
 					break;
 				case ordertype.pinji:
 					if (item.hasHecheng())
@@ -284,7 +284,7 @@ public class RoleCultivate : MonoBehaviour
 					{
 						continue;
 					}
-					sortingli = -item.pinjie * 10;
+					sortingli = -item.pinjie * (DataManager.myroles.Count + 1);
 					break;
 				case ordertype.suipian:
 					if (item.hasHecheng())
