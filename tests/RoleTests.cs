@@ -156,6 +156,16 @@ public class RoleTests
         Assert.True(HeadlessLoop.RunUntil(() => page.zbgetwindow.pack.hasInit && ((PackElement_getEquip)page.zbgetwindow.pack.elements[0, 0]).des.text == "冒险地1关", 10));
     }
 
+    [Fact]
+    public void EquippedPartsCountInTheStatsTheCardEntersWith()
+    {
+        Owner(s => { Stored(s, 201).roleStar = 1; Stored(s, 201).zhuangbeiState.AddRange(new[] { true, true, true, true, true, true }); }, 201, 10);
+        RoleInfo card = DataManager.myroles[201];
+        var bare = new RoleInfo(201, card.lv, card.lvOverflowExp, card.roleStar, 0, card.pinjie);
+        Assert.True(card.zhandouli > bare.zhandouli);
+        Assert.True(card.blood > bare.blood);
+    }
+
     /// <summary>A list window's pack: its item as the prefab gives it, a vertical scroll.</summary>
     void ListOf<T>(Pack pack) where T : PackElement
     {

@@ -95,6 +95,7 @@ public class RoleInfo
 				zhuangbeiState[i] = rinet.zhuangbeiState[i];
 			}
 		}
+		this.reCalculateProperty();
 
 		likeList = new List<LikeItem>();
 		verylikeList = new List<LikeItem>();
