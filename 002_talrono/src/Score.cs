@@ -448,13 +448,14 @@ public class Score : MonoBehaviour , IPresetInspectorBtn{
 	{
 		ResTollgateResultMSG res = Net2.deserMSG<ResTollgateResultMSG>(buff);
 		
-		// The unlock is saved before loadUnlock is read below, so that check sees the state after
+		// loadUnlock is read before the unlock is saved, so that check sees the state before
 		// this result.
+		bool wasLocked = TollgateMGR.loadUnlock(crossTollgateKey) == UnLockType.locked;
 		TollgateMGR.saveUnlock(this.crossTollgateKey, this.unlocktype, false, true);
 
 		crossState = true;
 		
-		if (TollgateMGR.loadUnlock(crossTollgateKey) == UnLockType.locked)
+		if (wasLocked)
 		{
 			DataManager.playerinfo.tdgAcount.SetLevel(crossTollgateKey);
 			TollgateMGR.crossNewTollgate = crossTollgateKey;
