@@ -14,6 +14,7 @@ public class ScrollStopWisePos : ScrollRect
 
     public new void OnEnable() 
     {
+        base.OnEnable ();
         // Stops are rebuilt on every enable; call freshPos after the layout changes.
         freshPos ();
     }
