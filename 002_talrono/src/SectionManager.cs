@@ -29,6 +29,7 @@ public class SectionManager : MonoBehaviour {
 
 	public void OpenStage()
 	{
+		StopAllCoroutines();
 		if(!opened)
 		{
 			opened = true;
