@@ -42,7 +42,7 @@ public class SuimilateClick : MonoBehaviour {
             while (true)
             {
                 // Random.Range(1, 3) returns 1 or 2, so this branch runs about half the time.
-                if (UnityEngine.Random.Range(1, 3) == 2 && clicks != null)
+                if (UnityEngine.Random.Range(1, 3) == 2 && clicks != null && clicks.Length > 0)
                 {
                     int index = UnityEngine.Random.Range(0, clicks.Length);
 
