@@ -42,7 +42,7 @@ public class TimeView : MonoBehaviour {
             int m = remainSecond/60;
             if (remainSecond > 0) {
                 txt.text = m + ":" + s;
-            } else if (remainSecond == 0) {
+            } else {
                 txt.text = "0:0";
                 if (endac != null) {
                     endac();
