@@ -469,6 +469,10 @@ public class Tollgate : UIWindow
 
     pagetInfo getBranchPageInfo()
     {
+        if (selItemIndex >= branchkeys[branchindex].Length)
+        {
+            return null;
+        }
         tollgatePageConfig tpc = tollgatePageConfigLoader.GetConfig(branchkeys[branchindex][selItemIndex]);
         if (tpc.content != null && tpc.content != string.Empty)
         {
