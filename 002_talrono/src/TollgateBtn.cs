@@ -294,11 +294,12 @@ public class TollgateBtn : MonoBehaviour, IPointerDownHandler
         config = tollgateConfigLoader.GetConfig(btnTollgateIndex);
 
         TollgatePageInfo page =  ConfigExtern.getPageConfigs(btnTollgateIndex);
-        // If the page config is missing, the dialog is shown, but page is then dereferenced just
-        // below.
+        // If the page config is missing, the dialog is shown and the tile becomes a filler.
         if (page == null)
         {
             PopWindow.showOKWindow("关卡未配置"+btnTollgateIndex);
+            setNull();
+            return;
         }
 
         tollgateType	= page.tollgateType;
