@@ -796,9 +796,9 @@ public class TollgateMGR : MonoBehaviour
     {
         if (DataManager.pageAwardHasLingqu.Length <= pageindex)
         {
-            // Grows by 10 pages past the current length. Existing rows are kept and new pages
-            // start with all three boxes unclaimed.
-            int newPageCount = DataManager.pageAwardHasLingqu.Length + 10;
+            // Grows by 10 pages past the current length, or further if the page needs it. Existing
+            // rows are kept and new pages start with all three boxes unclaimed.
+            int newPageCount = Math.Max(DataManager.pageAwardHasLingqu.Length + 10, pageindex + 1);
             bool[][] newb = new bool[newPageCount][];
             for (int i = 0; i < newb.Length; i++)
             {
