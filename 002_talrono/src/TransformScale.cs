@@ -42,7 +42,7 @@ public class TransformScale : MonoBehaviour {
         float orgy = transform.localScale.y;
         float orgz = transform.localScale.z;
         // The loop stops within 1% of the range. For example, start 0 and end 1 give 0.01.
-        float minlen = (end - start) * 0.01f;
+        float minlen = Mathf.Abs(end - start) * 0.01f;
         switch (xyz) {
             case axis.x:
                 transform.localScale = new Vector3(start, orgy, orgz);
