@@ -28,7 +28,7 @@ public class TransformScaleHuXi : MonoBehaviour
 		if (isBiger) {
             transform.localScale = Vector3.Lerp (transform.localScale, desSize, speed);
 			float interval = Mathf.Abs (transform.localScale.x - desSize.x);
-			if (transform.localScale.x >= maxSizeScale - sizeError) {
+			if (interval <= sizeError) {
 				isBiger = false;
 			}
 		}else
