@@ -18,18 +18,28 @@ public class InvertUV : UnityEngine.MonoBehaviour
         mat.mainTextureScale = new Vector2(1, 1);
     }
 
+    Material OwnMaterial()
+    {
+        Image tImage = GetComponent<Image>();
+        if (tImage.material == tImage.defaultMaterial || tImage.material == Image.defaultETC1GraphicMaterial)
+        {
+            tImage.material = new Material(tImage.material);
+        }
+        return tImage.material;
+    }
+
     [ContextMenu("invertY")]
     public void invertY()
     {
         // Re-fetched so the context menu also works in edit mode, where Awake has not run.
-        mat = GetComponent<Image>().material;
+        mat = OwnMaterial();
         mat.mainTextureOffset = new Vector2(0, 1);
         mat.mainTextureScale = new Vector2(1, -1);
     }
     [ContextMenu("invertX")]
     public void invertX()
     {
-        mat = GetComponent<Image>().material;
+        mat = OwnMaterial();
         mat.mainTextureOffset = new Vector2(1, 0);
         mat.mainTextureScale = new Vector2(-1, 1);
     }
@@ -53,6 +63,10 @@ public class UIRoll : UnityEngine.MonoBehaviour {
         Image tImage = this.GetComponent<Image>();
         if (tImage != null)
         {
+            if (tImage.material == tImage.defaultMaterial || tImage.material == Image.defaultETC1GraphicMaterial)
+            {
+                tImage.material = new Material(tImage.material);
+            }
             mat = tImage.material;
         }
         MeshRenderer tMeshRenderer = this.GetComponent<MeshRenderer>();
@@ -89,9 +103,9 @@ public class UIRoll : UnityEngine.MonoBehaviour {
                 offset.x = 1;
                 if (repeat) { offset.x = startpos.x; }
             }
-            // The negative X check uses -1.5, while the clamp and the Y axis use -1. For example,
-            // an offset of -1.2 keeps scrolling until it drops below -1.5.
-            if (offset.x <= -1.5)
+            // The negative X check uses -1, the same as the clamp and the Y axis. For example,
+            // an offset of -1.2 is clamped back to -1 at once.
+            if (offset.x <= -1)
             {
                 offset.x = -1;
                 if (repeat) { offset.x = startpos.x; }

@@ -28,7 +28,8 @@ namespace UnityEngine.UI
         Material mat;
         public Color color { get; set; } = Color.white;
         public bool raycastTarget { get; set; } = true;
-        public virtual Material material { get { return mat ?? (defaultMat ?? (defaultMat = new Material((Shader)null) { name = "Default UI Material" })); } set { mat = value; } }
+        public virtual Material material { get { return mat ?? defaultMaterial; } set { mat = value; } }
+        public virtual Material defaultMaterial { get { return defaultMat ?? (defaultMat = new Material((Shader)null) { name = "Default UI Material" }); } }
         public RectTransform rectTransform { get { return transform as RectTransform; } }
         // The art is blank placeholders with no pixel size (see Assets.cs): the size stays.
         public void SetNativeSize() { }
@@ -85,6 +86,8 @@ namespace UnityEngine.UI
         public float fillAmount { get { return fill; } set { fill = Mathf.Clamp01(value); } }
         float fill = 1f;
         public bool preserveAspect { get; set; }
+        static Material etc1Mat;
+        public static Material defaultETC1GraphicMaterial { get { return etc1Mat ?? (etc1Mat = new Material((Shader)null) { name = "Default ETC1 UI Material" }); } }
     }
 
     public class RawImage : MaskableGraphic
