@@ -100,19 +100,28 @@ public class HttpDownFile
     void EndRread(IAsyncResult iar)
     {
         DownState ds = iar.AsyncState as DownState;
-        int byteRead = ds.downStream.EndRead(iar);
+        int byteRead;
+        try { byteRead = ds.downStream.EndRead(iar); }
+        catch (Exception) { abortDown(ds); return; }
         if (byteRead > 0)
         {
             // The count is an int, so it is exact only for bodies below 2 GiB.
             ds.downSize += byteRead;
-            ds.fileStream.BeginWrite(buff, 0, byteRead, new AsyncCallback(
-                (IAsyncResult iar1) =>
-                {
-
-                    ds.fileStream.EndWrite(iar1);
-                    ds.downStream.BeginRead(buff, 0, buffSize, new AsyncCallback(EndRread), ds);
-                }
-                ), null);
+            try
+            {
+                ds.fileStream.BeginWrite(buff, 0, byteRead, new AsyncCallback(
+                    (IAsyncResult iar1) =>
+                    {
+                        try
+                        {
+                            ds.fileStream.EndWrite(iar1);
+                            ds.downStream.BeginRead(buff, 0, buffSize, new AsyncCallback(EndRread), ds);
+                        }
+                        catch (Exception) { abortDown(ds); }
+                    }
+                    ), null);
+            }
+            catch (Exception) { abortDown(ds); }
 
         }
         else
@@ -135,6 +144,15 @@ public class HttpDownFile
         }
     }
 
+
+    // Closes both streams after a failed read or write and reports -1 to the completion callback.
+    // The partial "_dtemp" file is left in place.
+    private void abortDown(DownState ds)
+    {
+        try { ds.downStream.Close(); } catch (Exception) { }
+        try { ds.fileStream.Close(); } catch (Exception) { }
+        ds.endAC(-1);
+    }
 
     public void  beginDownFileCalCRC(string url, string localPath, Action<int> onEnd)
     {
@@ -170,21 +188,30 @@ public class HttpDownFile
     void EndRreadCRC(IAsyncResult iar)
     {
         DownState ds = iar.AsyncState as DownState;
-        int byteRead = ds.downStream.EndRead(iar);
+        int byteRead;
+        try { byteRead = ds.downStream.EndRead(iar); }
+        catch (Exception) { abortDown(ds); return; }
         if (byteRead > 0)
         {
             ds.downSize += byteRead;
             // The checksum is updated in read order before each write begins, so it covers exactly
             // the bytes written to disk.
             crc32.Crc(buff, 0, byteRead);
-            ds.fileStream.BeginWrite(buff, 0, byteRead, new AsyncCallback(
-                (IAsyncResult iar1) =>
-                {
-
-                    ds.fileStream.EndWrite(iar1);
-                    ds.downStream.BeginRead(buff, 0, buffSize, new AsyncCallback(EndRreadCRC), ds);
-                }
-                ), null);
+            try
+            {
+                ds.fileStream.BeginWrite(buff, 0, byteRead, new AsyncCallback(
+                    (IAsyncResult iar1) =>
+                    {
+                        try
+                        {
+                            ds.fileStream.EndWrite(iar1);
+                            ds.downStream.BeginRead(buff, 0, buffSize, new AsyncCallback(EndRreadCRC), ds);
+                        }
+                        catch (Exception) { abortDown(ds); }
+                    }
+                    ), null);
+            }
+            catch (Exception) { abortDown(ds); }
 
         }
         else
