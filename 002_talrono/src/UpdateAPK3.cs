@@ -256,6 +256,7 @@ public class UpdateAPK3 : MonoBehaviour
 					PopWindow.showOKWindow("未完成更新即将退出游戏", ()=>{
 						Application.Quit();
 					});
+					yield break;
 				}
 			}
 			updateInfo("下载更新程序...");
@@ -354,6 +355,7 @@ public class UpdateAPK3 : MonoBehaviour
 							PopWindow.showOKWindow("未完成更新即将退出游戏", ()=>{
 								Application.Quit();
 							});
+							yield break;
 						}
 					}
 				}
@@ -502,7 +504,8 @@ public class UpdateAPK3 : MonoBehaviour
 				},
 				(WaitDown token,Exception error)=>{
 					lock(addlock){
-						resVersionInfo.addInfo(abinfo);
+						if(error==null)
+							resVersionInfo.addInfo(abinfo);
 					}
 					token.error=error;
 					token.setend();
@@ -586,16 +589,15 @@ public class UpdateAPK3 : MonoBehaviour
         AndroidJavaObject intent = new AndroidJavaObject("android.content.Intent", ACTION_VIEW);
 
         //兼容7.0安装 
-        AndroidJavaClass buildParam = new AndroidJavaClass("android.os.Build");
         AndroidJavaClass unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
         AndroidJavaObject curActivity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity");
-        if (buildParam.GetStatic<int>("VERSION.SDK_INT") >= buildParam.CallStatic<int>("VERSION_CODES.N"))
+        if (new AndroidJavaClass("android.os.Build$VERSION").GetStatic<int>("SDK_INT") >= new AndroidJavaClass("android.os.Build$VERSION_CODES").GetStatic<int>("N"))
         {
-            intent.Call<AndroidJavaObject>("addFlags", intentCls.GetStatic<string>("FLAG_GRANT_READ_URI_PERMISSION"));
+            intent.Call<AndroidJavaObject>("addFlags", intentCls.GetStatic<int>("FLAG_GRANT_READ_URI_PERMISSION"));
 
             AndroidJavaClass fileProvider = new AndroidJavaClass("android.support.v4.content.FileProvider");
-            AndroidJavaObject fileUri = fileProvider.Call<AndroidJavaObject>("getUriForFile", curActivity, "com.jj.tt.fileprovider", path);
-            intent.Call("setDataAndType", fileUri, "application/vnd.android.package-archive");
+            AndroidJavaObject fileUri = fileProvider.CallStatic<AndroidJavaObject>("getUriForFile", curActivity, "com.jj.tt.fileprovider", new AndroidJavaObject("java.io.File", path));
+            intent.Call<AndroidJavaObject>("setDataAndType", fileUri, "application/vnd.android.package-archive");
 			
         }
         else
@@ -822,6 +824,10 @@ public class UpdateAPK3 : MonoBehaviour
         Debug.Log(client.Headers.Count);
         client.DownloadFileCompleted += (object s, AsyncCompletedEventArgs arg) =>
         {
+			if (arg.Error != null || arg.Cancelled) {
+				client.Dispose();
+				return;
+			}
 			if (File.Exists (localPath)) {
 				File.Delete (localPath);
 			}
