@@ -10,6 +10,12 @@ public static class YDFuncs
     /// </summary>
     public static Coroutine dyd;
 
+    /// <summary>
+    /// Holds the running checkYD70 coroutine, so that opening the stage list again does not start
+    /// a second one.
+    /// </summary>
+    public static Coroutine dyd70;
+
     #region 引导点击任务
     public static void clickRC(System.Action ac)
     {
@@ -194,8 +200,8 @@ public static class YDFuncs
     public static void checkYDStepTMGR() {
         switch (DataManager.yindaoStep)
         {
-            // This call is not guarded by dyd. checkYD70 therefore rechecks the saved step itself.
-            case 70: FuncTask.self.StartCoroutine(checkYD70()); break;
+            // This call is guarded by dyd70, not dyd. checkYD70 therefore rechecks the saved step itself.
+            case 70: if (dyd70 == null) dyd70 = FuncTask.self.StartCoroutine(checkYD70()); break;
             case 80: if (dyd == null) dyd = FuncTask.self.StartCoroutine(yd80()); break;
             case 90: if (dyd == null) dyd = FuncTask.self.StartCoroutine(yd90()); break;
             case 100: if (dyd == null) dyd = FuncTask.self.StartCoroutine(yd100()); break;
@@ -930,6 +936,7 @@ public static class YDFuncs
             dyd = null;
             YDFuncs.checkYindaoStepMain();
         }
+        dyd70 = null;
     }
     public static IEnumerator yd80()
     {
@@ -1055,7 +1062,7 @@ public static class YDFuncs
         yield return poitToFightSetPack();
         yield return Main.self.ydct.show2("t110_OpenMX", null);
         yield return poitToFightSetPack();
-        Main.self.fightconfig.p.scroll.enabled = false;
+        Main.self.fightconfig.p.scroll.enabled = true;
         DataManager.saveYindaoStep(120);
         yield return Main.self.ydct.show2("t110_BackToMain", null);
         dyd = FuncTask.self.StartCoroutine(yd120());
@@ -1084,7 +1091,7 @@ public static class YDFuncs
                     yield break;
                 }
                 else {
-                    Debug.Log(ri.config.name);
+                    if (ri != null) Debug.Log(ri.config.name);
                 }
             }
         }

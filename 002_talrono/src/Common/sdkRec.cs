@@ -692,6 +692,7 @@ public class SDKRec:MonoBehaviour
 		Main.self=null;
 		DataManager.init();
 		YDFuncs.dyd = null;
+		YDFuncs.dyd70 = null;
 
 		Scene[] allScenes = SceneManager.GetAllScenes();
 		foreach(var s in allScenes)
