@@ -163,7 +163,7 @@ public class ZhiBoRecvProcess : MonoBehaviour {
                 break;
             }
         }
-        PopWindow.showOKWindow("out zhibo");
+        Debug.Log("out zhibo");
     }
 
     static void updateMSGProcess() {
