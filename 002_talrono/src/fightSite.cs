@@ -26,6 +26,14 @@ public class fightSite
         return false;
     }
 
+    private void clearSlot(int index, RectTransform rect)
+    {
+        if (ris[index] != null && rect.childCount > 0)
+        {
+            GameObject.DestroyImmediate(rect.GetChild(0).gameObject);
+        }
+    }
+
     /// <summary>
     /// Copies each pack card whose key is in rolekeys into its slot. rolekeys needs at least three
     /// entries, and every pack element must be a PackElement_Card.
@@ -125,7 +133,7 @@ public class fightSite
     /// </summary>
     public bool trySetTo(PackElement pe, int pos = -1)
     {
-        if (RectTransformUtility.RectangleContainsScreenPoint(rect1, Input.mousePosition) || pos == 0)
+        if ((pos == -1 && RectTransformUtility.RectangleContainsScreenPoint(rect1, Input.mousePosition)) || pos == 0)
         {
             RoleInfo selcri = (pe as PackElement_Card).getRoleInfo();
 
@@ -142,6 +150,7 @@ public class fightSite
                 return false;
             }
 
+            clearSlot(0, rect1);
             ris[0] = selcri;
             pe.transform.SetParent(rect1, false);
             pe.transform.name = selcri.config.key.ToString();
@@ -157,7 +166,7 @@ public class fightSite
 
             return true;
         }
-        if (RectTransformUtility.RectangleContainsScreenPoint(rect2, Input.mousePosition) || pos == 1)
+        if ((pos == -1 && RectTransformUtility.RectangleContainsScreenPoint(rect2, Input.mousePosition)) || pos == 1)
         {
             RoleInfo selcri = (pe as PackElement_Card).getRoleInfo();
 
@@ -174,6 +183,7 @@ public class fightSite
                 return false;
             }
 
+            clearSlot(1, rect2);
             ris[1] = selcri;
             RectTransform rec = pe.GetComponent<RectTransform>();
             pe.transform.SetParent(rect2, false);
@@ -204,6 +214,7 @@ public class fightSite
                 return false;
             }
 
+            clearSlot(2, rect3);
             ris[2] = selcri;
             pe.transform.SetParent(rect3, false);
             pe.transform.name = selcri.config.key.ToString();
