@@ -263,6 +263,7 @@ public class gameClick : MonoBehaviour {
     /// </summary>
     public void hide()
     {
+        BackGroundDown.pause = false;
         gameObject.SetActive(false);
         switch (config.imgtype)
         {
@@ -303,7 +304,10 @@ public class gameClick : MonoBehaviour {
             }
         }
 
-        showResult();
+        if (gameStage != GameStage.result)
+        {
+            showResult();
+        }
     }
 
     /// <summary>
