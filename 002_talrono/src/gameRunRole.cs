@@ -22,6 +22,13 @@ public class gameRunRole : MonoBehaviour {
 	
 	}
 
+    void OnDisable()
+    {
+        l.SetActive(false);
+        r.SetActive(false);
+        c.SetActive(false);
+    }
+
     void OnTriggerEnter2D(Collider2D c)
     {
         Debug.Log(c.name);
