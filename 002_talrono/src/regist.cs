@@ -76,6 +76,9 @@ public class regist : MonoBehaviour {
         if (mima1.text == mima2.text) {
             submitBtn.interactable = true;
             mimaError2.enabled = false;
+        } else {
+            submitBtn.interactable = false;
+            mimaError2.enabled = true;
         }
     }
     public void SubmitEventMima() {
