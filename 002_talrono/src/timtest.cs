@@ -61,11 +61,10 @@ public class muitleStateTimer{
 		if (doTimes != 0) {
 			if(Time.time - perDoTime < interval){
 				
-				// Together with the increment below, a quick call adds 2. With times 3, the third
+				// This call counts through the increment below, so a quick call adds 1. With times 3, the third
 				// rapid call returns true.
-				doTimes ++;
 				// The count is not reset after true, so further rapid calls keep returning true.
-				if(doTimes >= needDoTimes){
+				if(doTimes + 1 >= needDoTimes){
 					return true;
 				}
 			}
