@@ -1,114 +1,247 @@
 using System;
-using System.Collections;
 using System.Collections.Generic;
+using talrono.evderex;
 using UnityEngine;
-using UnityEngine.UI;
 
 /// <summary>
-/// Player resources and profile, filled by init from the network message.
+/// Process-wide session state for the logged-in player. Everything is static, so values survive
+/// scene changes and a re-login until init() or a server message replaces them.
 /// </summary>
-public class PlayerInfo
+public static class DataManager
 {
-    public TDGAAccount tdgAcount;
-    public string account = string.Empty;  //邮箱
-    public ResValueRef tili = new ResValueRef(0);//体力
-    public ResValueRef gongde =  new ResValueRef(0);//功德
-    public ResValueRef zuanshi = new ResValueRef(0);//钻石
-    public ResValueRef renQiJuan = new ResValueRef(0);//人气卷
-    public ResValueRef tiaozhanjuan = new ResValueRef(0);//挑战卷
-    public ResValueRef saodaoJuan = new ResValueRef(0);//扫荡卷
-    public ResValueRef jingli = new ResValueRef(0);//精力
-    public ResValueRef linggan = new ResValueRef(0);//灵感
-    public int fightorder = 3;
-    public string iconRes = "01";
-    public string name = "few";
-    public string roleID;
+    public static string useNvPu ="luoli";
+    public static int fightLevel = 1; 
+    public static int fightLevelScore = 12 ;
+    public static long fightLevelUpTime = 1 ; 
+    public static bool isReLogin=false;
+    public static bool hasInitEnd = false;
+    public static bool needRefreshOpenTollgate = false;
+    public static DateTime loginDate;
+
     /// <summary>
-    /// Read-through to the loaded config, so it only shows the table value after GameConfig.init
-    /// has run.
+    /// Tutorial step. Callers read it through yindaoStep; saveYindaoStep is the only shown writer
+    /// that also tells the server.
     /// </summary>
-    public static int maxTili { get { return DataManager.gameconfig.maxTili; } }
+    public static int _yindaoStep = 0;
+    public static bool hasConfigLoad = false;
+    /// <summary>
+    /// Steps at or above this value count as tutorial finished in isInYindao(). Fight.fightEnd
+    /// compares against the same number written as a literal.
+    /// </summary>
+    public const int maxYindaoStep =29;
+    public static int hgOrder = -1;
+    public static int cgOrder = -1;
 
-    public long crateTime;
+    public static int oneDoTimes, tenDoTimes;
 
-    static public void loadPlayerIcon(Image img,string res, Action ac = null) 
+    public static GameConfig gameconfig;
+    public static ChatConfigN chatConfigNumbers;
+
+    public static PlayerInfo playerinfo;
+    public static string selServerName;
+    public static int selServerID;
+
+    public static List<int> fightConfigRoleMaoXian;
+    public static List<int> fightConfigRoleJinGong;
+    public static List<int> fightConfigRoleFangShow;
+
+    public static ResRankList_cg ranklistcg = null;
+    public static ResRankList_tz ranklisttz = null;
+    public static ResRankList_hg ranklisthg = null;
+    public static ResRankList_rq ranklistrq = null;
+    public static List<ResRenWuInfo> renwuList;
+    public static List<XiaoXi> youjianList;
+    public static List<GongGaoData> gongGaoList;
+    public static HashSet<int> undoChengJiuList;
+    public static HashSet<int> undoYinDaoList;
+    public static HashSet<int> unLightBtnList;
+
+    public static HashSet<int> qianDaoList;
+    public static bool[] baoXiangLingquState;
+    public static Dictionary<int, RoleInfo> myroles;
+    public static List<commodityConfig> commodityListTQ;
+    public static Dictionary<int, MyPackData> mypack;
+    public static int ChouKaRemainSecond, ChouKaRemainSecondSetTime;
+
+    public static int opendTollgateIndex, desTollgateIndex; 
+    public static DateTime tollgateRefreshTime;
+
+    public static ZhuangbeiData zhuangbeiData;
+
+    public static bool[][] pageAwardHasLingqu=new bool[9][];
+
+    public static ResVipInfo vipInfo;
+
+    public static Dictionary<int,int> scHasBuyTimes = new Dictionary<int, int>();
+
+    public static bool[] isFirstCZ;
+    public static bool isLingquHuodongOne = false;
+    public static bool isLingquHuodongTwo = false;
+    public static bool[] canBuyHuodong = new bool[3];
+    public static bool hasFirstCZ = false;
+    public static ClientDB yindaodb = new ClientDB("yindao.db");
+    public static libaoData libao;
+
+    public static int shareTimes;
+    public static bool tadayHasShare;
+    /// <summary>
+    /// Resets config flags, rankings and the list holders at the start of a (re)login, so nothing
+    /// from the previous session is shown. Other collections are left as they are and are expected
+    /// to be replaced by server data.
+    /// </summary>
+    public static void init()
     {
-        // A null or empty icon name falls back to the fixed default key, so the load never asks
-        // for a bare "icon/" path.
-        if (res == null || res == string.Empty)
-            res = "07";
-        // Runs as a coroutine on FuncTask.self, so the sprite and the callback arrive on a later
-        // frame, not before this call returns.
-        FuncTask.self.StartCoroutine(loadiconProc(img, res, ac));
+        hasInitEnd = false;
+        hasConfigLoad = false;
+        commodityListTQ = new List<commodityConfig>();
+        gongGaoList = new List<GongGaoData>();
+        youjianList = new List<XiaoXi>();
+        ranklistcg = null;
+        ranklisttz = null;
+        ranklisthg = null;
+        ranklistrq = null;
     }
-    static IEnumerator loadiconProc(Image img, string res, Action ac)
+
+    public static int yindaoStep
     {
-        ResLoader.LoadTask<Sprite> sp = ResLoader.LoadOrPeek<Sprite>("icon/" + res);
-        yield return sp;
-        // The image may be destroyed while the load is pending; Unity's null check skips assigning
-        // to it.
-        if (img != null)
+        get
         {
-            img.sprite = sp.peekResult;
+            return _yindaoStep;
         }
-
-        // The callback runs even when img is null, so callers are always notified once the load
-        // finishes.
-        if (ac != null)
-            ac();
     }
 
     /// <summary>
-    /// Overwrites every resource and profile field and also sets the shared
-    /// DataManager.fightLevelUpTime.
+    /// Forced tutorial steps, during which the player may not leave the guided flow: 2..19, 24..29
+    /// and 32..34. Steps 20..23, 30, 31 and 0..1 are free. Keep these ranges in step with the
+    /// tutorial scripts that use them.
     /// </summary>
-    public void init(talrono.evderex.PlayerInfo info)
+    public static bool isQiangZhiYindao()
     {
-        tili.value = info.tili;
-        gongde.value = info.gongde;
-        zuanshi.value = info.zuanshi;
-        renQiJuan.value = info.renqiquannum;
-        tiaozhanjuan.value = info.tiaoZhanJuan;
-        saodaoJuan.value = info.saodangJuan;
-        jingli.value = info.jingli;
-        linggan.value = info.linggan;
-        fightorder = info.myFightOrder;
-        iconRes = info.iconres;
-        name = info.name;
-        roleID = info.roleID;
-        crateTime = info.createTime;
-        DataManager.fightLevelUpTime = info.lvUpTime;
-    }
-
-    /// <summary>
-    /// A negative value spends. It succeeds only when the balance stays at zero or above: with 30,
-    /// adding -30 returns true, while -31 returns false and changes nothing. Both outcomes are
-    /// tracked under useType.
-    /// </summary>
-    public bool addZuanshi(int value,string useType)
-    {
-        if (DataManager.playerinfo.zuanshi.value + value >= 0)
+        if (yindaoStep > 1 && yindaoStep < 20 || (yindaoStep > 23 && yindaoStep <= maxYindaoStep) || yindaoStep == 32 || yindaoStep == 33 || yindaoStep==34)
         {
-            zuanshi.add(value);
-
-            TDGAItem.OnUse("钻石成功:" + useType, value);
             return true;
         }
-        TDGAItem.OnUse("钻石失败:" + useType, value);
         return false;
     }
-}
 
-/// <summary>
-/// Pairs a commodity config with a flag showing whether it is new.
-/// </summary>
-public class LikeItem
-{
-    public commodityConfig c;
-    public bool isNew;
-    public LikeItem(commodityConfig c,bool isnew)
+    /// <summary>
+    /// The local step is updated before the request is sent, so the UI moves on at once without
+    /// waiting for a server reply.
+    /// </summary>
+    public static void saveYindaoStep(int s)
     {
-        this.c = c;
-        this.isNew = isnew;
+        Debug.Log("save Yindao:" + s);
+        _yindaoStep = s;
+        CommonCMD tmp = new CommonCMD();
+        tmp.cmd = s;
+
+        Net2.sendMSG<CommonCMD>(eCommand.reqYindaoStep, tmp);
     }
+
+    /// <summary>
+    /// Steps 0..28 are in the tutorial. Steps from 29 on, including 32..34, report false here, even
+    /// though isQiangZhiYindao treats 32..34 as forced.
+    /// </summary>
+    public static bool isInYindao()
+    {
+        if (yindaoStep >= maxYindaoStep)
+        {
+            return false;
+        }
+        return true;
+    }
+
+    /// <summary>
+    /// Maps a team type to its configured role-key list. The list returned is the live one, so
+    /// callers that clear or edit it change the stored team.
+    /// </summary>
+    public static List<int> getFightConfigRoleKeys(TeamType tt)
+    {
+        switch (tt)
+        {
+            case TeamType.fangshou:
+                return fightConfigRoleFangShow;
+            case TeamType.jingong:
+                return fightConfigRoleJinGong;
+            case TeamType.maoxian:
+                return fightConfigRoleMaoXian;
+            default:
+                Debug.LogError("error team type:" + tt);
+                return null;
+        }
+    }
+
+    /// <summary>
+    /// Sums one property over the team's roles. Every key must exist in myroles, because the
+    /// dictionary indexer throws on a missing key. Critical is truncated to int per role before
+    /// summing: 1.7 + 1.6 gives 2, not 3.
+    /// </summary>
+    public static float calculateFightRoleProperty(TeamType t, PropertyType pt)
+    {
+        float res = 0;
+        foreach (int rolekey in getFightConfigRoleKeys(t) )
+        {
+            switch (pt)
+            {
+                case PropertyType.speed:
+                    res += myroles[rolekey].speed;
+                    break;
+                case PropertyType.zhandouli:
+                    res += myroles[rolekey].zhandouli;
+                    break;
+                case PropertyType.baoji:
+                    res += (int)myroles[rolekey].critical;
+                    break;
+            }
+        }
+        return res;
+    }
+
+    /// <summary>
+    /// A key missing from myroles is only logged. The exception is swallowed, so callers get no
+    /// signal.
+    /// </summary>
+    public static void setRoleFightState(int key, bool isChuZhan)
+    {
+        try
+        {
+            myroles[key].isFighting = isChuZhan;
+        }
+        catch
+        {
+            Debug.LogError("error fight rolekey:" + key);
+            return;
+        }
+    }
+    /// <summary>
+    /// Counts roles that pass hasHecheng() and are not in the isYueHui() state.
+    /// </summary>
+    public static int getCanFightRoleCount()
+    {
+        int cnt = 0;
+        foreach (RoleInfo r in myroles.Values)
+        {
+            if (r.hasHecheng() && !r.isYueHui())
+            {
+                cnt++;
+            }
+        }
+        return cnt;
+    }
+
+    public static int getVipKey()
+    {
+        return vipInfo.vipkey;
+    }
+
+    /// <summary>
+    /// On VIP expiry the level falls back to key 1 with zero days left. Key 1 is the non-VIP
+    /// baseline that getVipKey() then reports.
+    /// </summary>
+    public static void onLostVip(IRecvMSGData d)
+    {
+        vipInfo.remainDays = 0;
+        vipInfo.vipkey = 1;
+    }
+
 }
