@@ -50,10 +50,7 @@ public class PackElement_order_cg : PackElement
             TransformExtern.hideAllChild(this.transform);
             return;
         }
-        foreach (Transform child in this.transform)
-        {
-            child.gameObject.SetActive(true);
-        }
+        TransformExtern.showAllChild(this.transform);
         nametxt.text =info.info.name;
         fightPower.text = "战力：" + info.info.zhanli;
         haogan.text = "好感：" + info.info.haogan;

@@ -56,7 +56,7 @@ public class PackElement_order_hg : PackElement
             TransformExtern.hideAllChild(this.transform);
             return;
         }
-        foreach (Transform child in this.transform) child.gameObject.SetActive(true);
+        TransformExtern.showAllChild(this.transform);
         // The card config is cached in rc for the icon path and star cap below.
         rc = roleConfigLoader.GetConfig(info.cardkey);
         nametxt.text = info.info.name;

@@ -56,10 +56,7 @@ public class PackElement_order_rq : PackElement
             TransformExtern.hideAllChild(this.transform);
             return;
         }
-        foreach (Transform child in this.transform)
-        {
-            child.gameObject.SetActive(true);
-        }
+        TransformExtern.showAllChild(this.transform);
         ordertxt.settxt(elementRowIndex + 1);
         rc = roleConfigLoader.GetConfig(info.cardkey);
         cardName.text = rc.name;

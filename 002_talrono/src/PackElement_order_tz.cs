@@ -74,10 +74,7 @@ public class PackElement_order_tz : PackElement
             TransformExtern.hideAllChild(this.transform);
             return;
         }
-        foreach (Transform child in this.transform)
-        {
-            child.gameObject.SetActive(true);
-        }
+        TransformExtern.showAllChild(this.transform);
         // The false argument is passed to GetConfig for each selection key. The results may be
         // null, which clearView allows for.
         rc1 = roleConfigLoader.GetConfig(info.selCardKey1,false);

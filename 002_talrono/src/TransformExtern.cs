@@ -18,6 +18,17 @@ public static class TransformExtern
     }
 
     /// <summary>
+    /// Activates every direct child again, undoing hideAllChild.
+    /// </summary>
+    public static void showAllChild(this Transform t)
+    {
+        for (int i = 0; i < t.childCount; i++)
+        {
+            t.GetChild(i).gameObject.SetActive(true);
+        }
+    }
+
+    /// <summary>
     /// Calls ac for each direct child, in sibling order.
     /// </summary>
     public static void getFirstLevelChild(this Transform t, Action<Transform> ac)
