@@ -18,9 +18,11 @@ public class InvertUV : UnityEngine.MonoBehaviour
         mat.mainTextureScale = new Vector2(1, 1);
     }
 
-    Material OwnMaterial()
+    /// <summary>
+    /// The Image's material, first replaced by a copy of its own when it is a shared default one.
+    /// </summary>
+    internal static Material OwnMaterial(Image tImage)
     {
-        Image tImage = GetComponent<Image>();
         if (tImage.material == tImage.defaultMaterial || tImage.material == Image.defaultETC1GraphicMaterial)
         {
             tImage.material = new Material(tImage.material);
@@ -32,14 +34,14 @@ public class InvertUV : UnityEngine.MonoBehaviour
     public void invertY()
     {
         // Re-fetched so the context menu also works in edit mode, where Awake has not run.
-        mat = OwnMaterial();
+        mat = OwnMaterial(GetComponent<Image>());
         mat.mainTextureOffset = new Vector2(0, 1);
         mat.mainTextureScale = new Vector2(1, -1);
     }
     [ContextMenu("invertX")]
     public void invertX()
     {
-        mat = OwnMaterial();
+        mat = OwnMaterial(GetComponent<Image>());
         mat.mainTextureOffset = new Vector2(1, 0);
         mat.mainTextureScale = new Vector2(-1, 1);
     }
@@ -63,11 +65,7 @@ public class UIRoll : UnityEngine.MonoBehaviour {
         Image tImage = this.GetComponent<Image>();
         if (tImage != null)
         {
-            if (tImage.material == tImage.defaultMaterial || tImage.material == Image.defaultETC1GraphicMaterial)
-            {
-                tImage.material = new Material(tImage.material);
-            }
-            mat = tImage.material;
+            mat = InvertUV.OwnMaterial(tImage);
         }
         MeshRenderer tMeshRenderer = this.GetComponent<MeshRenderer>();
         if (tMeshRenderer != null)
