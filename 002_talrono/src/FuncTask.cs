@@ -80,15 +80,7 @@ public class FuncTask : MonoBehaviour
 		if (delay > 0) {
 			// The timer fires on a thread-pool thread, which is why it only enqueues and never
 			// calls ac itself.
-			Timer t = null;
-			t = new Timer((o)=>{
-				ExternFuncs.safeEnque(aclist,ac);
-				lock (timers) { timers.Remove(t); }
-				t.Dispose();
-			});
-			lock (timers) { timers.Add(t); }
-			// A period of 0 makes the timer fire once. A delay of 1.5 becomes 1500 ms.
-			t.Change((long)(delay * 1000),0);
+			afterDelay(()=>ExternFuncs.safeEnque(aclist,ac), delay);
 		}
 		else{
 			ExternFuncs.safeEnque(aclist,ac);
@@ -98,15 +90,24 @@ public class FuncTask : MonoBehaviour
 	public static void queuedToFrameTask(Action<object> ac,object obj, float delay){
 		funcWithParam fc = new funcWithParam(){ac = ac, obj = obj};
 		// Unlike the overload above, this one always goes through a timer, even for a delay of 0.
+		afterDelay(()=>ExternFuncs.safeEnque(acParamlist,fc), delay);
+
+	}
+
+	/// <summary>
+	/// Runs enqueue once on a timer thread after delay seconds. The timer is held in timers until
+	/// it fires, so it is not collected before then, and is disposed once it has.
+	/// </summary>
+	static void afterDelay(Action enqueue, float delay){
 		Timer t = null;
 		t = new Timer((o)=>{
-			ExternFuncs.safeEnque(acParamlist,fc);
+			enqueue();
 			lock (timers) { timers.Remove(t); }
 			t.Dispose();
 		});
 		lock (timers) { timers.Add(t); }
+		// A period of 0 makes the timer fire once. A delay of 1.5 becomes 1500 ms.
 		t.Change((long)(delay * 1000),0);
-
 	}
 
 	public static void doOnceAfter(float delay,Action ac){
