@@ -31,8 +31,8 @@ public class BackGroundDown
             }
             //排序 order大的放在最后被list
             up.delayUpdate.Sort((r1,r2) =>{ return r2.order - r1.order; });
+            Debug.Log("后台更新:" + up.delayUpdate.Count);
         }
-        Debug.Log("后台更新:" + up.delayUpdate.Count);
     }
 
     public void add(string resPath,bool reDown = true)

@@ -1,5 +1,6 @@
 // Stands in for the engine's process-level services: Debug (console log + Application.logMessageReceived),
-// Application (platform, version, data folders under HeadlessLoop.DataRoot, Quit), PlayerPrefs (kept in a
+// Application (platform, version, network (Wi-Fi unless a host sets it), data folders under
+// HeadlessLoop.DataRoot, Quit), PlayerPrefs (kept in a
 // file under persistentDataPath), Screen (a fixed-size virtual screen) and Input (no device: a host
 // may tap the screen (Input.Tap), the pointer stays at the origin).
 using System;
@@ -44,7 +45,7 @@ namespace UnityEngine
         public static bool isEditor { get { return platform == RuntimePlatform.WindowsEditor || platform == RuntimePlatform.OSXEditor || platform == RuntimePlatform.LinuxEditor; } }
         public static bool isPlaying { get { return true; } }
         public static string version { get { return "1.0"; } }
-        public static NetworkReachability internetReachability { get { return NetworkReachability.ReachableViaLocalAreaNetwork; } }
+        public static NetworkReachability internetReachability { get; set; } = NetworkReachability.ReachableViaLocalAreaNetwork;
         public static int targetFrameRate { get; set; } = -1;
 
         public static string dataPath { get { return Folder("Data"); } }
