@@ -103,11 +103,15 @@ public class AsyncNetTests
 
         string why = null;
         var lost = new ManualResetEventSlim();
-        (server, client, link) = Connect((buff, ioc) => { ioc.userSessionObj = "player"; return true; }, new byte[] { 7 });
+        var accepted = new ManualResetEventSlim();
+        (server, client, link) = Connect((buff, ioc) => { ioc.userSessionObj = "player"; accepted.Set(); return true; }, new byte[] { 7 });
         server.linkLostAction = (session, info) => { why = session + ":" + info; lost.Set(); };
+        Assert.True(accepted.Wait(5000));
+        client.sendMSG(link.socket, 3, new IntMsg { value = 1 });
         link.socket.Close();
         Assert.True(lost.Wait(5000));
         Assert.StartsWith("player:", why);
+        Assert.Equal("player", WaitMsg(server).ioc.userSessionObj);   // a message still queued keeps the lost link's player
         server.stopListen();
     }
 }

@@ -720,6 +720,8 @@ namespace AsyncNet
 
                 // Session is read before pushArg resets the context.
                 Object obj = ioc.userSessionObj;
+                // Messages still queued keep this link's context; the pooled args take a fresh one.
+                arg.UserToken = new IOContext();
 
                 argsPool.safepush(arg);
 
