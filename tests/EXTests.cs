@@ -43,10 +43,12 @@ public class EXTests
     {
         var order = new List<string>();
         var done = new CountdownEvent(2);
-        MutilThreadTimeTask.addEvent(() => { lock (order) order.Add("late"); done.Signal(); }, 0.2f);
+        bool background = false;
+        MutilThreadTimeTask.addEvent(() => { lock (order) order.Add("late"); background = Thread.CurrentThread.IsBackground; done.Signal(); }, 0.2f);
         MutilThreadTimeTask.addEvent<string>(s => { lock (order) order.Add(s); done.Signal(); }, "early", 0.05f);
         Assert.True(done.Wait(5000));
         Assert.Equal(new[] { "early", "late" }, order);
+        Assert.True(background);   // the worker does not keep a finished program running
     }
 
     [Fact]

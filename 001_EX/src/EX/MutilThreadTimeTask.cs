@@ -75,7 +75,7 @@ namespace EX
             eventrunging = true;
             // Started by the static constructor on first use; calling start again adds a second
             // thread.
-            new Thread(timethread).Start();
+            new Thread(timethread) { IsBackground = true }.Start();
         }
 
 
