@@ -150,6 +150,7 @@ public class FightTests : IDisposable
         other.challengebtn(null);
         Assert.True(HeadlessLoop.RunUntil(() => m.sc.duanweitxt.text != string.Empty, 30));
         Assert.Equal("+10", m.sc.duanweitxt.text);
+        Assert.False(m.fight.scoretype.gameObject.activeSelf);   // a challenge shows no stage score
         Assert.Equal(35, DataManager.fightLevelScore);
         Assert.Equal(2, DataManager.fightLevel);
         Assert.True(ChallengeManager.fightLevelChangeState);

@@ -84,8 +84,8 @@ public class Fight : MonoBehaviour
         }
         gameObject.SetActive(true);
         Main.self.bar.hide();
-        initState();
         enterType = EnterFightType.juqing;
+        initState();
         this.juqingresult = juqingResult;
         StartCoroutine(startFightproc(re));
     }
@@ -100,8 +100,8 @@ public class Fight : MonoBehaviour
         }
         gameObject.SetActive(true);
         Main.self.bar.hide();
-        initState();
         enterType = EnterFightType.challengeOtherPlayer;
+        initState();
 
         RenwuWindow.doChengjiuRenwu(34);
         StartCoroutine(startFightproc(re));
