@@ -165,6 +165,13 @@ public class FightTests : IDisposable
         Assert.True(HeadlessLoop.RunUntil(() => sp.data.playerinfo.tiaoZhanJuan == 5, 5));
         Assert.Equal(10, sp.data.playerinfo.zuanshi);
         Assert.Equal(5, DataManager.playerinfo.tiaozhanjuan.value);
+
+        m.challenge.openFightConfig();   // the team set: OK after a look at the adventure tab shows the attack team again
+        Assert.True(HeadlessLoop.RunUntil(() => m.fightconfig.p.hasInit, 10));
+        m.fightconfig.selectGroup.selectBtns[1].OnPointerDown(null);
+        m.fightconfig.okbtn();
+        Assert.True(m.challenge.headviews[0].head.gameObject.activeSelf);
+        Assert.Equal(DataManager.myroles[201].config.name + "+0", m.challenge.headviews[0].name.text);
     }
 
     [Fact]

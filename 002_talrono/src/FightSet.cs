@@ -245,7 +245,7 @@ public class FightSet : MonoBehaviour
             {
                 hide();
                 Main.self.challenge.show(null);
-                Main.self.challenge.freshTeamView(DataManager.getFightConfigRoleKeys(curteamType));
+                Main.self.challenge.freshTeamView(DataManager.getFightConfigRoleKeys(TeamType.jingong));
             }
         }
         else
