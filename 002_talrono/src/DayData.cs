@@ -9,11 +9,9 @@ public static class DayData
     public static QDDayState getCurDayState( int itemDay)
     {
         DateTime dt = DateTime.Now;
-        // The month length is computed on the first call and reused by every later call.
-        if ( dayCount == -1)
-        {
-            dayCount = DateTime.DaysInMonth( dt.Year , dt.Month );
-        }
+        // The month length is taken on each call, so a game left running into the next month
+        // checks that month's days.
+        dayCount = DateTime.DaysInMonth( dt.Year , dt.Month );
         if (itemDay <= 0 || itemDay > dayCount)
         {
             return QDDayState.empt;
