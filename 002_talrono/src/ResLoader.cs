@@ -286,8 +286,8 @@ public static class ResLoader
                     loadObjs = new Dictionary<string, Object>();
                     for (int i = 0; i < os.Length; i++)
                     {
-                        // Two assets with the same name make Add throw.
-                        loadObjs.Add(os[i].name, os[i]);
+                        // Of two assets with the same name (a texture and its sprite) the later one is kept.
+                        loadObjs[os[i].name] = os[i];
                     }
                     loadtype = loadResType.ab;
                 }
@@ -392,7 +392,10 @@ public static class ResLoader
         for (int i = 0; i < paths.Length; i++)
         {
             LoadTask<Object> temp = LoadOrPeek<Object>(paths[i]);
-            loadlist.Add(temp);//避免多次加载同个音频
+            if (temp != null)
+            {
+                loadlist.Add(temp);//避免多次加载同个音频
+            }
         }
         // An initial delay that grows with the batch size. For example, 100 paths wait 0.51 s
         // before polling.
