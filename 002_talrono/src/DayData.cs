@@ -5,13 +5,12 @@ using UnityEngine;
 #region 某天签到状态
 public static class DayData
 {
-    private static int dayCount = -1;
     public static QDDayState getCurDayState( int itemDay)
     {
         DateTime dt = DateTime.Now;
         // The month length is taken on each call, so a game left running into the next month
         // checks that month's days.
-        dayCount = DateTime.DaysInMonth( dt.Year , dt.Month );
+        int dayCount = DateTime.DaysInMonth( dt.Year , dt.Month );
         if (itemDay <= 0 || itemDay > dayCount)
         {
             return QDDayState.empt;
