@@ -718,9 +718,9 @@ namespace AsyncNet
                     netErrorDes("socket close error:" + e);
                 }
 
-                // Session is read before pushArg resets the context.
                 Object obj = ioc.userSessionObj;
-                // Messages still queued keep this link's context; the pooled args take a fresh one.
+                // Messages still queued keep this link's context; the pooled args take a fresh one
+                // for pushArg to reset.
                 arg.UserToken = new IOContext();
 
                 argsPool.safepush(arg);
