@@ -132,11 +132,7 @@ public class FightTests : IDisposable
         foreach (Image head in view.cardHead)
             head.transform.SetParent(heads, false);
         ui.Make(typeof(Button), ui.Make(typeof(RectTransform), view.transform, "bg").transform, "btn");
-        GameObject select = ui.Make(typeof(RectTransform), PopWindow.self.transform, "selectWindow").gameObject;
-        ui.Make(typeof(Text), ui.Make(typeof(RectTransform), select.transform, "img").transform, "des");
-        ui.Make(typeof(Button), select.transform, "ok");
-        select.SetActive(false);
-        PopWindow.self.selectWindow = select;
+        Game.SelectWindow();
         ui.Open(m.fight, m.sc, m.ydct, m.mainpage, m.challenge, m.zuanshisc);
         HeadlessLoop.Paced = false;
 

@@ -21,6 +21,16 @@ public static class Game
     }
     public static T Add<T>(string name, Transform parent, bool active = true) where T : Component { return Go(name, parent, active).AddComponent<T>(); }
 
+    /// <summary>PopWindow's select window as the scenes' PopWindow gives it: its text, OK and cancel, closed.</summary>
+    public static GameObject SelectWindow()
+    {
+        GameObject select = PopWindow.self.selectWindow = Go("selectWindow", PopWindow.self.transform, false);
+        Add<Text>("des", Go("img", select.transform).transform).text = string.Empty;
+        Add<Button>("ok", select.transform);
+        Add<Button>("cancel", select.transform);
+        return select;
+    }
+
     public static void Do(params string[] commands) { foreach (string c in commands) Player.Command(c); }
 
     /// <summary>Launch with no saved account: the login page is ready when it offers the ways to log in.</summary>

@@ -90,16 +90,7 @@ public class RoleTests
     static GameObject SelectWindow()
     {
         if (PopWindow.self.selectWindow == null)
-        {
-            GameObject w = PopWindow.self.selectWindow = new GameObject("selectWindow");
-            w.transform.SetParent(PopWindow.self.transform, false);
-            var img = new GameObject("img");
-            img.transform.SetParent(w.transform, false);
-            new GameObject("des").AddComponent<Text>().transform.SetParent(img.transform, false);
-            new GameObject("ok").AddComponent<Button>().transform.SetParent(w.transform, false);
-            new GameObject("cancel").AddComponent<Button>().transform.SetParent(w.transform, false);
-            w.SetActive(false);
-        }
+            Game.SelectWindow();
         return PopWindow.self.selectWindow;
     }
 

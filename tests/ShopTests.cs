@@ -46,11 +46,7 @@ public class ShopTests
         tb.pifubtn.unSelect.AddListener(tb.btnPifuClose);
         m.ck = Make<ChouKa>();
         Make<RenwuWindow>().listenRenwuInfo();   // as Main.Start does: a draw can finish an achievement
-        GameObject sel = Game.Go("selectWindow", PopWindow.self.transform, false);
-        Game.Add<Text>("des", Game.Go("img", sel.transform).transform).text = string.Empty;
-        Game.Add<Button>("ok", sel.transform);
-        Game.Add<Button>("cancel", sel.transform);
-        PopWindow.self.selectWindow = sel;
+        Game.SelectWindow();
         return m;
     }
 

@@ -96,10 +96,7 @@ public class StartTests
             PlayerPrefs.DeleteKey("acount");
             Player.Start();
             Assert.True(HeadlessLoop.RunUntil(() => GameObject.Find("PopWindow") != null, 10));
-            GameObject select = PopWindow.self.selectWindow = Game.Go("selectWindow", PopWindow.self.transform, false);   // the login scene's PopWindow gives it
-            Game.Add<Text>("des", Game.Go("img", select.transform).transform);
-            Game.Add<Button>("ok", select.transform);
-            Game.Add<Button>("cancel", select.transform);
+            Game.SelectWindow();
             Assert.True(HeadlessLoop.RunUntil(() => Shown("selectWindow/img/des") == "是否在移动网络中下载剩余资源？", 30));
             Do("press selectWindow/cancel");
             Assert.True(HeadlessLoop.RunUntil(() => GameObject.Find("LoginCV/selLoginType/bg/yk") != null, 30));
